@@ -462,5 +462,25 @@ namespace zkemkeeper
         public virtual extern bool SSR_SetDeviceData([In] int dwMachineNumber, [MarshalAs(UnmanagedType.BStr), In] string TableName, [In, MarshalAs(UnmanagedType.BStr)] string Datas, [In, MarshalAs(UnmanagedType.BStr)] string Options);
         [DispId(0xff), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool SSR_GetDeviceData([In] int dwMachineNumber, [Out, MarshalAs(UnmanagedType.BStr)] out string Buffer, [In] int BufferSize, [MarshalAs(UnmanagedType.BStr), In] string TableName, [MarshalAs(UnmanagedType.BStr), In] string FiledNames, [MarshalAs(UnmanagedType.BStr), In] string Filter, [MarshalAs(UnmanagedType.BStr), In] string Options);
+
+        // Events
+        public virtual extern event _IZKEMEvents_OnAttTransactionEventHandler OnAttTransaction;
+        public virtual extern event _IZKEMEvents_OnKeyPressEventHandler OnKeyPress;
+        public virtual extern event _IZKEMEvents_OnEnrollFingerEventHandler OnEnrollFinger;
+        public virtual extern event _IZKEMEvents_OnNewUserEventHandler OnNewUser;
+        public virtual extern event _IZKEMEvents_OnEMDataEventHandler OnEMData;
+        public virtual extern event _IZKEMEvents_OnConnectedEventHandler OnConnected;
+        public virtual extern event _IZKEMEvents_OnDisConnectedEventHandler OnDisConnected;
+        public virtual extern event _IZKEMEvents_OnFingerEventHandler OnFinger;
+        public virtual extern event _IZKEMEvents_OnVerifyEventHandler OnVerify;
+        public virtual extern event _IZKEMEvents_OnFingerFeatureEventHandler OnFingerFeature;
+        public virtual extern event _IZKEMEvents_OnHIDNumEventHandler OnHIDNum;
+        public virtual extern event _IZKEMEvents_OnDoorEventHandler OnDoor;
+        public virtual extern event _IZKEMEvents_OnAlarmEventHandler OnAlarm;
+        public virtual extern event _IZKEMEvents_OnWriteCardEventHandler OnWriteCard;
+        public virtual extern event _IZKEMEvents_OnEmptyCardEventHandler OnEmptyCard;
+        public virtual extern event _IZKEMEvents_OnDeleteTemplateEventHandler OnDeleteTemplate;
+        public virtual extern event _IZKEMEvents_OnAttTransactionExEventHandler OnAttTransactionEx;
+        public virtual extern event _IZKEMEvents_OnEnrollFingerExEventHandler OnEnrollFingerEx;
     }
 }

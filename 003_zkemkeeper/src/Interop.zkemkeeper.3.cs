@@ -45,58 +45,58 @@ namespace zkemkeeper
         void OnEnrollFingerEx([In, MarshalAs(UnmanagedType.BStr)] string EnrollNumber, [In] int FingerIndex, [In] int ActionResult, [In] int TemplateLength);
     }
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnAlarmEventHandler([In] int AlarmType, [In] int EnrollNumber, [In] int Verified);
 
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnAttTransactionEventHandler([In] int EnrollNumber, [In] int IsInValid, [In] int AttState, [In] int VerifyMethod, [In] int Year, [In] int Month, [In] int Day, [In] int Hour, [In] int Minute, [In] int Second);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnAttTransactionExEventHandler([In, MarshalAs(UnmanagedType.BStr)] string EnrollNumber, [In] int IsInValid, [In] int AttState, [In] int VerifyMethod, [In] int Year, [In] int Month, [In] int Day, [In] int Hour, [In] int Minute, [In] int Second, [In] int WorkCode);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnConnectedEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnDeleteTemplateEventHandler([In] int EnrollNumber, [In] int FingerIndex);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnDisConnectedEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnDoorEventHandler([In] int EventType);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnEMDataEventHandler([In] int DataType, [In] int DataLen, [In] ref sbyte DataBuffer);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnEmptyCardEventHandler([In] int ActionResult);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnEnrollFingerEventHandler([In] int EnrollNumber, [In] int FingerIndex, [In] int ActionResult, [In] int TemplateLength);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnEnrollFingerExEventHandler([In, MarshalAs(UnmanagedType.BStr)] string EnrollNumber, [In] int FingerIndex, [In] int ActionResult, [In] int TemplateLength);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnFingerEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnFingerFeatureEventHandler([In] int Score);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnHIDNumEventHandler([In] int CardNumber);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnKeyPressEventHandler([In] int Key);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnNewUserEventHandler([In] int EnrollNumber);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnVerifyEventHandler([In] int UserID);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IZKEMEvents_OnWriteCardEventHandler([In] int EnrollNumber, [In] int ActionResult, [In] int Length);
 }
