@@ -1,0 +1,180 @@
+// Stand-in for Xceed.Chart.Standard.Watermark and WatermarkCollection: images placed on the control
+// behind or in front of the charts, at a position given in percent of the control size, and their
+// editor.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using Xceed.Chart.Graphics2D;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Utilities;
+
+namespace Xceed.Chart.Standard
+{
+	[Serializable]
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public class Watermark : ICloneable
+	{
+		internal Image m_Image;
+		internal Size m_Size = new Size(100, 100);
+		internal float m_fHorizontalMargin = 50;
+		internal float m_fVerticalMargin = 50;
+		internal HorzAlign m_HorzAlign = HorzAlign.Center;
+		internal VertAlign m_VertAlign = VertAlign.Center;
+		internal bool m_bForeground;
+
+		public Watermark()
+		{
+		}
+
+		/// <summary>
+		/// The image drawn; without one the watermark is a blank area
+		/// </summary>
+		public Image Image
+		{
+			get { return m_Image; }
+			set
+			{
+				m_Image = value;
+				if(value != null)
+					m_Size = value.Size;
+			}
+		}
+
+		/// <summary>
+		/// The size of the watermark in pixels
+		/// </summary>
+		public Size Size
+		{
+			get { return m_Size; }
+			set { m_Size = value; }
+		}
+
+		/// <summary>
+		/// The x of the position, in percent of the control width
+		/// </summary>
+		public float HorizontalMargin
+		{
+			get { return m_fHorizontalMargin; }
+			set { m_fHorizontalMargin = value; }
+		}
+
+		/// <summary>
+		/// The y of the position, in percent of the control height
+		/// </summary>
+		public float VerticalMargin
+		{
+			get { return m_fVerticalMargin; }
+			set { m_fVerticalMargin = value; }
+		}
+
+		/// <summary>
+		/// Which side of the watermark lies at the position
+		/// </summary>
+		public HorzAlign HorzAlign
+		{
+			get { return m_HorzAlign; }
+			set { m_HorzAlign = value; }
+		}
+
+		public VertAlign VertAlign
+		{
+			get { return m_VertAlign; }
+			set { m_VertAlign = value; }
+		}
+
+		/// <summary>
+		/// True to draw the watermark in front of the charts, false behind them
+		/// </summary>
+		public bool Foreground
+		{
+			get { return m_bForeground; }
+			set { m_bForeground = value; }
+		}
+
+		public object Clone()
+		{
+			return new ReflectorReplicator().Replicate(this);
+		}
+
+		internal void Render2D(GraphicsDeviceGDI device)
+		{
+			Size size = device.m_RenderSurface.SurfaceDimensions;
+			RectangleF rc = new RectangleF((size.Width - 1) * m_fHorizontalMargin / 100,
+				(size.Height - 1) * m_fVerticalMargin / 100, m_Size.Width, m_Size.Height);
+
+			if(m_HorzAlign == HorzAlign.Right)
+				rc.X -= rc.Width;
+			else if(m_HorzAlign == HorzAlign.Center)
+				rc.X -= rc.Width / 2;
+
+			if(m_VertAlign == VertAlign.Bottom)
+				rc.Y -= rc.Height;
+			else if(m_VertAlign == VertAlign.Center)
+				rc.Y -= rc.Height / 2;
+
+			if(m_Image != null)
+				device.m_Graphics.DrawImage(m_Image, rc);
+		}
+	}
+
+	[Serializable]
+	public class WatermarkCollection : RebindableArrayList
+	{
+		public WatermarkCollection()
+			: base(typeof(Watermark))
+		{
+		}
+
+		public new Watermark this[int index]
+		{
+			get { return (Watermark)base[index]; }
+		}
+
+		/// <summary>
+		/// Draws the watermarks in front of the charts (bForeground) or behind them, on the GDI
+		/// device; the GL device draws no 2D here
+		/// </summary>
+		public void Render(GraphicsDeviceBase device, bool bForeground)
+		{
+			GraphicsDeviceGDI deviceGDI = device as GraphicsDeviceGDI;
+			if(deviceGDI == null || deviceGDI.m_Graphics == null)
+				return;
+
+			foreach(Watermark watermark in this)
+			{
+				if(watermark.m_bForeground == bForeground)
+					watermark.Render2D(deviceGDI);
+			}
+		}
+	}
+
+	public class WatermarkCollectionForm : CollectionForm
+	{
+		public WatermarkCollectionForm(bool bTopLevel)
+			: base("Watermark Collection Editor", bTopLevel)
+		{
+			m_sAddButtonTooltip = "Add Watermark";
+			m_sDeleteButtonTooltip = "Delete Watermark";
+		}
+
+		protected override object CreateCollection()
+		{
+			return new WatermarkCollection();
+		}
+
+		protected override int GetImageIndex(object obj, int index)
+		{
+			return (int)CollectionFormsIcons.WatermarkIcon;
+		}
+
+		protected override string GetObjectName(object obj, int index)
+		{
+			return "Watermark - " + index.ToString();
+		}
+
+		protected override object OnAddButtonClicked()
+		{
+			return new Watermark();
+		}
+	}
+}
