@@ -93,7 +93,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineFillAppearance()
     {
-      if ( m_AreaSeries.m_Appearance.m_FillMode == AreaFillMode.FromSeries )
+      if ( m_AreaSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
       {
         m_FillEffect = m_AreaSeries.m_AreaFillEffect;
         return;
@@ -104,7 +104,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineLineAppearance()
     {
-      if ( m_AreaSeries.m_Appearance.m_LineMode == AreaLineMode.FromSeries )
+      if ( m_AreaSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
       {
         m_LineProps = m_AreaSeries.m_AreaBorder;
         return;

@@ -314,7 +314,7 @@ namespace Xceed.Chart.Core
 
 			if (m_Axis.m_OuterTickLineProps.CanRender())
 				offSet += m_Axis.m_fOuterTickLength;
-			if (m_Axis.m_AxisStyle != AxisStyle.Normal)
+			if (m_Axis.m_AxisStyle != AxisStyle.Line)
 				offSet += m_Axis.m_fWidth/2;
 			switch ( m_Axis.m_PredefinedPos )
 			{

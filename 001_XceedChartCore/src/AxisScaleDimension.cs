@@ -114,7 +114,7 @@ namespace Xceed.Chart.Core
         }
       }
 
-      if( m_Axis.m_AxisStyle != AxisStyle.Simple )
+      if( m_Axis.m_AxisStyle != AxisStyle.Line )
       {
         fOffset += m_Axis.m_fWidth / 2;
       }

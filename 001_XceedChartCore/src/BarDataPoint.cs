@@ -168,7 +168,7 @@ namespace Xceed.Chart.Core
 		public override void DetermineFillAppearance()
 		{
 			// Inherit appearance from series
-			if ( m_BarSeries.m_Appearance.m_FillMode == FillAppearance.FillMode.Auto )
+			if ( m_BarSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 			{
 					m_FillEffect = m_BarSeries.m_BarFillEffect;
 			}
@@ -181,7 +181,7 @@ namespace Xceed.Chart.Core
 		public override void DetermineLineAppearance()
 		{
 			// Inherit appearance from series
-			if ( m_BarSeries.m_Appearance.m_LineMode == LineAppearance.LineMode.Auto )
+			if ( m_BarSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 			{
 				m_LineProps = m_BarSeries.m_BarBorder;
 			}

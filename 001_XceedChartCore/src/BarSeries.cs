@@ -208,7 +208,7 @@ namespace Xceed.Chart.Core
 			object oValue = sg.GetMaxValue();
 			if( oValue == System.DBNull.Value )
 				return System.DBNull.Value;
-			else if( m_bUseOrigin && sg.m_StackMode == StackMode.Independent && m_dOrigin > CommonFunctions.ToDouble( oValue ) )
+			else if( m_bUseOrigin && sg.m_StackMode == StackMode.None && m_dOrigin > CommonFunctions.ToDouble( oValue ) )
 				oValue = m_dOrigin;
 			return oValue;
 		}
@@ -226,7 +226,7 @@ namespace Xceed.Chart.Core
 			object oValue = sg.GetMinValue();
 			if( oValue == System.DBNull.Value )
 				return System.DBNull.Value;
-			else if( m_bUseOrigin && sg.m_StackMode == StackMode.Independent && m_dOrigin < CommonFunctions.ToDouble( oValue ) )
+			else if( m_bUseOrigin && sg.m_StackMode == StackMode.None && m_dOrigin < CommonFunctions.ToDouble( oValue ) )
 				oValue = m_dOrigin;
 			return oValue;
 		}
@@ -530,7 +530,7 @@ namespace Xceed.Chart.Core
 
 			// which type of primitive should we use for this data point ?
 			// normal bars are optimized in regard to other bars...
-			if( ((BarDataPoint)m_CurDataPoint).m_StackMode == StackMode.Independent )
+			if( ((BarDataPoint)m_CurDataPoint).m_StackMode == StackMode.None )
 				prim = GetPrimitiveForNormalBar( scene );
 
 			// ...thus stacked bars are much more complex !
@@ -547,7 +547,7 @@ namespace Xceed.Chart.Core
 			ShapeBase shape = null;
 
 
-			if( ((BarDataPoint)m_CurDataPoint).m_StackMode == StackMode.Independent )
+			if( ((BarDataPoint)m_CurDataPoint).m_StackMode == StackMode.None )
 			{
 				// RENDER NORMAL BARS.
 

@@ -113,7 +113,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineFillAppearance()
 		{
-			if ( m_BubbleSeries.m_Appearance.m_FillMode == BarFillMode.Mono )
+			if ( m_BubbleSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 				m_FillEffect = m_BubbleSeries.m_BubbleFillEffect;
 			else
 				base.DetermineFillAppearance();
@@ -121,7 +121,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineLineAppearance()
 		{
-			if ( m_BubbleSeries.m_Appearance.m_LineMode == BarLineMode.Mono )
+			if ( m_BubbleSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 				m_LineProps = m_BubbleSeries.m_BubbleBorder;
 			else
 				base.DetermineLineAppearance();

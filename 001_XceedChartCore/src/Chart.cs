@@ -292,12 +292,12 @@ namespace Xceed.Chart.Core
 				{
 					if(m_Series.m_ToleratedSeriesType == SeriesType.Polar)
 					{
-						m_Axes.GetAxis((int)StandardAxis.PolarYaxis).Render(scene, rp);
+						m_Axes.GetAxis((int)StandardAxis.Polar).Render(scene, rp);
 						m_Walls.PolarWall.Render(scene, rp);
 					}
 					else if(m_Series.m_ToleratedSeriesType == SeriesType.Radar)
 					{
-						m_Axes.GetAxis((int)StandardAxis.RadarAxis).Render(scene, rp);
+						m_Axes.GetAxis((int)StandardAxis.Radar).Render(scene, rp);
 						m_Walls.RadarWall.Render(scene, rp);
 					}
 
@@ -337,12 +337,12 @@ namespace Xceed.Chart.Core
 					if(m_Series.m_ToleratedSeriesType == SeriesType.Polar)
 					{
 						m_Walls.PolarWall.Render2D(scene, rp);
-						m_Axes.GetAxis((int)StandardAxis.PolarYaxis).Render2D(scene, rp);
+						m_Axes.GetAxis((int)StandardAxis.Polar).Render2D(scene, rp);
 					}
 					else if(m_Series.m_ToleratedSeriesType == SeriesType.Radar)
 					{
 						m_Walls.RadarWall.Render2D(scene, rp);
-						m_Axes.GetAxis((int)StandardAxis.RadarAxis).Render2D(scene, rp);
+						m_Axes.GetAxis((int)StandardAxis.Radar).Render2D(scene, rp);
 					}
 
 					// Render Series
@@ -496,14 +496,14 @@ namespace Xceed.Chart.Core
 					m_Series.PrepareForRender();
 					if(m_Series.m_ToleratedSeriesType == SeriesType.Polar)
 					{
-						PolarAxis tAxis = (PolarAxis)m_Axes.GetAxis((int)StandardAxis.PolarYaxis);
+						PolarAxis tAxis = (PolarAxis)m_Axes.GetAxis((int)StandardAxis.Polar);
 						tAxis.PrepareForRender();
 
 						m_bCanRender = (tAxis.m_fXRadius == 0 || tAxis.m_fYRadius == 0) ? false : true;
 					}
 					else if(m_Series.m_ToleratedSeriesType == SeriesType.Radar)
 					{
-						RadarAxis tAxis = (RadarAxis)m_Axes.GetAxis((int)StandardAxis.RadarAxis);
+						RadarAxis tAxis = (RadarAxis)m_Axes.GetAxis((int)StandardAxis.Radar);
 						tAxis.CalculateRadarParameters();
 						tAxis.PrepareForRender();
             

@@ -6,7 +6,6 @@ using Xceed.Chart.Utilities;
 using Xceed.Chart.Graphics2D;
 using Xceed.Chart.GraphicsCore;
 
-using Xceed.Chart.Core.Collections;
 
 namespace Xceed.Chart.Core
 {

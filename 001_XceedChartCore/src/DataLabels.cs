@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using Xceed.Chart.Core;
 
-using Xceed.Chart.Core.Collections;
 
 using Xceed.Chart.Graphics2D;
 
@@ -78,7 +77,7 @@ namespace Xceed.Chart.Core
 
         [Description( "Controls the vertical data label alignment relative to the data point bound." )]
         [Category( "Alignment" )]
-        [DefaultValue(VertAlign.center)]
+        [DefaultValue(VertAlign.Center)]
         public VertAlign VertAlign
         {
             get { return m_VertAlign; }
@@ -118,7 +117,7 @@ namespace Xceed.Chart.Core
         internal string m_sFormat;
         internal DataSeriesSubset m_Subset;
         internal int m_nDrawEvery;
-        internal VertAlign m_VertAlign = VertAlign.center;
+        internal VertAlign m_VertAlign = VertAlign.Center;
         internal ChartText m_Text = new ChartText();
         internal float m_fArrowLength;
         internal float m_fArrowPointerLength;

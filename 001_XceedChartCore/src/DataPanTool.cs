@@ -5,7 +5,6 @@ using Xceed.Chart.Utilities;
 
 using Xceed.Chart.GraphicsCore;
 
-using Xceed.Chart.Core.Collections;
 
 namespace Xceed.Chart.Core
 {

@@ -494,7 +494,7 @@ namespace Xceed.Chart.Core
 
         virtual public DataSeriesCollection GetDataSeries(SeriesBase series)
         {            
-            DataSeriesCollection ds = series.GetDataSeries(DataSeriesMask.All, DataSeriesMask.DataPointStyle | DataSeriesMask.CustomData, true);          
+            DataSeriesCollection ds = series.GetDataSeries(DataSeriesMask.All, DataSeriesMask.Appearance | DataSeriesMask.Interactivity, true);          
             DataSeriesCollection appeardex = series.GetDataSeries(DataSeriesMask.Appearance, DataSeriesMask.None, true);
             DataSeriesCollection interdex = series.GetDataSeries(DataSeriesMask.Interactivity, DataSeriesMask.None, true);
             DataSeriesCollection included = series.GetDataSeries(m_IncludedDS, m_ExcludedDS, true);

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using Xceed.Chart.Utilities;
-using Xceed.Chart.Core.SerializationSurrogates;
 using Xceed.Chart.Standard;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.GraphicsGL;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Graphics2D;
 using Xceed.Chart.GraphicsGL;
-using Xceed.Chart.Core.SerializationSurrogates;
 
 
 namespace Xceed.Chart.Core

@@ -1,6 +1,5 @@
 using System;
 using Xceed.Chart.Utilities;
-using Xceed.Chart.Core.SerializationSurrogates;
 
 namespace Xceed.Chart.Core
 {

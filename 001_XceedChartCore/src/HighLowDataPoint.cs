@@ -84,7 +84,7 @@ namespace Xceed.Chart.Core
     #region DetermineFillAppearance method
     public override void DetermineFillAppearance()
     {
-      if (m_Series.m_Appearance.m_FillMode == PointAppearanceMode.Custom)
+      if (m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series)
       {
         if (m_VertOrientation == VerticalOrientation.Up)
           m_FillEffect = m_HighLowSeries.m_HighFillEffect;
@@ -101,7 +101,7 @@ namespace Xceed.Chart.Core
     #region DetermineLineAppearance method
     public override void DetermineLineAppearance()
     {
-      if (m_Series.m_Appearance.m_LineMode == PointAppearanceMode.Custom)
+      if (m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series)
       {
         if (m_VertOrientation == VerticalOrientation.Up)
           m_LineProps = m_HighLowSeries.m_HighBorder;

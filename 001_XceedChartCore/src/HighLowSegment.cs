@@ -32,7 +32,7 @@ namespace Xceed.Chart.Core
 						bUseNormalMode = true;
 						break;
 
-					case EmptyDataPointsAppearanceMode.Hidden:
+					case EmptyDataPointsAppearanceMode.Marker:
 					{
 
 					}

@@ -59,7 +59,7 @@ namespace Xceed.Chart.Core
 
       if( zAxis != null )
       {
-        if( axis.ScaleMode != ScaleMode.Dimension )
+        if( axis.ScaleMode != AxisScaleMode.Dimension )
           ApplyEqualScaleInflate(nDepthPercent / 200.0f);
         else
         {
@@ -81,7 +81,7 @@ namespace Xceed.Chart.Core
     {
       if( (axis as HorizontalAxis) != null )
       {
-        if( axis.ScaleMode != ScaleMode.Dimension )
+        if( axis.ScaleMode != AxisScaleMode.Dimension )
           ApplyEqualScaleInflate(nWidthPercent / 200.0f);
         else
         {
@@ -100,7 +100,7 @@ namespace Xceed.Chart.Core
     {
       if( axis as DepthAxis != null )
       {
-        if( axis.ScaleMode != ScaleMode.Dimension )
+        if( axis.ScaleMode != AxisScaleMode.Dimension )
           this.ApplyEqualSizeInflate(fSize / 2.0f);
         else
         {
@@ -123,7 +123,7 @@ namespace Xceed.Chart.Core
     {
       if( axis as VerticalAxis != null )
       {
-        if( axis.ScaleMode != ScaleMode.Dimension )
+        if( axis.ScaleMode != AxisScaleMode.Dimension )
           this.ApplyEqualSizeInflate(fSize / 2.0f);
         else
         {
@@ -146,7 +146,7 @@ namespace Xceed.Chart.Core
     {
       if( axis as HorizontalAxis != null )
       {
-        if( axis.ScaleMode != ScaleMode.Dimension )
+        if( axis.ScaleMode != AxisScaleMode.Dimension )
           this.ApplyEqualSizeInflate(fSize / 2.0f);
         else
         {

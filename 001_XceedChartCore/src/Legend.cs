@@ -21,8 +21,13 @@ namespace Xceed.Chart.Core
 			m_Header = new LegendText();
 			m_Footer = new LegendText();
 			m_LegendData = new LegendData();
+			m_Backplane = new Backplane();
+			m_Interactivity = new Interactivity();
 
 			RebuildLegendComponentsCollection();
+
+			m_nMode = LegendMode.Automatic;
+			SetPredefinedLegendStyle( PredefinedLegendStyle.TopRight );
 		}
 
 		//******************************************************************
@@ -429,6 +434,47 @@ namespace Xceed.Chart.Core
 		}
 
 		//******************************************************************
+		// Measures the legend and places it and its components on the surface.
+		private void Layout(Xceed.Chart.GraphicsCore.GraphicsDeviceBase device)
+		{
+			m_rcItem = new Rectangle( new Point( 0, 0 ), MeasureAndOffset( device ) );
+			m_rcItem.Location = GetOriginPoint( device.m_RenderSurface.SurfaceDimensions );
+
+			foreach( LegendComponent legendComponent in m_LegendComponents )
+			{
+				legendComponent.Offset( new Size( m_rcItem.Left, m_rcItem.Top ) );
+			}
+		}
+
+		//******************************************************************
+		internal void Render2D(Xceed.Chart.Graphics2D.GraphicsDeviceGDI device)
+		{
+			if( m_nMode == LegendMode.Disabled )
+				return;
+
+			Layout( device );
+
+			foreach( LegendComponent legendComponent in m_LegendComponents )
+			{
+				legendComponent.Render2D( device, this );
+			}
+		}
+
+		//******************************************************************
+		internal void Render(Xceed.Chart.GraphicsGL.GLDevice device)
+		{
+			if( m_nMode == LegendMode.Disabled )
+				return;
+
+			Layout( device );
+
+			foreach( LegendComponent legendComponent in m_LegendComponents )
+			{
+				legendComponent.Render( device, this );
+			}
+		}
+
+		//******************************************************************
 		public Rectangle GetRectangle()
      {
          return (  m_rcItem  );
@@ -803,6 +849,98 @@ namespace Xceed.Chart.Core
 		internal virtual void Scale2DObjectProperties(Xceed.Chart.GraphicsCore.GraphicsDeviceBase device)
 		{
 			// Empty default implementation
+		}
+
+		//******************************************************************
+		// Measures the size of the component: the text of a header or footer, or the grid of
+		// items of the legend data, whose items are laid out in rows and columns from (0, 0).
+		internal void MeasureItem(Xceed.Chart.GraphicsCore.GraphicsDeviceBase device)
+		{
+			m_rcItem = new Rectangle( 0, 0, 0, 0 );
+
+			if( this is LegendText )
+			{
+				LegendText legendText = (LegendText)this;
+
+				if( legendText.Text.Length > 0 )
+				{
+					Size szText = MeasureString( legendText.TextProps, legendText.Text );
+					m_rcItem.Width = szText.Width + 2 * legendText.InflateWidth;
+					m_rcItem.Height = szText.Height + 2 * legendText.InflateHeight;
+				}
+			}
+			else if( this is LegendData )
+			{
+				LegendData legendData = (LegendData)this;
+				int[] arrColWidths = new int[ legendData.GetDynamicColCount() ];
+				int[] arrRowHeights = new int[ legendData.GetDynamicRowCount() ];
+
+				for( int nRow = 0; nRow < arrRowHeights.Length; nRow++ )
+				{
+					for( int nCol = 0; nCol < arrColWidths.Length; nCol++ )
+					{
+						LegendDataItem item = legendData.GetRowCol( nRow, nCol );
+						if( item == null )
+							continue;
+
+						Size szItem = item.MeasureDataItem( legendData );
+						arrColWidths[ nCol ] = Math.Max( arrColWidths[ nCol ], szItem.Width );
+						arrRowHeights[ nRow ] = Math.Max( arrRowHeights[ nRow ], szItem.Height );
+					}
+				}
+
+				int nY = 0;
+				for( int nRow = 0; nRow < arrRowHeights.Length; nRow++ )
+				{
+					int nX = 0;
+					for( int nCol = 0; nCol < arrColWidths.Length; nCol++ )
+					{
+						LegendDataItem item = legendData.GetRowCol( nRow, nCol );
+						if( item != null )
+							item.ItemRectangle = new Rectangle( nX, nY, arrColWidths[ nCol ], arrRowHeights[ nRow ] );
+
+						nX += arrColWidths[ nCol ];
+					}
+					nY += arrRowHeights[ nRow ];
+					m_rcItem.Width = nX;
+				}
+				m_rcItem.Height = nY;
+			}
+		}
+
+		//******************************************************************
+		// Gets the size of a text drawn with the font of the text properties.
+		internal static Size MeasureString(ChartText textProps, string sText)
+		{
+			using( Bitmap bitmap = new Bitmap( 1, 1 ) )
+			using( Graphics graphics = Graphics.FromImage( bitmap ) )
+			{
+				SizeF szText = graphics.MeasureString( sText, textProps.Font );
+				return new Size( (int)Math.Ceiling( szText.Width ), (int)Math.Ceiling( szText.Height ) );
+			}
+		}
+
+		//******************************************************************
+		// Moves the component, and the items of the legend data with it.
+		internal void Offset(Size offset)
+		{
+			m_rcItem.Offset( offset.Width, offset.Height );
+
+			if( this is LegendData )
+			{
+				foreach( LegendDataItem item in ((LegendData)this).Items )
+				{
+					Rectangle rcItem = item.ItemRectangle;
+					rcItem.Offset( offset.Width, offset.Height );
+					item.ItemRectangle = rcItem;
+				}
+			}
+		}
+
+		//******************************************************************
+		internal void SetWidth(int width)
+		{
+			m_rcItem.Width = width;
 		}
 
       //******************************************************************

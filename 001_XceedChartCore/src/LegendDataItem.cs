@@ -205,7 +205,7 @@ namespace Xceed.Chart.Core
 				dims.x = fWidth;
 				dims.y = fHeight;
 				dims.z = (float)0;
-				if( m_rightToLeft == RightToLeft.No )
+				if( m_rightToLeft == RightToLeft.Right )
 				{
 					v.x += m_rcItem.Right - m_LegendData.m_nScaledMarkSize/2 -
 						   m_LegendData.m_nScaledTextOffset + fOffset - 1;
@@ -250,7 +250,7 @@ namespace Xceed.Chart.Core
 		protected void DrawText( GLDevice device )
 		{
 			Vector pos;
-			if( m_rightToLeft == RightToLeft.No )
+			if( m_rightToLeft == RightToLeft.Right )
 			{
 				m_LegendData.TextProps.StringFormat.FormatFlags |= 
 					System.Drawing.StringFormatFlags.DirectionRightToLeft;
@@ -293,7 +293,7 @@ namespace Xceed.Chart.Core
 		protected void DrawText2D( GraphicsDeviceGDI device )
 		{
 			System.Drawing.PointF pos = new System.Drawing.PointF();
-			if( m_rightToLeft == RightToLeft.No )
+			if( m_rightToLeft == RightToLeft.Right )
 			{
 				m_LegendData.TextProps.StringFormat.FormatFlags |= 
 					System.Drawing.StringFormatFlags.DirectionRightToLeft;
@@ -603,7 +603,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		[ Category( "Appearance" )]
 		[ Description( "Alignment the text of the legend item.")]
-		[ DefaultValue( RightToLeft.No )]
+		[ DefaultValue( RightToLeft.Right )]
 		public RightToLeft RightToLeft
 		{
 			get

@@ -140,7 +140,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineFillAppearance()
 		{
-			if ( m_Series.m_Appearance.m_FillMode == SeriesFillMode.PerSeries )
+			if ( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 			{
 				m_FillEffect = ((LineSeries)m_Series).m_LineFillEffect;
 				return;
@@ -151,7 +151,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineLineAppearance()
 		{
-			if ( m_Series.m_Appearance.m_LineMode == LineMode.PerSeries )
+			if ( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 			{
 				m_LineProps = ((LineSeries)m_Series).m_LineBorder;
 				return;

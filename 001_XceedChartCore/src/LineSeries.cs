@@ -508,6 +508,37 @@ namespace Xceed.Chart.Core
 			}
 		}
 
+		// Renders the segment as the shape (a rectangle for tubes, an ellipse for ellipsoids) laid
+		// along the line from the current to the next data point, LineWidth thick.
+		internal void RenderRotatedSegment2D( SceneGDI scene, Xceed.Chart.Graphics2D.Shapes.ShapeBase shape, RenderPass rp )
+		{
+			PointF ptBegin = scene.ModelScaleNR( m_CurDataPoint.GetXCenter(), m_CurDataPoint.GetYCenter() );
+			PointF ptEnd = scene.ModelScaleNR( m_NextDataPoint.GetXCenter(), m_NextDataPoint.GetYCenter() );
+			float fDX = ptEnd.X - ptBegin.X;
+			float fDY = ptEnd.Y - ptBegin.Y;
+			float fLength = (float)Math.Sqrt( fDX * fDX + fDY * fDY );
+			float fThickness = Math.Abs( scene.ModelScaleSizeNR( 0, m_fLineWidth ).Height );
+
+			// Draw the shape in the frame of the segment: origin at its begin, x along it.
+			System.Drawing.Drawing2D.Matrix savedTransform = scene.m_Graphics.Transform;
+			scene.m_Graphics.TranslateTransform( ptBegin.X, ptBegin.Y );
+			scene.m_Graphics.RotateTransform( (float)( Math.Atan2( fDY, fDX ) * 180 / Math.PI ) );
+
+			shape.m_Rect = new RectangleF( 0, -fThickness / 2, fLength, fThickness );
+
+			if ( rp == RenderPass.Shadow )
+				shape.RenderShadow();
+			else
+			{
+				scene.ActivateFillEffect( m_Segment.m_FillEffect );
+				scene.ActivateLineProperties( m_Segment.m_LineProps, 0 );
+				shape.Render();
+			}
+
+			scene.m_Graphics.Transform = savedTransform;
+			savedTransform.Dispose();
+		}
+
 		#endregion
 
 		#region OVERRIDDEN METHODS: SetDataSeries

@@ -101,7 +101,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineFillAppearance()
 		{
-			if ( m_Series.m_Appearance.m_FillMode == FillMode.Series )
+			if ( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 				m_FillEffect = m_PieSeries.m_PieFillEffect;
 			else
 				base.DetermineFillAppearance();
@@ -109,7 +109,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineLineAppearance()
 		{
-			if ( m_Series.m_Appearance.m_LineMode == LineMode.Series )
+			if ( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 				m_LineProps = m_PieSeries.m_PieBorder;
 			else
 				base.DetermineLineAppearance();

@@ -80,7 +80,7 @@ namespace Xceed.Chart.Core
 
       public override void DetermineFillAppearance()
       {
-         if( m_Series.m_Appearance.m_FillMode == ColoringMode.Legend )
+         if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
             m_FillEffect = m_PointSeries.m_PointFillEffect;
          else
             base.DetermineFillAppearance();
@@ -88,7 +88,7 @@ namespace Xceed.Chart.Core
 
       public override void DetermineLineAppearance()
       {
-         if( m_Series.m_Appearance.m_LineMode == ColoringMode.Legend )
+         if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
             m_LineProps = m_PointSeries.m_PointBorder;
          else
             base.DetermineLineAppearance();

@@ -140,7 +140,7 @@ namespace Xceed.Chart.Core
       for (i=0; i<m_AxisConstlines.Count; i++)
       {
         AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
-        if (cl.Style == AxisConstLineStyle.Rectangle && IsValueInScale(cl.m_dValue))
+        if (cl.Style == ConstLineStyle.Line && IsValueInScale(cl.m_dValue))
         {
           scene.ActivateLineProperties(cl.m_LineProps, 0);
 
@@ -168,7 +168,7 @@ namespace Xceed.Chart.Core
       for (int i=0; i<m_AxisConstlines.Count; i++)
       {
         AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
-        if (cl.Style == AxisConstLineStyle.Rectangle && IsValueInScale(cl.m_dValue))
+        if (cl.Style == ConstLineStyle.Line && IsValueInScale(cl.m_dValue))
         {
           scene.ActivateLineProperties(cl.m_LineProps);
           bar.Dimensions.x = 2 * GetValueVector(cl.m_dValue,0).x;
@@ -372,7 +372,7 @@ namespace Xceed.Chart.Core
       }
       set
       {        
-        if (value == AxisScaleMode.Categorical)
+        if (value == AxisScaleMode.Dimension)
           throw new ArgumentException("The polar axis cannot operate in dimension scale mode");
         m_AxisScaleMode = value;        
         m_Scale = GetScaleFromMode();        

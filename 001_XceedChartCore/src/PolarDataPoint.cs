@@ -73,7 +73,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineFillAppearance()
     {
-      if (m_Series.m_Appearance.m_FillMode == AppearanceFillMode.SeriesPalette)
+      if (m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series)
         m_FillEffect = m_PolarSeries.m_PolarFillEffect;
       else
         base.DetermineFillAppearance();
@@ -81,7 +81,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineLineAppearance()
     {      
-      if (m_Series.m_Appearance.m_LineMode == AppearanceLineMode.SeriesPalette)
+      if (m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series)
         m_LineProps = m_PolarSeries.m_PolarBorder;
       else
         base.DetermineLineAppearance();

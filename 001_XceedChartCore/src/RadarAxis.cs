@@ -236,7 +236,7 @@ namespace Xceed.Chart.Core
             {
                 AxisConstLine cLine = (AxisConstLine)m_AxisConstlines[ nConstLine ];
 
-				if( cLine.Style != AxisConstLineStyle.Line )
+				if( cLine.Style != ConstLineStyle.Line )
 					break;
 
                 if( !IsValueInScale( cLine.m_dValue ) )
@@ -253,7 +253,7 @@ namespace Xceed.Chart.Core
             {
                 AxisConstLine cLine = (AxisConstLine)m_AxisConstlines[ nConstLine ];
 
-                if( cLine.Style != AxisConstLineStyle.Line )
+                if( cLine.Style != ConstLineStyle.Line )
                     break;
 
                 if( !IsValueInScale( cLine.m_dValue ) )
@@ -308,7 +308,7 @@ namespace Xceed.Chart.Core
         /// <param name="scene">Representation of the scene.</param>
         override protected void RenderMajorTicks( SceneGL scene )
         {
-            float fTicksOffset = m_AxisStyle == AxisStyle.Inverted ? 0 : m_fWidth / 2;
+            float fTicksOffset = m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2;
 
             Vector vecValue, vecInner, vecInnerExt, vecOuter, vecOuterExt;
             vecValue = new Vector();
@@ -373,7 +373,7 @@ namespace Xceed.Chart.Core
         /// <param name="scene">Representation of the scene.</param>
         override internal void RenderMajorTicks2D( SceneGDI scene )
         {
-            float fValueCoordinate, fTicksOffset = m_AxisStyle == AxisStyle.Inverted ? 0 : m_fWidth / 2;
+            float fValueCoordinate, fTicksOffset = m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2;
             
             float fInnerX = m_CenterVector.x + fTicksOffset, fInnerXExt = fInnerX + m_fInnerTickLength;
             float fOuterX = m_CenterVector.x - fTicksOffset, fOuterXExt = fOuterX - m_fOuterTickLength;
@@ -434,7 +434,7 @@ namespace Xceed.Chart.Core
             if( !CanRenderMinorTicks() )
                 return;
 
-            float fTicksOffset = m_AxisStyle == AxisStyle.Inverted ? 0 : m_fWidth / 2;
+            float fTicksOffset = m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2;
             
             Vector vecValue, vecInner, vecOuter;
             vecValue = new Vector();
@@ -470,7 +470,7 @@ namespace Xceed.Chart.Core
             if( !CanRenderMinorTicks() )
                 return;
 
-            float fValueCoordinate, fTicksOffset = m_AxisStyle == AxisStyle.Inverted ? 0 : m_fWidth / 2;
+            float fValueCoordinate, fTicksOffset = m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2;
             
             float fInnerX = m_CenterVector.x - fTicksOffset, fOuterX = fInnerX - m_fMinorTickLength;
 
@@ -717,7 +717,7 @@ namespace Xceed.Chart.Core
         override public void Calculate()
         {
             m_dCurValue = CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) );
-            Vector vecPos = ((RadarAxis)m_RadarSeries.m_Chart.Axes.GetAxis( Anchor.Horizontal )).GetValueVector( m_dCurValue, m_nIndex );
+            Vector vecPos = ((RadarAxis)m_RadarSeries.m_Chart.Axes.GetAxis( (int)StandardAxis.Radar )).GetValueVector( m_dCurValue, m_nIndex );
             m_fXBegin = vecPos.x;
             m_fXEnd = vecPos.x;
             m_fYBegin = vecPos.y;
@@ -743,7 +743,7 @@ namespace Xceed.Chart.Core
         /// </summary>
         override public void DetermineFillAppearance()
         {
-            if( m_RadarSeries.m_Appearance.m_FillMode == AppearanceFillMode.FromSeries )
+            if( m_RadarSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
                 m_FillEffect = m_RadarSeries.m_RadarFillEffect;
             else
                 base.DetermineFillAppearance();
@@ -754,7 +754,7 @@ namespace Xceed.Chart.Core
         /// </summary>
         override public void DetermineLineAppearance()
         {
-            if( m_RadarSeries.m_Appearance.m_LineMode == AppearanceLineMode.FromSeries )
+            if( m_RadarSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
                 m_LineProps = m_RadarSeries.m_RadarBorder;
             else
                 base.DetermineLineAppearance();

@@ -41,9 +41,9 @@ namespace Xceed.Chart.Core
 						{
 							GLTriangle triangle = scene.Triangle2S;
 							double dCenterElevation = axis.m_fCenterElevation;
-							triangle.v1.X = 0;
-							triangle.v1.Y = 0;
-							triangle.v1.Z = Convert.ToSingle(dCenterElevation);
+							triangle.v1.x = 0;
+							triangle.v1.y = 0;
+							triangle.v1.z = Convert.ToSingle(dCenterElevation);
 
 							if (i == axis.m_nCategoryCount - 1) 
 							{
@@ -60,7 +60,7 @@ namespace Xceed.Chart.Core
 							
 							if (dCenterElevation > 0)
 							{
-								triangle.v1.Z = 0;
+								triangle.v1.z = 0;
 								scene.RenderPrimitive(scene.Triangle2S, m_FillEffect, m_Border);
 							}
 						}
@@ -70,6 +70,44 @@ namespace Xceed.Chart.Core
 			}
 		}
 #endregion RadarWall Internal Method Render
+
+#region RadarWall Internal Method Render2D
+		internal void Render2D(SceneGDI scene, RenderPass rm)
+		{
+			switch (rm)
+			{
+				case RenderPass.Normal:
+				case RenderPass.HitTest:
+				{
+					break;
+				}
+				default:
+				{
+					if (m_bVisible) 
+					{
+						RadarAxis axis = (RadarAxis) (m_Chart.Axis(StandardAxis.Radar));
+						Xceed.Chart.Graphics2D.Shapes.Polygon polygon = scene.Polygon;
+						scene.SetEventSink(m_Interactivity, 0);
+						scene.ActivateFillEffect(m_FillEffect);
+						scene.ActivateLineProperties(m_Border, 0);
+						for(int i=0; i < axis.m_nCategoryCount; i++) 
+						{
+							Vector v2 = axis.GetRadianEndVector((i + 1) % axis.m_nCategoryCount, 0.0f);
+							Vector v3 = axis.GetRadianEndVector(i, 0.0f);
+
+							polygon.m_arrPoints = new System.Drawing.PointF[3] {
+								new System.Drawing.PointF(0, 0),
+								scene.ModelScale(v2.x, v2.y),
+								scene.ModelScale(v3.x, v3.y) };
+							polygon.SetRectFromPoints();
+							polygon.Render();
+						}
+					}
+					break;
+				}
+			}
+		}
+#endregion RadarWall Internal Method Render2D
 
 	}
 #endregion RadarWall

@@ -433,7 +433,7 @@ namespace Xceed.Chart.Core
 			// Set the line properties to match
 			GetLegendLineInfo( out ldt.m_LineProps );
 
-			if( lms != LegendMarkShape.NoMark )
+			if( lms != LegendMarkShape.None )
 			{
 				if( bMarkers )
 				{

@@ -174,19 +174,19 @@ namespace Xceed.Chart.Core
 
             scene.FlushArrays();
 
-            if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 scene.DisableClipPlaneNF( nPlane++ );
                 scene.DisableClipPlaneNF( nPlane++ );
             }
 
-            if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 scene.DisableClipPlaneNF( nPlane++ );
                 scene.DisableClipPlaneNF( nPlane++ );
             }
 
-            if( this.m_DepthAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_DepthAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 scene.DisableClipPlaneNF( nPlane++ );
                 scene.DisableClipPlaneNF( nPlane++ );
@@ -195,8 +195,8 @@ namespace Xceed.Chart.Core
 
         internal void DisableClipRegion2D( SceneGDI scene )
         {
-            if( ( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None ) ||
-                ( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != PagingMode.None ) )
+            if( ( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None ) ||
+                ( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None ) )
                 scene.ResetClipRect();
         }
 
@@ -234,7 +234,7 @@ namespace Xceed.Chart.Core
 
             scene.FlushArrays();
 
-            if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 vnormal.x = 1;
                 vnormal.y = 0;
@@ -248,7 +248,7 @@ namespace Xceed.Chart.Core
                 voffset.x = this.m_HorizontalAxis.m_AxisRuler.m_fEnd;
             }
 
-            if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 vnormal.x = 0;
                 vnormal.y = 1;
@@ -262,7 +262,7 @@ namespace Xceed.Chart.Core
                 voffset.y = this.m_VerticalAxis.m_AxisRuler.m_fEnd;
             }
 
-            if( this.m_DepthAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+            if( this.m_DepthAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
             {
                 vnormal.x = 0;
                 vnormal.y = 0;
@@ -279,12 +279,12 @@ namespace Xceed.Chart.Core
 
         internal void EnableClipRegion2D( SceneGDI scene )
         {
-            if( ( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None ) ||
-                ( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != PagingMode.None ) )
+            if( ( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None ) ||
+                ( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None ) )
             {
                 RectangleF rf = new RectangleF( -20000, -20000, 40000, 40000 );
 
-                if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+                if( this.m_HorizontalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
                 {
                     float fX1 = scene.ModelScaleX( this.m_HorizontalAxis.m_AxisRuler.m_fBegin );
                     float fX2 = scene.ModelScaleX( this.m_HorizontalAxis.m_AxisRuler.m_fEnd );
@@ -293,7 +293,7 @@ namespace Xceed.Chart.Core
                     rf.Width = fX2 - fX1;
                 }
 
-                if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+                if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
                 {
                     float fY1 = scene.ModelScaleY( this.m_VerticalAxis.m_AxisRuler.m_fBegin );
                     float fY2 = scene.ModelScaleY( this.m_VerticalAxis.m_AxisRuler.m_fEnd );

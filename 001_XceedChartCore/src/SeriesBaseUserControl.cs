@@ -44,7 +44,7 @@ namespace Xceed.Chart.Core
     private CheckedListBox CustomAxesCheckedListBox;
     private GroupBox groupBox3;
     private DataSeriesGrid DataGrid;
-    private ToolBar DataSeriesToolBar;
+    private System.Windows.Forms.ToolBar DataSeriesToolBar;
     private System.ComponentModel.IContainer components;
 
     #endregion Class Control Members
@@ -108,13 +108,13 @@ namespace Xceed.Chart.Core
           {
             // All changes from the dialog are dropped when names repeat, so this path never writes
             // duplicate-named data series into the series.
-            if( collEditForm.m_CollectionOut.HasDublicateSeriesNames( ) )
+            if( ((DataSeriesCollection)collEditForm.m_CollectionOut).HasDublicateSeriesNames( ) )
             {
               MessageBox.Show( "The collection of data series contains dublicate names - changes you have made will be discarded" );
               return;
             }
           
-            this.m_Series.SetDataSeries( collEditForm.m_CollectionOut );
+            this.m_Series.SetDataSeries( (DataSeriesCollection)collEditForm.m_CollectionOut );
 
             // The series' data was replaced, so the data page is rebuilt to show the new columns
             // and values.

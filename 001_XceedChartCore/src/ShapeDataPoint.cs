@@ -149,7 +149,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineFillAppearance()
 		{
-			if (m_Series.m_Appearance.m_FillMode == FillMode.OwnersProperties)
+			if (m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series)
 			{
 				m_FillEffect = m_ShapeSeries.m_ShapeFillEffect;
 				return;
@@ -163,7 +163,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineLineAppearance()
 		{
-			if (m_Series.m_Appearance.m_LineMode == LineMode.OwnersProperties)
+			if (m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series)
 			{
 				m_LineProps = m_ShapeSeries.m_ShapeBorder;
 				return;

@@ -134,7 +134,7 @@ namespace Xceed.Chart.Core
 		/// <summary>
 		/// defines shape of points
 		/// </summary>
-		[ DefaultValue( BarStyle.Box ) ]
+		[ DefaultValue( BarStyle.Bar ) ]
 		[ Category( "Options" ) ]
 		[ Description( "Controls the style of the shapes." ) ]
 		public BarStyle ShapeStyle

@@ -127,7 +127,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineFillAppearance()
     {
-      if( m_Series.m_Appearance.m_FillMode == AppearanceMode.OwnAppearance )
+      if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
       {
         m_FillEffect = ( m_fOpenY < m_fCloseY ) ? m_StockSeries.m_UpFillEffect : m_StockSeries.m_DownFillEffect;
         return;
@@ -138,7 +138,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineLineAppearance()
     {
-      if( m_Series.m_Appearance.m_LineMode == AppearanceMode.OwnAppearance )
+      if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
       {
         m_LineProps = ( m_fOpenY < m_fCloseY ) ? m_StockSeries.m_UpLineProps : m_StockSeries.m_DownLineProps;
         return;

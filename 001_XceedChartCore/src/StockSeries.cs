@@ -307,7 +307,7 @@ namespace Xceed.Chart.Core
 			legendItem.m_MarkFillEffect = this.m_UpFillEffect;
 			if( m_CandleStyle == CandleStyle.Bar )
 				legendItem.m_LineProps = 
-					new LineProperties( DashStyle.Solid, Color.Black );
+					new LineProperties( 1, Color.Black );
 			else
 				legendItem.m_LineProps = this.m_UpLineProps;
 
@@ -319,7 +319,7 @@ namespace Xceed.Chart.Core
 			legendItem.m_MarkFillEffect = this.m_DownFillEffect;
 			if( m_CandleStyle == CandleStyle.Bar )
 				legendItem.m_LineProps = 
-					new LineProperties( DashStyle.Solid, Color.Black );
+					new LineProperties( 1, Color.Black );
 			else
 				legendItem.m_LineProps = this.m_DownLineProps;
 

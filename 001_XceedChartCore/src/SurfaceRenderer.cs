@@ -332,7 +332,7 @@ namespace Xceed.Chart.Core
 		{
 			if( bMustRender )
 			{
-				line.AddLine( x1, x2, y1, y2, z1, z2 );
+				line.AddLine( x1, y1, z1, x2, y2, z2 );
 				bMustRender = false;
 			}
 		}
@@ -426,6 +426,129 @@ namespace Xceed.Chart.Core
 		public WallLine y13x1z1;
 
 		public WallLine y13x4z1;
+
+		/// <summary>
+		/// Takes the box coordinates from the chart, arms every edge, then disarms the edges on which
+		/// a normally positioned axis lies: the axis draws that edge itself.
+		/// </summary>
+		public void CalcRenderInfo( Chart chart )
+		{
+			x1 = chart.m_fOuterBeginX;
+			x2 = chart.m_fBeginX;
+			x3 = chart.m_fEndX;
+			x4 = chart.m_fOuterEndX;
+			y1 = chart.m_fOuterBeginY;
+			y2 = chart.m_fBeginY;
+			y3 = chart.m_fEndY;
+			z1 = chart.m_fOuterEndZ;
+			z2 = chart.m_fEndZ;
+			z3 = chart.m_fBeginZ;
+			z4 = chart.m_fOuterBeginZ;
+
+			// Bottom Edges
+			z23x2y1 = new WallLine( x2, x2, y1, y1, z2, z3 );
+			z23x2y2 = new WallLine( x2, x2, y2, y2, z2, z3 );
+			z23x2y3 = new WallLine( x2, x2, y3, y3, z2, z3 );
+
+			z23x3y1 = new WallLine( x3, x3, y1, y1, z2, z3 );
+			z23x3y2 = new WallLine( x3, x3, y2, y2, z2, z3 );
+			z23x3y3 = new WallLine( x3, x3, y3, y3, z2, z3 );
+
+			z23x1y1 = new WallLine( x1, x1, y1, y1, z2, z3 );
+			z23x1y3 = new WallLine( x1, x1, y3, y3, z2, z3 );
+
+			z23x4y1 = new WallLine( x4, x4, y1, y1, z2, z3 );
+			z23x4y3 = new WallLine( x4, x4, y3, y3, z2, z3 );
+
+			z12x1y1 = new WallLine( x1, x1, y1, y1, z1, z2 );
+			z12x1y3 = new WallLine( x1, x1, y3, y3, z1, z2 );
+
+			z12x4y1 = new WallLine( x4, x4, y1, y1, z1, z2 );
+			z12x4y3 = new WallLine( x4, x4, y3, y3, z1, z2 );
+
+			// Front Edges
+			x12y1z2 = new WallLine( x1, x2, y1, y1, z2, z2 );
+			x12y1z3 = new WallLine( x1, x2, y1, y1, z3, z3 );
+
+			x12y3z2 = new WallLine( x1, x2, y3, y3, z2, z2 );
+			x12y3z3 = new WallLine( x1, x2, y3, y3, z3, z3 );
+
+			x23y1z2 = new WallLine( x2, x3, y1, y1, z2, z2 );
+			x23y1z3 = new WallLine( x2, x3, y1, y1, z3, z3 );
+
+			x23y2z2 = new WallLine( x2, x3, y2, y2, z2, z2 );
+			x23y2z3 = new WallLine( x2, x3, y2, y2, z3, z3 );
+
+			x34y3z2 = new WallLine( x3, x4, y3, y3, z2, z2 );
+			x23y3z2 = new WallLine( x2, x3, y3, y3, z2, z2 );
+			x23y3z3 = new WallLine( x2, x3, y3, y3, z3, z3 );
+			x34y3z3 = new WallLine( x3, x4, y3, y3, z3, z3 );
+
+			x34y1z2 = new WallLine( x3, x4, y1, y1, z2, z2 );
+			x34y1z3 = new WallLine( x3, x4, y1, y1, z3, z3 );
+
+			x14y3z1 = new WallLine( x1, x4, y3, y3, z1, z1 );
+
+			// Right Edges
+			y12x2z2 = new WallLine( x2, x2, y1, y2, z2, z2 );
+			y12x2z3 = new WallLine( x2, x2, y1, y2, z3, z3 );
+
+			y12x3z2 = new WallLine( x3, x3, y1, y2, z2, z2 );
+			y12x3z3 = new WallLine( x3, x3, y1, y2, z3, z3 );
+
+			y13x1z2 = new WallLine( x1, x1, y1, y3, z2, z2 );
+			y13x1z3 = new WallLine( x1, x1, y1, y3, z3, z3 );
+
+			y23x2z2 = new WallLine( x2, x2, y2, y3, z2, z2 );
+			y23x2z3 = new WallLine( x2, x2, y2, y3, z3, z3 );
+
+			y23x3z2 = new WallLine( x3, x3, y2, y3, z2, z2 );
+			y23x3z3 = new WallLine( x3, x3, y2, y3, z3, z3 );
+
+			y13x4z2 = new WallLine( x4, x4, y1, y3, z2, z2 );
+			y13x4z3 = new WallLine( x4, x4, y1, y3, z3, z3 );
+
+			y13x1z1 = new WallLine( x1, x1, y1, y3, z1, z1 );
+
+			y13x4z1 = new WallLine( x4, x4, y1, y3, z1, z1 );
+
+			foreach( Axis axis in chart.m_Axes )
+			{
+				if( !IsAxisNormallyPositioned( axis ) )
+					continue;
+
+				switch( axis.m_PredefinedPos )
+				{
+					case AxisPredefinedPosition.FrontLeft:
+						DisableFrontLeftLines( chart );
+						break;
+					case AxisPredefinedPosition.FrontRight:
+						DisableFrontRightLines( chart );
+						break;
+					case AxisPredefinedPosition.BackRight:
+						DisableBackRightLines( chart );
+						break;
+					case AxisPredefinedPosition.FrontBottom:
+						DisableFrontBottomLines( chart );
+						break;
+					case AxisPredefinedPosition.FrontTop:
+						DisableFrontTopLines( chart );
+						break;
+					case AxisPredefinedPosition.BackTop:
+						DisableBackTopLines( chart );
+						break;
+					case AxisPredefinedPosition.BottomRight:
+						DisableBottomRightLines( chart );
+						break;
+					case AxisPredefinedPosition.TopRight:
+						DisableTopRightLines( chart );
+						break;
+					case AxisPredefinedPosition.TopLeft:
+						DisableTopLeftLines( chart );
+						break;
+				}
+			}
+		}
 
 
 		void DisableFrontLeftLines( Chart chart )

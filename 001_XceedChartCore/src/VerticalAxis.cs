@@ -377,7 +377,7 @@ namespace Xceed.Chart.Core
     protected override void RenderMajorTicks(SceneGL scene)
     {
       float _crd;
-      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Flat ) ? 0.0f : m_fWidth / 2.0f;
+      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 
       Vector innerBegin = new Vector(), innerEnd = new Vector(), outerBegin = new Vector(), outerEnd = new Vector();
       innerBegin.z = m_CenterVector.z + fHVolumeOffset;
@@ -444,7 +444,7 @@ namespace Xceed.Chart.Core
     }
     internal override void RenderMajorTicks2D(SceneGDI scene)
     {
-      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Flat ) ? 0.0f : m_fWidth / 2.0f;
+      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 
       float fInBegin, fInEnd, fOutBegin, fOutEnd;
 
@@ -517,7 +517,7 @@ namespace Xceed.Chart.Core
       if ( !CanRenderMinorTicks() )
         return;
 
-      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Flat ) ? 0.0f : m_fWidth / 2.0f;
+      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 
       Vector begin = new Vector(), end = new Vector();
       begin.z = m_CenterVector.z + fHVolumeOffset;
@@ -560,7 +560,7 @@ namespace Xceed.Chart.Core
       if ( !CanRenderMinorTicks() )
         return;
 
-      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Flat ) ? 0.0f : m_fWidth / 2.0f;
+      float fHVolumeOffset = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 
       float fInBegin, fInEnd;
 
@@ -599,7 +599,7 @@ namespace Xceed.Chart.Core
         }
       }
     }
-    protected override void RenderVolumetricAxis(Xceed.Chart.GraphicsGL.SceneGL scene, Xceed.Chart.GraphicsGL.GLAxisParallelPrimitive prim, bool bBorders)
+    protected override void RenderVolumetricAxis(SceneGL scene, Xceed.Chart.GraphicsGL.GLAxisParallelPrimitive prim, bool bBorders)
     {
       prim.Center = m_CenterVector;
       prim.Dimensions = m_DimensionsVector;

@@ -344,7 +344,7 @@ public class VerticalWall : ChartWall
 
             for (int j=0; j<Ticks.Count; j++)
             {
-               float rCoordinate = axis.GetValueCoordinate(Ticks[j].ToDouble());
+               float rCoordinate = axis.GetValueCoordinate(CommonFunctions.ToDouble(Ticks[j]));
                if (axis.IsCoordinateInRuler(rCoordinate))
                {
                   if (rCoordinate == m_Chart.m_fBeginY && Skip1)
@@ -400,7 +400,7 @@ public class VerticalWall : ChartWall
 
             for (int j=0; j<Ticks.Count; j++)
             {
-               float rCoordinate = axis.GetValueCoordinate(Ticks[j].ToDouble());
+               float rCoordinate = axis.GetValueCoordinate(CommonFunctions.ToDouble(Ticks[j]));
                if (axis.IsCoordinateInRuler(rCoordinate))
                {
                   rCoordinate = scene.ModelScaleY(rCoordinate);
@@ -529,7 +529,7 @@ public class VerticalWall : ChartWall
 
             for (int j=0; j<Ticks.Count; j++)
             {
-               float rCoordinate = axis.GetValueCoordinate(Ticks[j].ToDouble());
+               float rCoordinate = axis.GetValueCoordinate(CommonFunctions.ToDouble(Ticks[j]));
                if (axis.IsCoordinateInRuler(rCoordinate))
                {
                   if(CalcVerticalGridLine(ref w, ref b, ref e, rCoordinate))
@@ -582,7 +582,7 @@ public class VerticalWall : ChartWall
 
             for (int j=0; j<Ticks.Count; j++)
             {
-               float rCoordinate = axis.GetValueCoordinate(Ticks[j].ToDouble());
+               float rCoordinate = axis.GetValueCoordinate(CommonFunctions.ToDouble(Ticks[j]));
                if (axis.IsCoordinateInRuler(rCoordinate))
                {
                   rCoordinate = scene.ModelScaleX(rCoordinate);

@@ -134,7 +134,7 @@ namespace Xceed.Chart.Core
 
 		internal override object GetMaxValue(DimensionType DimType, int nAxisId)
 		{
-			if(DimType==DimensionType.X)
+			if(DimType==DimensionType.XDimension)
 			{
 				if (this.m_bUseXValues)
 					return this.m_XValues.GetMaxValueDbl();
@@ -145,7 +145,7 @@ namespace Xceed.Chart.Core
 
 		internal override object GetMinValue(DimensionType DimType, int nAxisId)
 		{
-			if(DimType==DimensionType.X)
+			if(DimType==DimensionType.XDimension)
 			{
 				if (this.m_bUseXValues)
 					return this.m_XValues.GetMinValueDbl();

@@ -37,6 +37,14 @@ namespace Xceed.Chart.Core
 			FireOnChange();
 			return this.Count - 1;
 		}
+
+		/// <summary>
+		/// Removes all the items, as done before the automatic legends are populated again.
+		/// </summary>
+		internal void Reset()
+		{
+			Clear();
+		}
 	}
 
 	/// <summary>

@@ -117,9 +117,9 @@ namespace Xceed.Chart
         /// Switches the appearance to fill-effect mode and adds five colours. The callers use this
         /// for the multi-coloured and pie subtypes, whose sample data has five points or slices.
         /// </summary>
-        private void AddAppearanceColors(Appearance appearance)
+        private void AddAppearanceColors(Xceed.Chart.Core.Appearance appearance)
         {
-            appearance.FillMode = AppearanceFillMode.Effect;
+            appearance.FillMode = AppearanceFillMode.DataPoints;
             appearance.FillEffects.Add(new FillEffect(Color.Red));
             appearance.FillEffects.Add(new FillEffect(Color.Yellow));
             appearance.FillEffects.Add(new FillEffect(Color.PaleGreen));
@@ -270,7 +270,7 @@ namespace Xceed.Chart
 
                 case 2:
                     chart.Axis(StandardAxis.Depth).Visible = false;
-                    series2.MultiAreaMode = MultiAreaMode.Stacked100;
+                    series2.MultiAreaMode = MultiAreaMode.StackedPercent;
                     series.DataLabels.VertAlign = VertAlign.Top;
                     series2.DataLabels.VertAlign = VertAlign.Top;
                     return;
@@ -340,7 +340,7 @@ namespace Xceed.Chart
                     return;
 
                 case BarSubtypes.bsStackedPercentBar:
-                    series2.MultiBarMode = MultiBarMode.Stacked100;
+                    series2.MultiBarMode = MultiBarMode.StackedPercent;
                     series.DataLabels.VertAlign = VertAlign.Top;
                     series2.DataLabels.VertAlign = VertAlign.Top;
                     return;
@@ -362,7 +362,7 @@ namespace Xceed.Chart
                     return;
 
                 case BarSubtypes.bsHorizontalStackedPercent:
-                    series2.MultiBarMode = MultiBarMode.Stacked100;
+                    series2.MultiBarMode = MultiBarMode.StackedPercent;
                     series.DataLabels.VertAlign = VertAlign.Top;
                     series2.DataLabels.VertAlign = VertAlign.Top;
                     SetupHorizontalChart(chart);
@@ -408,7 +408,7 @@ namespace Xceed.Chart
                     }
 
                 case BarSubtypes.bsSmoothEdgeBar:
-                    series.BarStyle = BarStyle.SmoothEdgeBox;
+                    series.BarStyle = BarStyle.SmoothEdgeBar;
                     return;
 
                 case BarSubtypes.bsCone:
@@ -466,7 +466,7 @@ namespace Xceed.Chart
                     series.BubbleStyle = PointStyle.Sphere;
                     WizardDataSource.PosNegIntData(series.Values, 5, 0);
                     WizardDataSource.PosNegIntData(series.XValues, 5, 1);
-                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.PrimaryX).PositionAxis(0, 0.0, true);
                     chart.Axis(StandardAxis.PrimaryY).PositionAxis(2, 0.0, true);
                     this.AddAppearanceColors(series.Appearance);
@@ -530,7 +530,7 @@ namespace Xceed.Chart
                         chart.Axis(StandardAxis.PrimaryY).ValueFormatting.Format = ValueFormat.DateTime;
                         // Date labels are rotated so they do not overlap along the horizontal
                         // value axis.
-                        chart.Axis(StandardAxis.PrimaryY).SetPredefinedTextLayout(PredefinedTextLayout.Rotate60);
+                        chart.Axis(StandardAxis.PrimaryY).SetPredefinedTextLayout(PredefinedTextLayout.TiltedAscending);
                         chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                         chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false;
                         return;
@@ -576,7 +576,7 @@ namespace Xceed.Chart
                 // so only the colour zones carry the values.
                 case 2:
                     series.DrawFlat = true;
-                    series.PositionMode = SurfacePositionMode.Base;
+                    series.PositionMode = SurfacePositionMode.AxisBegin;
                     chart.Wall(ChartWallType.Left).Visible = false;
                     chart.Wall(ChartWallType.Back).Visible = false;
                     chart.Axis(StandardAxis.PrimaryY).Visible = false;
@@ -586,8 +586,8 @@ namespace Xceed.Chart
 
                 // A wireframe: the fill is removed and the standard frame is kept.
                 case 3:
-                    series.FillStyle = SurfaceFillStyle.NoFill;
-                    series.FrameStyle = SurfaceFrameStyle.Standard;
+                    series.FillStyle = SurfaceFillStyle.None;
+                    series.FrameStyle = SurfaceFrameStyle.Mesh;
                     chart.View.SetPredefinedProjection(PredefinedProjection.IsoNW);
                     return;
             }
@@ -624,7 +624,7 @@ namespace Xceed.Chart
                     series.XValues.Add(20.1);
                     chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = LinePattern.Dash;
                     chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
-                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                     return;
             }
@@ -642,7 +642,7 @@ namespace Xceed.Chart
             series = (LineSeries)chart.Series.Add(SeriesType.Line);
             series.DataLabels.Format = "<value>";
             series.Name = "Line 1";
-            series.Markers.Style = PointStyle.Square;
+            series.Markers.Style = PointStyle.Bar;
             WizardDataSource.PositiveIntData(series.Values, 5, 2);
             chart.Axis(StandardAxis.Depth).Visible = false;
             // The listed subtypes are exactly those whose cases in the second switch set
@@ -662,7 +662,7 @@ namespace Xceed.Chart
                     series2.Name = "Line 2";
                     series2.LineBorder.Color = Color.SeaGreen;
                     series2.Markers.Border.Color = Color.SeaGreen;
-                    series2.Markers.Style = PointStyle.Square;
+                    series2.Markers.Style = PointStyle.Bar;
                     WizardDataSource.PositiveIntData(series2.Values, 5, 1);
                     break;
             }
@@ -674,7 +674,7 @@ namespace Xceed.Chart
                     return;
 
                 case 1:
-                    series2.MultiLineMode = MultiLineMode.Overlapped;
+                    series2.MultiLineMode = MultiLineMode.Overlaped;
                     return;
 
                 case 2:
@@ -682,7 +682,7 @@ namespace Xceed.Chart
                     return;
 
                 case 3:
-                    series2.MultiLineMode = MultiLineMode.Stacked100;
+                    series2.MultiLineMode = MultiLineMode.StackedPercent;
                     return;
 
                 case 4:
@@ -694,7 +694,7 @@ namespace Xceed.Chart
 
                 case 5:
                     series.Markers.Visible = true;
-                    series2.MultiLineMode = MultiLineMode.Overlapped;
+                    series2.MultiLineMode = MultiLineMode.Overlaped;
                     series2.Markers.Visible = true;
                     return;
 
@@ -706,14 +706,14 @@ namespace Xceed.Chart
 
                 case 7:
                     series.Markers.Visible = true;
-                    series2.MultiLineMode = MultiLineMode.Stacked100;
+                    series2.MultiLineMode = MultiLineMode.StackedPercent;
                     series2.Markers.Visible = true;
                     return;
 
                 // A pipe line at 10 percent depth, with small sphere markers that size their own
                 // depth.
                 case 8:
-                    series.LineStyle = LineSeriesStyle.Pipe;
+                    series.LineStyle = LineSeriesStyle.Tube;
                     series.LineBorder.Width = 0;
                     series.DepthPercent = 10;
                     series.LineBorder.Width = 0;
@@ -726,7 +726,7 @@ namespace Xceed.Chart
                     return;
 
                 case 9:
-                    series.LineStyle = LineSeriesStyle.ThickLine;
+                    series.LineStyle = LineSeriesStyle.Tape;
                     series.Markers.Visible = true;
                     return;
             }
@@ -742,11 +742,11 @@ namespace Xceed.Chart
             chart.Width = 55f;
             chart.Depth = 55f;
             chart.Height = 36f;
-            chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+            chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
             chart.Axis(StandardAxis.PrimaryX).NumericScale.RoundToTickMax = false;
             chart.Axis(StandardAxis.PrimaryX).NumericScale.RoundToTickMin = false;
             chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
-            chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Value;
+            chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
             chart.Axis(StandardAxis.Depth).NumericScale.RoundToTickMax = false;
             chart.Axis(StandardAxis.Depth).NumericScale.RoundToTickMin = false;
             chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, true);
@@ -773,7 +773,7 @@ namespace Xceed.Chart
                     series.Data.SetGridSize(20, 20);
                     WizardDataSource.FillMeshSurface(series);
                     series.DrawFlat = true;
-                    series.PositionMode = SurfacePositionMode.Base;
+                    series.PositionMode = SurfacePositionMode.AxisBegin;
                     chart.Wall(ChartWallType.Left).Visible = false;
                     chart.Wall(ChartWallType.Back).Visible = false;
                     chart.Axis(StandardAxis.PrimaryY).Visible = false;
@@ -783,8 +783,8 @@ namespace Xceed.Chart
 
                 case 3:
                     WizardDataSource.SpiralMesh(series);
-                    series.FillStyle = SurfaceFillStyle.NoFill;
-                    series.FrameStyle = SurfaceFrameStyle.Standard;
+                    series.FillStyle = SurfaceFillStyle.None;
+                    series.FrameStyle = SurfaceFrameStyle.Mesh;
                     chart.View.SetPredefinedProjection(PredefinedProjection.IsoNW);
                     return;
             }
@@ -800,8 +800,8 @@ namespace Xceed.Chart
             chart.View.SetPredefinedProjection(PredefinedProjection.Top);
             PieSeries series = (PieSeries)chart.Series.Add(SeriesType.Pie);
             series.Name = "Pie Chart";
-            series.LabelMode = PieLabelMode.Value;
-            series.Appearance.LineMode = AppearanceLineMode.None;
+            series.LabelMode = PieLabelMode.Rim;
+            series.Appearance.LineMode = AppearanceLineMode.Series;
             AddAppearanceColors(series.Appearance);
             series.AddPie(35.0, 0.0, "Pie 1");
             series.AddPie(17.0, 0.0, "Pie 2");
@@ -812,7 +812,7 @@ namespace Xceed.Chart
             {
                 case 0:
                     series.PieBorder.Width = 0;
-                    series.PieStyle = PieStyle.Circular;
+                    series.PieStyle = PieStyle.Pie;
                     return;
 
                 case 1:
@@ -822,7 +822,7 @@ namespace Xceed.Chart
 
                 case 2:
                     series.PieBorder.Width = 0;
-                    series.PieStyle = PieStyle.Circular;
+                    series.PieStyle = PieStyle.Pie;
                     // Detachments are indexed by slice, so indices 0 to 4 cover all five slices.
                     // Slice 0 stays attached and the others move out by different amounts.
                     series.Detachments[0] = 0;
@@ -834,7 +834,7 @@ namespace Xceed.Chart
 
                 case 3:
                     series.PieBorder.Width = 0;
-                    series.PieStyle = PieStyle.SmoothEdge;
+                    series.PieStyle = PieStyle.SmoothEdgePie;
                     return;
             }
         }
@@ -859,9 +859,9 @@ namespace Xceed.Chart
 
                 case 1:
                     chart.Axis(StandardAxis.Depth).Visible = false;
-                    // PointIndex fill mode colours points by their position instead of using the
+                    // Predefined fill mode colours points by their position instead of using the
                     // one orange fill.
-                    series.Appearance.FillMode = AppearanceFillMode.PointIndex;
+                    series.Appearance.FillMode = AppearanceFillMode.Predefined;
                     return;
 
                 case 2:
@@ -870,7 +870,7 @@ namespace Xceed.Chart
                     WizardDataSource.PositiveIntData(series.XValues, 5, 0);
                     chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = LinePattern.Dash;
                     chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
-                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                     chart.Axis(StandardAxis.Depth).Visible = false;
                     return;
@@ -886,10 +886,10 @@ namespace Xceed.Chart
                     WizardDataSource.PositiveIntData(series.ZValues, 5, 1);
                     chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = LinePattern.Dash;
                     chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
-                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                     chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = LinePattern.Dash;
-                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, true);
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left, true);
                     chart.View.SetPredefinedProjection(PredefinedProjection.IsoNW);
@@ -919,13 +919,13 @@ namespace Xceed.Chart
             series.Name = "Polar";
             // With the Standard device the markers are plus signs, and with OpenGL they are
             // squares.
-            series.Markers.Style = (m_nRenderDevice == RenderDevice.Standard) ? PointStyle.Plus : PointStyle.Square;
+            series.Markers.Style = (m_nRenderDevice == RenderDevice.Standard) ? PointStyle.Cross : PointStyle.Bar;
             WizardDataSource.Cardioid(series.Values, series.Angles, 40);
             switch (nSubtypeIndex)
             {
                 case 2:
                 case 3:
-                    series.Style = PolarStyle.Filled;
+                    series.Style = PolarStyle.FilledArea;
                     series.PolarFillEffect.SetSolidColor(Color.Gold);
                     break;
             }
@@ -964,7 +964,7 @@ namespace Xceed.Chart
             series.Markers.Height = 2.3f;
             // The same device rule as the polar builder: plus markers for the Standard device and
             // squares for OpenGL.
-            series.Markers.Style = (m_nRenderDevice == RenderDevice.Standard) ? PointStyle.Plus : PointStyle.Square;
+            series.Markers.Style = (m_nRenderDevice == RenderDevice.Standard) ? PointStyle.Cross : PointStyle.Bar;
             series.Values.Add(10.4);
             series.Values.Add(12);
             series.Values.Add(11.1);
@@ -977,19 +977,19 @@ namespace Xceed.Chart
                     return;
 
                 case 2:
-                    series.Style = RadarStyle.Filled;
+                    series.Style = RadarStyle.FilledArea;
                     series.RadarFillEffect.SetSolidColor(Color.Gold);
                     return;
 
                 case 3:
                     series.Markers.Visible = true;
-                    series.Style = RadarStyle.Filled;
+                    series.Style = RadarStyle.FilledArea;
                     series.RadarFillEffect.SetSolidColor(Color.Gold);
                     return;
 
                 case 4:
                     series.Markers.Visible = true;
-                    series.Style = RadarStyle.Filled;
+                    series.Style = RadarStyle.FilledArea;
                     series.RadarFillEffect.SetSolidColor(Color.Gold);
                     series.RadarFillEffect.SetTransparencyPercent(50f);
                     chart.View.SetPredefinedProjection(PredefinedProjection.Perspective);
@@ -1005,7 +1005,7 @@ namespace Xceed.Chart
         /// </summary>
         private void CreateShapeSeries(int nSubtypeIndex, Chart chart)
         {
-            chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+            chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
             chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
             chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
             chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = LinePattern.Dash;
@@ -1025,7 +1025,7 @@ namespace Xceed.Chart
                     series.AddShape(4.0, 5.9, 4.1, 5.0, 8.0, 0.4);
                     series.AddShape(2.0, 8.3, 8.2, 5.0, 4.0, 0.4);
                     series.AddShape(4.0, 9.1, 4.7, 5.0, 8.0, 0.4);
-                    series.XSizesUnits = MeasurementUnits.Step;
+                    series.XSizesUnits = MeasurementUnits.Scale;
                     series.InflateMargins = true;
                     series.ShapeBorder.Width = 0;
                     series.ShapeStyle = BarStyle.Cylinder;
@@ -1040,17 +1040,17 @@ namespace Xceed.Chart
                     series.AddShape(4.0, 5.9, 4.1, 4.5, 8.0, 4.5);
                     series.AddShape(2.0, 8.3, 8.2, 4.5, 4.0, 4.5);
                     series.AddShape(4.0, 9.1, 4.7, 4.5, 8.0, 4.5);
-                    series.ShapeStyle = BarStyle.Box;
+                    series.ShapeStyle = BarStyle.Bar;
                     series.UseXValues = true;
                     series.UseZValues = true;
-                    series.XSizesUnits = MeasurementUnits.Step;
-                    series.ZSizesUnits = MeasurementUnits.Step;
+                    series.XSizesUnits = MeasurementUnits.Scale;
+                    series.ZSizesUnits = MeasurementUnits.Scale;
                     series.InflateMargins = true;
                     chart.Width = 55f;
                     chart.Height = 39f;
                     chart.Depth = 55f;
                     chart.View.SetPredefinedProjection(PredefinedProjection.IsoNW);
-                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = LinePattern.Dash;
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, true);
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left, true);
@@ -1058,26 +1058,26 @@ namespace Xceed.Chart
 
                 case 2:
                     // In the sphere subtype the last three numbers of each call are equal, and the
-                    // X, Y and Z size units are all Step, so the sizes are measured in the same
-                    // step units along all three axes.
+                    // X, Y and Z size units are all Scale, so the sizes are measured in the same
+                    // scale units along all three axes.
                     series.AddShape(1.5, 1.0, 1.0, 12.7, 12.7, 12.7);
                     series.AddShape(6.9, 4.0, 3.2, 9.4, 9.4, 9.4);
                     series.AddShape(3.3, 5.9, 4.1, 15.2, 15.2, 15.2);
                     series.AddShape(8.1, 8.3, 8.2, 4.5, 4.5, 4.5);
                     series.AddShape(5.8, 9.1, 4.7, 2.5, 2.5, 2.5);
-                    series.ShapeStyle = BarStyle.Sphere;
+                    series.ShapeStyle = BarStyle.Ellipsoid;
                     series.UseXValues = true;
                     series.UseZValues = true;
-                    series.XSizesUnits = MeasurementUnits.Step;
-                    series.ZSizesUnits = MeasurementUnits.Step;
-                    series.YSizesUnits = MeasurementUnits.Step;
+                    series.XSizesUnits = MeasurementUnits.Scale;
+                    series.ZSizesUnits = MeasurementUnits.Scale;
+                    series.YSizesUnits = MeasurementUnits.Scale;
                     series.InflateMargins = true;
                     chart.Width = 55f;
                     chart.Height = 39f;
                     chart.Depth = 55f;
                     chart.View.SetPredefinedProjection(PredefinedProjection.IsoNW);
-                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Value;
-                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Value;
+                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
+                    chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
                     chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = LinePattern.Dash;
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, true);
                     chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left, true);
@@ -1141,8 +1141,8 @@ namespace Xceed.Chart
                         chart.Axis(StandardAxis.PrimaryX).ValueFormatting.Format = ValueFormat.DateTime;
                         chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                         chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
-                        chart.Axis(StandardAxis.PrimaryX).SetPredefinedTextLayout(PredefinedTextLayout.Rotate60);
-                        chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Value;
+                        chart.Axis(StandardAxis.PrimaryX).SetPredefinedTextLayout(PredefinedTextLayout.TiltedAscending);
+                        chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                         chart.Axis(StandardAxis.PrimaryX).NumericScale.Origin = (double)series.XValues[0];
                         chart.Axis(StandardAxis.PrimaryX).NumericScale.MajorTickMode = MajorTickModeNumeric.CustomStep;
                         chart.Axis(StandardAxis.PrimaryX).NumericScale.CustomStep = num2 - oADate;
@@ -1152,7 +1152,7 @@ namespace Xceed.Chart
             switch (nSubtypeIndex)
             {
                 case 0:
-                    series.CandleStyle = CandleStyle.CandleStick;
+                    series.CandleStyle = CandleStyle.Bar;
                     return;
 
                 case 1:
@@ -1168,7 +1168,7 @@ namespace Xceed.Chart
                     return;
 
                 case 3:
-                    series.CandleStyle = CandleStyle.CandleStick;
+                    series.CandleStyle = CandleStyle.Bar;
                     return;
 
                 case 4:
@@ -1336,7 +1336,7 @@ namespace Xceed.Chart
             this.m_ChartTypeList.Name = "m_ChartTypeList";
             this.m_ChartTypeList.Size = new Size(0x94, 0xfb);
             this.m_ChartTypeList.TabIndex = 1;
-            this.m_ChartTypeList.View = View.Details;
+            this.m_ChartTypeList.View = System.Windows.Forms.View.Details;
             this.m_ChartTypeList.MouseDown += new MouseEventHandler(this.ChartTypeList_MouseDown);
             this.m_ChartTypeList.SelectedIndexChanged += new EventHandler(this.ChartTypeList_SelectedIndexChanged);
             this.m_Combo2Dor3D.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -344,12 +344,12 @@ namespace Xceed.Chart
 
 				if(sinkDescription.ObjectEventSink != null)
 				{
-					sinkDescription.ObjectEventSink.GetObjectDescription(sinkDescription.ID, out description);
+					sinkDescription.ObjectEventSink.GetObjectDescription(sinkDescription.ID, ref description);
 					
 				}
 			}
 			
-			return new HitTestResult( description, m_BaseControl );
+			return new HitTestResult( ref description, m_BaseControl );
 		}
 
 		[

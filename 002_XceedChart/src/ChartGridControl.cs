@@ -7,6 +7,7 @@ using System.ComponentModel.Design;
 using System.Runtime.InteropServices;
 
 using Xceed.Chart.Core;
+using XceedChart = Xceed.Chart.Core.Chart;
 
 namespace Xceed.Chart
 {
@@ -107,9 +108,9 @@ namespace Xceed.Chart
 			// 
 			this.Grid.DataMember = "";
 			this.Grid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.Grid.ExcludedSeries = Xceed.Chart.Core.DataSeriesMask.SeriesId;
+			this.Grid.ExcludedSeries = Xceed.Chart.Core.DataSeriesMask.None;
 			this.Grid.HeaderForeColor = System.Drawing.SystemColors.ControlText;
-			this.Grid.IncludedSeries = Xceed.Chart.Core.DataSeriesMask.SeriesName;
+			this.Grid.IncludedSeries = Xceed.Chart.Core.DataSeriesMask.All;
 			this.Grid.Location = new System.Drawing.Point(0, 30);
 			this.Grid.Name = "Grid";
 			this.Grid.Size = new System.Drawing.Size(403, 256);
@@ -375,7 +376,7 @@ namespace Xceed.Chart
 		{
 			try
 			{
-				Chart			Chart	= m_ChartControl.Charts[m_nCurChart];
+				XceedChart			Chart	= m_ChartControl.Charts[m_nCurChart];
 				return			Chart.Series[m_nCurSeries];
 			}
 			catch( System.Exception )
@@ -389,7 +390,7 @@ namespace Xceed.Chart
 		{
 			if(ToolbarVisible)
 			{
-				DataSeriesMask Mask = DataSeriesMask.SeriesId;
+				DataSeriesMask Mask = DataSeriesMask.None;
 				if( !ShowAppearanceButton.Pushed )
 					Mask |= DataSeriesMask.Appearance;
 				
@@ -491,7 +492,7 @@ namespace Xceed.Chart
 
 			ChartCombo.Items.Clear();
 			
-			foreach( Chart Chart in m_ChartControl.Charts )
+			foreach( XceedChart Chart in m_ChartControl.Charts )
 			{
 				ChartCombo.Items.Add( Chart.Name );
 			}
@@ -514,7 +515,7 @@ namespace Xceed.Chart
 
 			SeriesCombo.Items.Clear();
 			
-			Chart Chart=m_ChartControl.Charts[m_nCurChart];
+			XceedChart Chart=m_ChartControl.Charts[m_nCurChart];
 			
 			foreach(SeriesBase Series in Chart.Series)
 			{
@@ -530,7 +531,7 @@ namespace Xceed.Chart
 		// updates the grid caption
 		private void UpdateGridCaption()
 		{
-			Chart Chart				= m_ChartControl.Charts[m_nCurChart];
+			XceedChart Chart				= m_ChartControl.Charts[m_nCurChart];
 			SeriesBase Series		= GetSeries();
 			Grid.CaptionText		= "Data for Chart: \"" + Chart.Name + "\""
 				+ " and Series: \"" + Series.Name + "\"";

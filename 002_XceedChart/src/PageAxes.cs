@@ -397,13 +397,13 @@ namespace Xceed.Chart
 
         case WizardAxisMode.PolarAxes:
           awo = (AxisWizardOptions)m_AxisOptions[ 0 ];
-          axis = chart.Axis( StandardAxis.Angular );
+          axis = chart.Axis( StandardAxis.Polar );
           this.UpdateAxisFromOptions( axis, awo );
           break;
 
         case WizardAxisMode.RadarAxes:
           awo = (AxisWizardOptions)m_AxisOptions[ 0 ];
-          axis = chart.Axis( StandardAxis.Radial );
+          axis = chart.Axis( StandardAxis.Radar );
           this.UpdateAxisFromOptions( axis, awo );
           break;
 
@@ -435,7 +435,7 @@ namespace Xceed.Chart
       opt.m_sAxisTitle = axis.Title;
       opt.m_TitleFont = axis.TitleText.Font;
       opt.m_TitleColor = axis.TitleText.FillEffect.Color;
-      opt.m_bNumericScale = (axis.ScaleMode != AxisScaleMode.Categories);
+      opt.m_bNumericScale = (axis.ScaleMode != AxisScaleMode.Dimension);
 
       // Orientation is only checked for being nonzero. A tilt of 45 or 90 both become index 2, and
       // anything level becomes index 0.
@@ -511,14 +511,14 @@ namespace Xceed.Chart
         switch( wam )
         {
           case WizardAxisMode.PolarAxes:
-            axis = chart.Axis( StandardAxis.Angular );
+            axis = chart.Axis( StandardAxis.Polar );
             awo = (AxisWizardOptions)m_AxisOptions[ 0 ];
             this.UpdateOptionsFromAxis( awo, axis );
             m_AxisCombo.Items.Add( "Polar Axis" );
             break;
 
           case WizardAxisMode.RadarAxes:
-            axis = chart.Axis( StandardAxis.Radial );
+            axis = chart.Axis( StandardAxis.Radar );
             awo = (AxisWizardOptions)m_AxisOptions[ 0 ];
             this.UpdateOptionsFromAxis( awo, axis );
             m_AxisCombo.Items.Add( "Radar Axis" );

@@ -184,23 +184,23 @@ namespace Xceed.Chart
       {
         Xceed.Chart.Core.Chart chart = this.m_ChartCtrl.Charts[0];
         Xceed.Chart.Core.Legend legend = this.m_ChartCtrl.Legends[0];
-        legend.Mode = this.m_ShowLegendCheck.Checked ? LegendMode.AutoManage : LegendMode.NoLegend;
+        legend.Mode = this.m_ShowLegendCheck.Checked ? LegendMode.Automatic : LegendMode.Disabled;
         legend.Backplane.Shadow.Type = this.m_LegendShadowCheck.Checked ? ShadowType.Backplane : ShadowType.None;
         // The combo index is cast directly to the enum, so the position combo's item order must
         // match the order of PredefinedLegendStyle values.
         legend.SetPredefinedLegendStyle((Xceed.Chart.Core.PredefinedLegendStyle) this.m_PositionCombo.SelectedIndex);
         legend.Header.Text = this.m_HeaderEdit.Text;
         legend.Backplane.FillEffect.Color = this.m_ColorDlg.Color;
-        SeriesLegendMode legendMode = SeriesLegendMode.SeriesSolid;
+        SeriesLegendMode legendMode = SeriesLegendMode.Series;
         if (this.m_DataModeCombo.SelectedIndex == 1)
         {
           if (this.GetWizardLegendMode(chart) == WizardLegendMode.SeriesData)
           {
-            legendMode = SeriesLegendMode.DataItemStackedSolid;
+            legendMode = SeriesLegendMode.DataPoints;
           }
           else
           {
-            legendMode = SeriesLegendMode.DataItemPointProperty;
+            legendMode = SeriesLegendMode.SeriesLogic;
           }
         }
         foreach (Xceed.Chart.Core.SeriesBase base2 in chart.Series)

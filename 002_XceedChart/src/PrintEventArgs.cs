@@ -10,8 +10,6 @@ using System.Drawing.Design;
 
 using Xceed.Chart.Core;
 using Xceed.Chart.Utilities;
-using Xceed.Chart.UIControls.ComponentModel.Designer;
-using Xceed.Chart.UIControls.ComponentModel.Design;
 
 namespace Xceed.Chart
 {

@@ -536,12 +536,4 @@ namespace Xceed.Chart
     }
     #endregion
   }
-
-  // Internal usage.
-  internal struct PrintBitmapScaleInfo
-  {
-    public int BitmapHeight;
-    public int BitmapWidth;
-    public float Scale2DObjects;
-  }
 }

@@ -127,10 +127,6 @@ namespace Xceed.Chart.GraphicsGL
 
 		#endregion
 
-		public GLDevice()
-		{
-		}
-
 		#region Passes
 
 		public RenderPass CurrentPass

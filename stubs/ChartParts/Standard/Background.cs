@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Xceed.Chart.Graphics2D;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.GraphicsGL;
 using Xceed.Chart.Utilities;
 
 namespace Xceed.Chart.Standard
@@ -199,11 +200,15 @@ namespace Xceed.Chart.Standard
 		}
 
 		/// <summary>
-		/// Fills the surface, unless the control shows through it (on the GDI device; the GL device
-		/// draws no 2D here)
+		/// Fills the surface, unless the control shows through it (the GL device clears its frame to
+		/// the colour of the fill)
 		/// </summary>
 		public void Render(GraphicsDeviceBase device)
 		{
+			GLDevice deviceGL = device as GLDevice;
+			if(deviceGL != null)
+				deviceGL.ClearFrame(m_FillEffect.GetColor());
+
 			GraphicsDeviceGDI deviceGDI = device as GraphicsDeviceGDI;
 			if(deviceGDI == null || deviceGDI.m_Graphics == null || device.m_bTransparentBackground)
 				return;

@@ -242,7 +242,18 @@ namespace Xceed.Chart.UIControls
 
 		protected override void PaintValue(Graphics g, Rectangle bounds, object value, Brush foreBrush)
 		{
-			g.DrawString(value.ToString(), DataGridTableStyle.DataGrid.Font, foreBrush, bounds);
+			g.DrawString(GetText(value), DataGridTableStyle.DataGrid.Font, foreBrush, bounds);
+		}
+
+		/// <summary>
+		/// The text of a value; an enum column may hand its values out as numbers
+		/// </summary>
+		private string GetText(object value)
+		{
+			Type type = PropertyDescriptor.PropertyType;
+			if(type.IsEnum && !type.IsInstanceOfType(value))
+				value = Enum.ToObject(type, value);
+			return value.ToString();
 		}
 
 		protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
@@ -254,7 +265,7 @@ namespace Xceed.Chart.UIControls
 			m_nEditRow = rowNum;
 
 			object value = GetColumnValueAtRow(source, rowNum);
-			m_ComboBox.Text = (value == null || value is DBNull) ? "" : value.ToString();
+			m_ComboBox.Text = (value == null || value is DBNull) ? "" : GetText(value);
 			m_ComboBox.SelectedIndex = m_ComboBox.FindStringExact(m_ComboBox.Text);
 			m_ComboBox.Bounds = bounds;
 			m_ComboBox.Visible = true;

@@ -1,7 +1,8 @@
 // Stand-in for Xceed.Chart.Utilities.ReflectorReplicator: copies chart object graphs and walks the children of a
 // chart object to rebind, clear or recreate their backpointers.
 // The children of an object are the values of its serialized fields and of its [ChildField] fields (with the items
-// of the lists and arrays they hold); its other [NonSerialized] fields are backpointers and caches.
+// of the lists and arrays they hold); its IRebindableParent fields and its other [NonSerialized] fields are
+// backpointers and caches.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,8 +29,8 @@ namespace Xceed.Chart.Utilities
 		}
 
 		/// <summary>
-		/// Returns a deep copy of obj: the chart objects, lists and arrays it owns are copied (once each, so
-		/// shared references stay shared); strings, values, framework objects (fonts, images, cultures...) and
+		/// Returns a deep copy of obj: the chart objects, lists, tables and arrays it owns are copied (once each,
+		/// so shared references stay shared); strings, values, framework objects (fonts, images, cultures...) and
 		/// controls are shared. A [NonSerialized] field that is no [ChildField] keeps its value, or the copy of
 		/// it when that object was copied too.
 		/// </summary>
@@ -57,7 +58,7 @@ namespace Xceed.Chart.Utilities
 			{
 				foreach(FieldInfo field in GetFields(obj.GetType()))
 				{
-					if(field.IsNotSerialized && field.FieldType == typeof(IRebindableParent))
+					if(field.FieldType == typeof(IRebindableParent))
 						field.SetValue(obj, parent);
 				}
 			}
@@ -73,7 +74,7 @@ namespace Xceed.Chart.Utilities
 		{
 			foreach(FieldInfo field in GetFields(obj.GetType()))
 			{
-				if(field.IsNotSerialized && field.FieldType == typeof(IRebindableParent))
+				if(field.FieldType == typeof(IRebindableParent))
 					field.SetValue(obj, null);
 			}
 
@@ -121,7 +122,18 @@ namespace Xceed.Chart.Utilities
 				return target;
 			}
 
-			if(!bForce && !IsReplicable(type))
+			if(obj is IDictionary && obj is ICloneable && IsFramework(type))
+			{
+				// a framework table (Hashtable, SortedList): its own copy, with the values copied
+				IDictionary table = (IDictionary)((ICloneable)obj).Clone();
+				m_Copies[obj] = table;
+
+				foreach(object key in new ArrayList(table.Keys))
+					table[key] = Copy(table[key], false);
+				return table;
+			}
+
+			if(!bForce && IsFramework(type) && type != typeof(ArrayList) && !(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
 				return obj;
 
 			copy = FormatterServices.GetUninitializedObject(type);
@@ -132,7 +144,7 @@ namespace Xceed.Chart.Utilities
 				object value = field.GetValue(obj);
 				bool bChild = field.IsDefined(typeof(ChildFieldAttribute), false);
 
-				if(field.IsNotSerialized && !bChild)
+				if(IsBackpointer(field))
 				{
 					field.SetValue(copy, value);
 					if(value != null && !field.FieldType.IsValueType)
@@ -148,15 +160,20 @@ namespace Xceed.Chart.Utilities
 		}
 
 		/// <summary>
-		/// The chart's own objects, and the framework lists that hold them
+		/// Whether the field points back to a parent or holds a cache rather than a child
 		/// </summary>
-		private static bool IsReplicable(Type type)
+		private static bool IsBackpointer(FieldInfo field)
 		{
-			if(type == typeof(ArrayList) || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
-				return true;
+			return field.FieldType == typeof(IRebindableParent) || (field.IsNotSerialized && !field.IsDefined(typeof(ChildFieldAttribute), false));
+		}
 
+		/// <summary>
+		/// Whether the type is the framework's; of those only lists and tables are copied
+		/// </summary>
+		private static bool IsFramework(Type type)
+		{
 			string sAssembly = type.Assembly.GetName().Name;
-			return type.Assembly != typeof(object).Assembly && sAssembly != "System" && !sAssembly.StartsWith("System.");
+			return type.Assembly == typeof(object).Assembly || sAssembly == "System" || sAssembly.StartsWith("System.");
 		}
 
 		/// <summary>
@@ -169,7 +186,7 @@ namespace Xceed.Chart.Utilities
 
 			foreach(FieldInfo field in GetFields(obj.GetType()))
 			{
-				if(field.IsNotSerialized && !field.IsDefined(typeof(ChildFieldAttribute), false))
+				if(IsBackpointer(field))
 					continue;
 
 				object value = field.GetValue(obj);
