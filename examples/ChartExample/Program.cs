@@ -23,6 +23,10 @@ namespace ChartExample
 			ChartToolbarControl toolbar = new ChartToolbarControl();
 			toolbar.Dock = DockStyle.Top;
 			toolbar.ChartControl = chartControl;
+			foreach (ChartToolbarButtons button in Enum.GetValues(typeof(ChartToolbarButtons)))
+			{
+				toolbar.ButtonsConfig.Add(button);
+			}
 
 			Controls.Add(chartControl);
 			Controls.Add(toolbar);

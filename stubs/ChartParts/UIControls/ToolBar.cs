@@ -229,9 +229,9 @@ namespace Xceed.Chart.UIControls
 						g.FillRectangle(SystemBrushes.ControlLight, rect);
 					ControlPaint.DrawBorder3D(g, rect, Border3DStyle.SunkenOuter);
 				}
-				else if(button == m_HotButton)
+				else
 				{
-					ControlPaint.DrawBorder3D(g, rect, Border3DStyle.RaisedInner);
+					ControlPaint.DrawBorder3D(g, rect, button == m_HotButton ? Border3DStyle.Raised : Border3DStyle.RaisedInner);
 				}
 
 				int nOffset = bDown ? 1 : 0;
