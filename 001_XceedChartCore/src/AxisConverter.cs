@@ -16,7 +16,7 @@ namespace Xceed.Chart.Core
 			if(context == null)
 				return null;
 
-			object obj = context.Instance;
+			object obj = value;
 			PropertyDescriptorCollection collection = TypeDescriptor.GetProperties(obj, new Attribute[]{new BrowsableAttribute(true)});
 			PropertyDescriptorCollection collectionFiltered = new PropertyDescriptorCollection(null);
 

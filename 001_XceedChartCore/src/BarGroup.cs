@@ -146,6 +146,7 @@ namespace Xceed.Chart.Core
                 {
                     nBarCluster = m_arrClusters.Count - 1;
                     nBarIndexInCluster = ((StackGroup) m_arrClusters[m_arrClusters.Count - 1]).m_arrSeries.Count - 1;
+                    bFound = true;
                 }
             }
         }

@@ -318,6 +318,11 @@ namespace Xceed.Chart.Core
 			scene.RenderPrimitive( prim, m_CurDataPoint.m_FillEffect, m_CurDataPoint.m_LineProps );
 		}
 
+		internal override void RenderDataPoint2D( SceneGDI scene, RenderPass rp )
+		{
+			RenderPointShape2D( scene, rp, m_BubbleStyle, ( (BubbleDataPoint)m_CurDataPoint ).GetBubbleSize() );
+		}
+
 		#region DataSeriesParent implementation
 		internal override void SetDataSeries( DataSeriesCollection col )
 		{

@@ -219,6 +219,7 @@ namespace Xceed.Chart.Core
     private void UpdateChartFromDataAdapter(Chart chart)
     {
       IDbDataAdapter adapter = this.m_DataSource as IDbDataAdapter;
+      ConnectionState state = adapter.SelectCommand.Connection.State;
       try
       {
         if (adapter.SelectCommand.Connection.State != ConnectionState.Open)
@@ -242,13 +243,15 @@ namespace Xceed.Chart.Core
               }
             }
           }
+          reader.Close();
         }
       }
       catch (Exception)
       { }
       finally
       {
-        adapter.SelectCommand.Connection.Close();
+        if (state != ConnectionState.Open)
+          adapter.SelectCommand.Connection.Close();
       }
     }
     private void UpdateChartFromDataSet(Chart chart)

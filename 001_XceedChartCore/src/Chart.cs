@@ -16,7 +16,7 @@ namespace Xceed.Chart.Core
 	
 	[Serializable()]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
-	public class Chart : ICloneable, IRebindable, IRebindableParent
+	public class Chart : ICloneable, IRebindable, IRebindableParent, IUserControlSupport
 	{
 		internal AxisCollection m_Axes = new AxisCollection();
 		internal bool m_bVisible = true;
@@ -131,6 +131,11 @@ namespace Xceed.Chart.Core
 			Chart copy = (Chart)replicator.Replicate(this);
 			copy.UpdateBackpointers( m_Parent );
 			return copy;
+		}
+
+		public UserControlBase GetUserControl()
+		{
+			return new ChartUserControl();
 		}
 
 		public bool ConvertClientToModelCoordinate( Vector vecViewPoint, ref Vector vecModelPoint )

@@ -410,7 +410,7 @@ namespace Xceed.Chart.Core
 
       this.m_CurrChart = m_ChartControlBase.m_Charts[ charIndex ];
       //don't want to update dataScheme if it's not needing
-      if( this.comboBoxDataSource.SelectedIndex + 1 != m_CurrChart.m_nDataSourceIndex || m_CurrDataScheme == null )
+      if( this.comboBoxDataSource.SelectedIndex - 1 != m_CurrChart.m_nDataSourceIndex || m_CurrDataScheme == null )
       {
         this.m_CurrDataScheme = m_ChartControlBase.m_DataBindingManager.GetDataScheme( this.m_CurrChart.m_nDataSourceIndex );
         // A stored index is valid from 0 to Items.Count - 2, because item 0 is "(none)". With

@@ -50,9 +50,9 @@ namespace Xceed.Chart.Core
 			else
 				this.RenderToBitmap(bitmap);
 
-			// Passing true asks the clipboard to keep the image after the application exits.
-			Clipboard.SetDataObject(bitmap, true);
-			bitmap.Dispose();
+			// Passing true asks the clipboard to keep the image after the application exits. The bitmap
+			// stays undisposed: Mono's clipboard reads it only when a program asks for it.
+			Clipboard.SetDataObject(new DataObject(bitmap), true);
 		}
 
 		/// <summary>

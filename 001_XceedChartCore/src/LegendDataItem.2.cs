@@ -10,12 +10,12 @@ namespace Xceed.Chart.Core
 	{
 		/// <summary>
 		/// Gets the left of the mark area of the item: at the right of the text when RightToLeft is
-		/// Right, at its left otherwise, as DrawText2D places the text.
+		/// Yes, at its left otherwise, as DrawText2D places the text.
 		/// </summary>
 		/// <returns>The left coordinate of the mark area.</returns>
 		protected float GetMarkLeft2D()
 		{
-			if( m_rightToLeft == RightToLeft.Right )
+			if( m_rightToLeft == System.Windows.Forms.RightToLeft.Yes )
 				return m_rcItem.Right - m_LegendData.m_nScaledInflateCellWidth/2 - m_LegendData.m_nScaledTextOffset - GetMarkWidth();
 
 			return m_rcItem.Left + m_LegendData.m_nScaledInflateCellWidth/2 + m_LegendData.m_nScaledTextOffset;

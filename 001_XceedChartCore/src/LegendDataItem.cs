@@ -32,7 +32,7 @@ namespace Xceed.Chart.Core
 		internal LineProperties m_LineProps     = null;
 		internal FillEffect m_MarkFillEffect = null;
 		protected Interactivity m_Interactivity;
-		private RightToLeft m_rightToLeft;
+		private System.Windows.Forms.RightToLeft m_rightToLeft;
 
 		/// <summary>
 		/// Constructs a LegendDataItem object
@@ -205,7 +205,7 @@ namespace Xceed.Chart.Core
 				dims.x = fWidth;
 				dims.y = fHeight;
 				dims.z = (float)0;
-				if( m_rightToLeft == RightToLeft.Right )
+				if( m_rightToLeft == System.Windows.Forms.RightToLeft.Yes )
 				{
 					v.x += m_rcItem.Right - m_LegendData.m_nScaledMarkSize/2 -
 						   m_LegendData.m_nScaledTextOffset + fOffset - 1;
@@ -250,7 +250,7 @@ namespace Xceed.Chart.Core
 		protected void DrawText( GLDevice device )
 		{
 			Vector pos;
-			if( m_rightToLeft == RightToLeft.Right )
+			if( m_rightToLeft == System.Windows.Forms.RightToLeft.Yes )
 			{
 				m_LegendData.TextProps.StringFormat.FormatFlags |= 
 					System.Drawing.StringFormatFlags.DirectionRightToLeft;
@@ -293,7 +293,7 @@ namespace Xceed.Chart.Core
 		protected void DrawText2D( GraphicsDeviceGDI device )
 		{
 			System.Drawing.PointF pos = new System.Drawing.PointF();
-			if( m_rightToLeft == RightToLeft.Right )
+			if( m_rightToLeft == System.Windows.Forms.RightToLeft.Yes )
 			{
 				m_LegendData.TextProps.StringFormat.FormatFlags |= 
 					System.Drawing.StringFormatFlags.DirectionRightToLeft;
@@ -603,8 +603,8 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		[ Category( "Appearance" )]
 		[ Description( "Alignment the text of the legend item.")]
-		[ DefaultValue( RightToLeft.Right )]
-		public RightToLeft RightToLeft
+		[ DefaultValue( System.Windows.Forms.RightToLeft.No )]
+		public System.Windows.Forms.RightToLeft RightToLeft
 		{
 			get
 			{

@@ -2,6 +2,7 @@ using System.ComponentModel;
 
 using Xceed.Chart.Standard;
 using Xceed.Chart.GraphicsGL;
+using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Utilities;
 
 namespace Xceed.Chart.Core
@@ -267,6 +268,11 @@ namespace Xceed.Chart.Core
 			pPrim.Dimensions.z = m_fSize;
 
 			scene.RenderPrimitive( pPrim, m_CurDataPoint.m_FillEffect, m_CurDataPoint.m_LineProps ); 
+		}
+
+		internal override void RenderDataPoint2D( SceneGDI scene, RenderPass rp )
+		{
+			RenderPointShape2D( scene, rp, m_PointStyle, m_fSize );
 		}
 		
 		internal override void SetDataSeries( DataSeriesCollection col )

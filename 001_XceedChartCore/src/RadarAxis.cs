@@ -219,7 +219,7 @@ namespace Xceed.Chart.Core
         /// <param name="rp">Current rendering pass.</param>
         override internal void Render2D( SceneGDI scene, RenderPass rp )
         {
-			if( rp == RenderPass.Pass3 )
+			if( rp == RenderPass.Pass4 )
 				RenderRadialTexts2D( scene );
 			else
 			{
@@ -566,7 +566,7 @@ namespace Xceed.Chart.Core
         /// <param name="scene">Represents the current scene.</param>
         protected void RenderRadialTexts( SceneGL scene )
         {
-            if( m_RenderPass != RenderPass.Pass3 )
+            if( m_RenderPass != RenderPass.Pass4 )
                 return;
 
             Vector vecOrigin = new Vector();

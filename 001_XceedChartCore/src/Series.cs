@@ -176,7 +176,13 @@ namespace Xceed.Chart.Core
 
 		internal virtual bool BeforeRender( SceneGL scene )
 		{
-			// Compute the total of all values.
+			CalculateTotal();
+			return true;
+		}
+
+		// Compute the total of all values.
+		private void CalculateTotal()
+		{
 			if( m_Values.Count != 0 )
 			{
 				DataSeriesSubset subset = new DataSeriesSubset();
@@ -185,12 +191,11 @@ namespace Xceed.Chart.Core
 			}
 			else
 				m_dTotal = 0.0;
-
-			return true;
 		}
 
 		internal virtual bool BeforeRender2D( SceneGDI scene )
 		{
+			CalculateTotal();
 			return true;
 		}
 

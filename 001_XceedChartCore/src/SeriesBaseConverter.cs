@@ -25,10 +25,10 @@ namespace Xceed.Chart.Core
       if( context == null )
         return null;
 
-      object obj = context.Instance;
+      object obj = value;
 
-      // Properties are taken from context.Instance, not from value, and only those marked
-      // Browsable(true) are kept.
+      // Properties are taken from value (Mono's root grid entry has no Instance), and only those
+      // marked Browsable(true) are kept.
       PropertyDescriptorCollection propcoll = System.ComponentModel.TypeDescriptor.GetProperties( obj, new Attribute[] { new BrowsableAttribute( true ) } );
       PropertyDescriptorCollection newPropertyCollection = new PropertyDescriptorCollection( null );
       for( int i = 0; i < propcoll.Count; ++i )

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Xceed.Chart.Utilities;
 using Xceed.Chart.Standard;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Graphics2D.Shapes;
 
 namespace Xceed.Chart.Core
 {
@@ -90,7 +92,7 @@ namespace Xceed.Chart.Core
 			if(fe!=null)
 				this.m_Appearance.m_FillEffects.Add(fe);
 			if(lp!=null)
-				this.m_Appearance.m_FillEffects.Add(lp);
+				this.m_Appearance.m_LineProperties.Add(lp);
 		}
 
 		#endregion
@@ -152,6 +154,29 @@ namespace Xceed.Chart.Core
 				return 0;
 			}
 			return base.GetMinValue(DimType, nAxisId);
+		}
+
+		// Draws the current data point as the shape of the point style, fSize model units wide and
+		// high around its center.
+		internal void RenderPointShape2D(SceneGDI scene, RenderPass rp, PointStyle style, float fSize)
+		{
+			ShapeBase shape;
+			float fX = this.m_CurDataPoint.GetXCenter() - fSize / 2;
+			float fY = this.m_CurDataPoint.GetYCenter() - fSize / 2;
+
+			if (scene.GetShapeFromPointStyle(style, out shape))
+				shape.m_Rect = scene.MapRect(fX, fY, fSize, fSize);
+			else
+				shape.m_Rect = scene.MapRectNR(fX, fY, fSize, fSize);
+
+			if (rp == RenderPass.Shadow)
+			{
+				shape.RenderShadow();
+				return;
+			}
+			scene.ActivateFillEffect(this.m_CurDataPoint.m_FillEffect);
+			scene.ActivateLineProperties(this.m_CurDataPoint.m_LineProps, 0);
+			shape.Render();
 		}
 
 		internal override void SetDataSeries(DataSeriesCollection col)

@@ -266,7 +266,7 @@ namespace Xceed.Chart.Core
 		public virtual void GetObjectDescription( int nID, ref ObjectDescription objectDescription )
 	{
 		objectDescription.m_Object = m_Series;
-		objectDescription.m_nChartElement = ChartElement.Series;
+		objectDescription.m_nChartElement = ChartElement.SeriesData;
 		objectDescription.m_arrIndices = new int[] { m_Series.m_Chart.m_ChartCollection.IndexOf(m_Series.m_Chart),
 														m_Series.m_SeriesCollection.IndexOf( m_Series ),
 														nID };

@@ -465,7 +465,7 @@ namespace Xceed.Chart
 
         protected void CreateImageList(ImageList list, string sResource, bool bLarge)
         {
-            ResourceManager manager = new ResourceManager(sResource, this.GetType().Assembly);
+            ResourceManager manager = new ResourceManager(sResource, typeof(ChartToolbarControl).Assembly);
 
             //Get button images from resources
             string sPrefix = (bLarge ? "L" : "S");

@@ -77,7 +77,7 @@ namespace Xceed.Chart
       Graphics screenGraphics = Graphics.FromHwnd(m_ChartControl.Handle);
 
       SizeF printerSize = GetPrinterResolution(printDocument, new SizeF(screenGraphics.DpiX, screenGraphics.DpiY));
-      PaperSize paperSize = printDocument.PrinterSettings.DefaultPageSettings.PaperSize;
+      PaperSize paperSize = printDocument.DefaultPageSettings.PaperSize;
 
       if (printDocument.DefaultPageSettings.Landscape)
       {

@@ -1,5 +1,5 @@
 /*
- * Runs a modal print setup dialog that edits a copy of a chart's PrintManager. On Load it lists
+ * Runs a modal print setup dialog that edits a chart's PrintManager. On Load it lists
  * the installed printers and selects the default one. It then fills the orientation, paper and
  * margin controls from that printer's defaults and draws a first preview. After that, each control
  * change copies every control value back into the manager and passes the manager's print document
@@ -66,8 +66,8 @@ namespace Xceed.Chart
 
     public PrintManagerDialog( Xceed.Chart.PrintManager PrintManager, Xceed.Chart.ChartControl chart )
     {
-      // The dialog edits the object returned by Clone and disposes that object in Dispose.
-      m_PrintManager = PrintManager.Clone();
+      // The dialog edits the manager it is given, so the settings stay after it closes.
+      m_PrintManager = PrintManager;
       m_Chart = chart;
       // Keeps the change events raised by InitializeComponent and by the early steps of Load from
       // touching the manager or the preview.
@@ -118,7 +118,8 @@ namespace Xceed.Chart
           components.Dispose();
       }
 
-      // Runs whether or not disposing is true, because the dialog owns the cloned manager.
+      // Runs whether or not disposing is true. It frees only the manager's info document, which
+      // the manager makes again when asked.
       m_PrintManager.Dispose();
 
       base.Dispose( disposing );
@@ -743,9 +744,9 @@ namespace Xceed.Chart
           {
             this.PaperSizesCombo.Items.Add( ps.PaperName );
           }
-          // Selects the first entry only when the printer reports at least one paper size.
+          // Selects the printer's default paper size only when the printer reports at least one.
           if( this.PaperSizesCombo.Items.Count != 0 )
-            this.PaperSizesCombo.SelectedIndex = 0;
+            this.PaperSizesCombo.SelectedItem = printDoc.DefaultPageSettings.PaperSize.PaperName;
           this.PaperSourcesCombo.Items.Clear();
           foreach( PaperSource pSource in printDoc.PrinterSettings.PaperSources )
           {
@@ -785,7 +786,7 @@ namespace Xceed.Chart
         (int)( ( (float)this.BottomMarginUpDown.Value ) * 100.0f ) );
       // Paper size and source are passed by their displayed names.
       m_PrintManager.PaperSize = this.PaperSizesCombo.SelectedItem.ToString();
-      m_PrintManager.PaperSource = this.PaperSourcesCombo.SelectedItem.ToString();
+      m_PrintManager.PaperSource = this.PaperSourcesCombo.Text;
 
       m_PrintManager.AutomaticQualityScale = this.AutomaticQualityScaleCheckBox.CheckState == CheckState.Checked;
       m_PrintManager.QualityScale = (float)this.QualityScaleUpDown.Value;

@@ -107,8 +107,9 @@ namespace Xceed.Chart.Graphics2D
 		}
 
 		/// <summary>
-		/// With a view, model coordinates are drawn relative to the pixel of the model origin;
-		/// without one, in surface pixels.
+		/// With a view, model coordinates are drawn relative to the pixel of the model origin,
+		/// turned by the viewer rotation; without one, in surface pixels. The origin is a whole
+		/// pixel, so that the rounded model scale (ModelScaleX/Y) puts the shapes on whole pixels.
 		/// </summary>
 		private void OnCameraActivated(object sender, EventArgs e)
 		{
@@ -120,7 +121,8 @@ namespace Xceed.Chart.Graphics2D
 			m_Graphics.ResetTransform();
 			if (Camera.m_View != null)
 			{
-				m_Graphics.TranslateTransform(Camera.m_ptOrigin.X, Camera.m_ptOrigin.Y);
+				m_Graphics.TranslateTransform((float)Math.Round(Camera.m_ptOrigin.X), (float)Math.Round(Camera.m_ptOrigin.Y));
+				m_Graphics.RotateTransform(-Camera.m_View.ViewerRotation);
 			}
 		}
 	}

@@ -16,7 +16,7 @@ namespace Xceed.Chart.GraphicsCore
 {
 	public class GraphicsDeviceBase : IDisposable
 	{
-		public bool m_bEnableAntialiasing;
+		public bool m_bEnableAntialiasing = true; // the default of the chart settings
 		public bool m_bTransparentBackground;
 		public Rectangle m_CameraViewportMargin;
 		public float m_fScale2DObjects = 1f;
@@ -25,9 +25,11 @@ namespace Xceed.Chart.GraphicsCore
 		public int m_nSourceFactor;
 		public IFormControlCallback m_pFormControlCallback;
 		public RenderSurface m_RenderSurface;
+		[NonSerialized]
 		public FillEffectBase m_ActiveFillEffect;
 
 		internal Control m_Control;
+		private bool m_bWindowSurface;
 		internal ViewBase m_StoredView;
 		protected DeviceRenderMode m_nRenderMode = DeviceRenderMode.Normal;
 		protected bool m_bCacheSelectionRendering = true;
@@ -44,6 +46,7 @@ namespace Xceed.Chart.GraphicsCore
 		private class HitRegion
 		{
 			public GraphicsPath m_Path;
+			public float m_fOutlineWidth;
 			public IObjectEventSink m_Sink;
 			public int m_nIndex;
 		}
@@ -120,14 +123,15 @@ namespace Xceed.Chart.GraphicsCore
 		#region Init / Dispose
 
 		/// <summary>
-		/// Binds the device to the control: its Paint renders a frame into the window, its Resize
-		/// sets the surface size, its mouse events go to the interactivity operations.
+		/// Binds the device to the control: its Paint renders a frame into the window (straight
+		/// into it with a window surface, else through a bitmap), its Resize sets the surface size,
+		/// its mouse events go to the interactivity operations.
 		/// </summary>
-		public void Init(bool bAntialiasing, Control control, Size size, int nColorBits, bool bTransparentBackground)
+		public void Init(bool bWindowSurface, Control control, Size size, int nColorBits, bool bTransparentBackground)
 		{
 			Unhook();
 
-			m_bEnableAntialiasing = bAntialiasing;
+			m_bWindowSurface = bWindowSurface;
 			m_bTransparentBackground = bTransparentBackground;
 			m_RenderSurface.m_Size = size;
 			m_Control = control;
@@ -191,6 +195,12 @@ namespace Xceed.Chart.GraphicsCore
 			Size size = m_Control.ClientSize;
 			if (size.Width <= 0 || size.Height <= 0)
 			{
+				return;
+			}
+
+			if (m_bWindowSurface)
+			{
+				RenderFrame(e.Graphics, size, true);
 				return;
 			}
 
@@ -334,10 +344,12 @@ namespace Xceed.Chart.GraphicsCore
 
 		/// <summary>
 		/// Renders a frame of the bitmap's size into it and leaves the surface at that size.
+		/// System.Drawing draws only into bitmaps of more than 16 bits per pixel without a palette;
+		/// the others get their pixels from a frame rendered in 32 bits.
 		/// </summary>
 		public void RenderToBitmapAndLeaveSurface(Bitmap bitmap)
 		{
-			if ((bitmap.PixelFormat & PixelFormat.Indexed) == 0)
+			if ((bitmap.PixelFormat & PixelFormat.Indexed) == 0 && Image.GetPixelFormatSize(bitmap.PixelFormat) > 16)
 			{
 				using (Graphics g = Graphics.FromImage(bitmap))
 				{
@@ -400,48 +412,75 @@ namespace Xceed.Chart.GraphicsCore
 			return frame;
 		}
 
+		/// <summary>
+		/// Copies the pixels of a 32 bpp frame into a bitmap of the same size, in its own pixel format;
+		/// a bitmap with a palette takes for each pixel the nearest colour of its palette.
+		/// </summary>
 		private static void CopyPixels(Bitmap source, Bitmap target, bool bGray)
 		{
 			Rectangle rect = new Rectangle(0, 0, source.Width, source.Height);
-			BitmapData data = source.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			int[] pixels = new int[source.Width * source.Height];
-			try
+			BitmapData data = source.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+			Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+			source.UnlockBits(data);
+
+			if (bGray)
 			{
-				if (bGray)
+				for (int i = 0; i < pixels.Length; i++)
 				{
-					Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
-					for (int i = 0; i < pixels.Length; i++)
-					{
-						int p = pixels[i];
-						int gray = (((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000;
-						pixels[i] = (int)(p & 0xFF000000) | (gray << 16) | (gray << 8) | gray;
-					}
-					Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+					int p = pixels[i];
+					int gray = (((p >> 16) & 0xFF) * 299 + ((p >> 8) & 0xFF) * 587 + (p & 0xFF) * 114) / 1000;
+					pixels[i] = (int)(p & 0xFF000000) | (gray << 16) | (gray << 8) | gray;
 				}
-			}
-			finally
-			{
-				source.UnlockBits(data);
 			}
 
 			if ((target.PixelFormat & PixelFormat.Indexed) == 0)
 			{
-				using (Graphics g = Graphics.FromImage(target))
-				{
-					g.CompositingMode = CompositingMode.SourceCopy;
-					g.DrawImageUnscaled(source, 0, 0);
-				}
+				// the bitmap converts the 32 bpp pixels written into it to its own format
+				data = target.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+				Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+				target.UnlockBits(data);
+				return;
 			}
-			else
+
+			Color[] palette = target.Palette.Entries;
+			Hashtable indices = new Hashtable();
+			int nBits = Image.GetPixelFormatSize(target.PixelFormat);
+			data = target.LockBits(rect, ImageLockMode.WriteOnly, target.PixelFormat);
+			byte[] row = new byte[data.Stride];
+			for (int y = 0; y < rect.Height; y++)
 			{
-				for (int y = 0; y < target.Height && y < source.Height; y++)
+				Array.Clear(row, 0, row.Length);
+				for (int x = 0; x < rect.Width; x++)
 				{
-					for (int x = 0; x < target.Width && x < source.Width; x++)
+					int p = pixels[y * rect.Width + x];
+					if (!indices.ContainsKey(p))
 					{
-						target.SetPixel(x, y, source.GetPixel(x, y));
+						indices[p] = NearestPaletteIndex(palette, Color.FromArgb(p));
 					}
+					int nBit = x * nBits;
+					row[nBit / 8] |= (byte)((int)indices[p] << (8 - nBits - nBit % 8));
+				}
+				Marshal.Copy(row, 0, (IntPtr)(data.Scan0.ToInt64() + (long)y * data.Stride), row.Length);
+			}
+			target.UnlockBits(data);
+		}
+
+		private static int NearestPaletteIndex(Color[] palette, Color color)
+		{
+			int nNearest = 0;
+			int nNearestDistance = int.MaxValue;
+			for (int i = 0; i < palette.Length; i++)
+			{
+				int r = palette[i].R - color.R, g = palette[i].G - color.G, b = palette[i].B - color.B;
+				int nDistance = r * r + g * g + b * b;
+				if (nDistance < nNearestDistance)
+				{
+					nNearest = i;
+					nNearestDistance = nDistance;
 				}
 			}
+			return nNearest;
 		}
 
 		#endregion
@@ -486,9 +525,10 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// Records the outline (in surface pixels) of a drawn shape for the current event sink.
+		/// Records the outline (in surface pixels) of a drawn shape for the current event sink;
+		/// with fOutlineWidth above 0 the shape is hit only along its outline, in a band that wide.
 		/// </summary>
-		protected internal void AddHitRegion(GraphicsPath path)
+		protected internal void AddHitRegion(GraphicsPath path, float fOutlineWidth)
 		{
 			if (m_CurrentEventSink == null)
 			{
@@ -498,6 +538,7 @@ namespace Xceed.Chart.GraphicsCore
 
 			HitRegion region = new HitRegion();
 			region.m_Path = path;
+			region.m_fOutlineWidth = fOutlineWidth;
 			region.m_Sink = m_CurrentEventSink;
 			region.m_nIndex = m_nCurrentEventIndex;
 			m_arrHitRegions.Add(region);
@@ -529,7 +570,19 @@ namespace Xceed.Chart.GraphicsCore
 			for (int i = m_arrHitRegions.Count - 1; i >= 0; i--)
 			{
 				HitRegion region = (HitRegion)m_arrHitRegions[i];
-				if (region.m_Path.IsVisible(x, y))
+				bool bHit;
+				if (region.m_fOutlineWidth > 0)
+				{
+					using (Pen pen = new Pen(Color.Black, region.m_fOutlineWidth))
+					{
+						bHit = region.m_Path.IsOutlineVisible(x, y, pen);
+					}
+				}
+				else
+				{
+					bHit = region.m_Path.IsVisible(x, y);
+				}
+				if (bHit)
 				{
 					description.ObjectEventSink = region.m_Sink;
 					description.ID = region.m_nIndex;

@@ -144,13 +144,14 @@ namespace Xceed.Chart.GraphicsCore
 
 		/// <summary>
 		/// Computes the mapping of a scene of the given dimensions, centered by the offset, into
-		/// the margins of the viewport. Flat (b3D false) looks at the scene from the front, as the
-		/// GDI device draws it; otherwise rotation, elevation, viewer rotation and the depth
-		/// shifts apply. Perspective is drawn as orthogonal.
+		/// the margins of the viewport. Flat (b3D false) looks at the scene from the front, turned
+		/// only by the viewer rotation (the horizontal chart styles), as the GDI device draws it;
+		/// otherwise rotation, elevation, viewer rotation and the depth shifts apply. Perspective
+		/// is drawn as orthogonal.
 		/// </summary>
 		internal void SetProjection(RectangleF rcViewport, Vector vecOffset, Vector vecDimensions, bool b3D)
 		{
-			float[] m = b3D ? BuildMatrix() : new float[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
+			float[] m = b3D ? BuildMatrix() : ViewerRotationMatrix();
 
 			float fHalfX = Math.Abs(vecDimensions.x) / 2;
 			float fHalfY = Math.Abs(vecDimensions.y) / 2;
@@ -187,16 +188,23 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			double a = m_fRotation * Math.PI / 180;
 			double e = m_fElevation * Math.PI / 180;
-			double v = m_fViewerRotation * Math.PI / 180;
 
 			// rotation around y, then elevation around x, then viewer rotation around z
 			float[] ry = { (float)Math.Cos(a), 0, (float)Math.Sin(a), 0, 1, 0, -(float)Math.Sin(a), 0, (float)Math.Cos(a) };
 			float[] rx = { 1, 0, 0, 0, (float)Math.Cos(e), -(float)Math.Sin(e), 0, (float)Math.Sin(e), (float)Math.Cos(e) };
-			float[] rz = { (float)Math.Cos(v), -(float)Math.Sin(v), 0, (float)Math.Sin(v), (float)Math.Cos(v), 0, 0, 0, 1 };
 			// the depth shifts of the orthogonal half projections move far points up and right
 			float[] shift = { 1, 0, -m_fXDepth, 0, 1, -m_fYDepth, 0, 0, 1 };
 
-			return Multiply(shift, Multiply(rz, Multiply(rx, ry)));
+			return Multiply(shift, Multiply(ViewerRotationMatrix(), Multiply(rx, ry)));
+		}
+
+		/// <summary>
+		/// The rotation of the viewer around the viewing direction (z).
+		/// </summary>
+		private float[] ViewerRotationMatrix()
+		{
+			double v = m_fViewerRotation * Math.PI / 180;
+			return new float[] { (float)Math.Cos(v), -(float)Math.Sin(v), 0, (float)Math.Sin(v), (float)Math.Cos(v), 0, 0, 0, 1 };
 		}
 
 		private static float[] Multiply(float[] a, float[] b)

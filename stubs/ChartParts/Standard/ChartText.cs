@@ -147,7 +147,7 @@ namespace Xceed.Chart.Standard
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(rc);
 			path.Transform(g.Transform);
-			device.AddHitRegion(path);
+			device.AddHitRegion(path, 0);
 
 			g.Restore(state);
 		}

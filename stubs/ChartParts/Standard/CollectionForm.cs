@@ -213,6 +213,7 @@ namespace Xceed.Chart.Standard
 			ArrayList colIn = (ArrayList)m_CollectionIn;
 
 			m_Collection = (ArrayList)CreateCollection();
+			m_Collection.Clear();	// a new collection may hold default items (the standard axes, the walls)
 
 			// the copy reaches the objects above the original collection, as the original does
 			RebindableArrayList rebindableIn = colIn as RebindableArrayList;

@@ -36,7 +36,7 @@ namespace Xceed.Chart.Utilities
 
 			Panel buttonPanel = new Panel();
 			buttonPanel.Dock = DockStyle.Bottom;
-			buttonPanel.Height = 40;
+			buttonPanel.Size = new Size(384, 40);
 			buttonPanel.Controls.Add(okButton);
 			buttonPanel.Controls.Add(cancelButton);
 

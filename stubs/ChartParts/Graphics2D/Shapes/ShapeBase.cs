@@ -51,7 +51,11 @@ namespace Xceed.Chart.Graphics2D.Shapes
 					g.DrawPath(pen, path);
 				}
 
-				RecordHit(path);
+				// a shape drawn as an outline alone is hit along its line, not inside
+				if (fillEffect != null || pen != null)
+				{
+					RecordHit(path, fillEffect == null ? HitOutlineWidth(pen) : 0);
+				}
 			}
 		}
 
@@ -75,16 +79,25 @@ namespace Xceed.Chart.Graphics2D.Shapes
 		}
 
 		/// <summary>
-		/// Records the outline, in surface pixels, for the device's current event sink.
+		/// Records the outline, in surface pixels, for the device's current event sink; with
+		/// fOutlineWidth above 0 the shape is hit only in a band of that width along its outline.
 		/// </summary>
-		protected void RecordHit(GraphicsPath path)
+		protected void RecordHit(GraphicsPath path, float fOutlineWidth)
 		{
 			GraphicsPath hit = (GraphicsPath)path.Clone();
 			using (Matrix transform = m_Device.m_Graphics.Transform)
 			{
 				hit.Transform(transform);
 			}
-			m_Device.AddHitRegion(hit);
+			m_Device.AddHitRegion(hit, fOutlineWidth);
+		}
+
+		/// <summary>
+		/// The band along a line drawn with the pen that hits it: the pen width plus two pixels on each side.
+		/// </summary>
+		protected static float HitOutlineWidth(Pen pen)
+		{
+			return pen.Width + 4;
 		}
 
 		private static RectangleF BrushRect(GraphicsPath path)

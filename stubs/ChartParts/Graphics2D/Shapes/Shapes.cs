@@ -369,19 +369,9 @@ namespace Xceed.Chart.Graphics2D.Shapes
 
 			g.DrawLine(pen, v1, v2);
 
-			// the hit outline is the line widened to the pen width plus two pixels on each side
-			float dx = v2.X - v1.X;
-			float dy = v2.Y - v1.Y;
-			float fLength = (float)Math.Sqrt(dx * dx + dy * dy);
-			float fHalf = pen.Width / 2 + 2;
-			float nx = fLength > 0 ? -dy / fLength * fHalf : fHalf;
-			float ny = fLength > 0 ? dx / fLength * fHalf : 0;
-			using (GraphicsPath path = new GraphicsPath())
+			using (GraphicsPath path = CreatePath())
 			{
-				path.AddPolygon(new PointF[] {
-					new PointF(v1.X + nx, v1.Y + ny), new PointF(v2.X + nx, v2.Y + ny),
-					new PointF(v2.X - nx, v2.Y - ny), new PointF(v1.X - nx, v1.Y - ny) });
-				RecordHit(path);
+				RecordHit(path, HitOutlineWidth(pen));
 			}
 		}
 
