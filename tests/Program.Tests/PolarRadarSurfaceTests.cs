@@ -194,7 +194,8 @@ namespace Program.Tests
                 Assert.Equal(4, Blobs(bitmap, Color.Blue).FindAll(b => b.Height > 8).Count);
             }
         }
-            [Fact]
+
+        [Fact]
         public void RadarLeavesAnEmptyValueOutOfItsOutline()
         {
             ChartControl chartControl = NewControl();
@@ -306,7 +307,8 @@ namespace Program.Tests
 
             Assert.Equal("[0 - 10 Red][10 - 20 Orange][20 - 30 Yellow]", Zones(chartControl, surface));
         }
-            [Fact]
+
+        [Fact]
         public void GLDeviceRunsEachSeriesTypeToTheEndOfItsFrameInABitmapAndInTheWindow()
         {
             foreach (SeriesType type in Enum.GetValues(typeof(SeriesType)))

@@ -40,6 +40,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		private Camera m_Camera;
 		private IObjectEventSink m_CurrentEventSink;
+		private bool m_bRecordHitRegions;
 		private int m_nCurrentEventIndex;
 		private ArrayList m_arrHitRegions = new ArrayList();
 
@@ -295,7 +296,13 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			m_RenderSurface.m_Size = size;
 			m_RenderSurface.m_bBitmap = !bWindow;
-			ClearHitRegions();
+			// the hit regions are those of the window; other bitmaps keep them, except the
+			// frame that GetSelectedObject renders without the selection cache
+			m_bRecordHitRegions = bWindow || !m_bCacheSelectionRendering;
+			if (m_bRecordHitRegions)
+			{
+				ClearHitRegions();
+			}
 
 			OnRender();
 
@@ -530,7 +537,7 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		protected internal void AddHitRegion(GraphicsPath path, float fOutlineWidth)
 		{
-			if (m_CurrentEventSink == null)
+			if (m_CurrentEventSink == null || !m_bRecordHitRegions)
 			{
 				path.Dispose();
 				return;

@@ -166,9 +166,6 @@ namespace Xceed.Chart.Standard
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class Background : IRebindable
 	{
-		[NonSerialized]
-		internal IRebindableParent m_Parent;
-
 		internal FillEffect m_FillEffect = new FillEffect(Color.White);
 		internal FrameType m_FrameType = FrameType.None;
 		internal StandardFrame m_StandardFrame = new StandardFrame();

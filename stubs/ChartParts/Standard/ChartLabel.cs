@@ -60,9 +60,12 @@ namespace Xceed.Chart.Standard
 			return new ReflectorReplicator().Replicate(this);
 		}
 
-		internal PointF GetPosition(Size size)
+		/// <summary>
+		/// The point at the margins (percent) of a surface of the size
+		/// </summary>
+		internal static PointF GetPosition(Size size, float fHorizontalMargin, float fVerticalMargin)
 		{
-			return new PointF((size.Width - 1) * m_fHorizontalMargin / 100, (size.Height - 1) * m_fVerticalMargin / 100);
+			return new PointF((size.Width - 1) * fHorizontalMargin / 100, (size.Height - 1) * fVerticalMargin / 100);
 		}
 	}
 
@@ -113,7 +116,7 @@ namespace Xceed.Chart.Standard
 
 			Size size = device.m_RenderSurface.SurfaceDimensions;
 			foreach(ChartLabel label in this)
-				label.m_TextProps.Render2D(device, label.GetPosition(size), label.m_sText);
+				label.m_TextProps.Render2D(device, ChartLabel.GetPosition(size, label.m_fHorizontalMargin, label.m_fVerticalMargin), label.m_sText);
 		}
 
 		public void Render(GLDevice device)
@@ -123,7 +126,7 @@ namespace Xceed.Chart.Standard
 			Size size = device.m_RenderSurface.SurfaceDimensions;
 			foreach(ChartLabel label in this)
 			{
-				PointF position = label.GetPosition(size);
+				PointF position = ChartLabel.GetPosition(size, label.m_fHorizontalMargin, label.m_fVerticalMargin);
 				label.m_TextProps.Render(device, null, new Vector(position.X, position.Y, 0), label.m_sText);
 			}
 		}

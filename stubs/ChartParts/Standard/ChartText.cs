@@ -117,16 +117,7 @@ namespace Xceed.Chart.Standard
 			if((format.FormatFlags & StringFormatFlags.DirectionRightToLeft) != 0 && horzAlign != HorzAlign.Center)
 				horzAlign = (horzAlign == HorzAlign.Left) ? HorzAlign.Right : HorzAlign.Left;
 
-			RectangleF rc = new RectangleF(PointF.Empty, size);
-			if(horzAlign == HorzAlign.Right)
-				rc.X = -size.Width;
-			else if(horzAlign == HorzAlign.Center)
-				rc.X = -size.Width / 2;
-
-			if(m_VertAlign == VertAlign.Bottom)
-				rc.Y = -size.Height;
-			else if(m_VertAlign == VertAlign.Center)
-				rc.Y = -size.Height / 2;
+			RectangleF rc = AlignRect(PointF.Empty, size, horzAlign, m_VertAlign);
 
 			GraphicsState state = g.Save();
 			g.TranslateTransform(position.X + m_Offset.X, position.Y + m_Offset.Y);
@@ -150,6 +141,24 @@ namespace Xceed.Chart.Standard
 			device.AddHitRegion(path, 0);
 
 			g.Restore(state);
+		}
+
+		/// <summary>
+		/// The rectangle of the size whose side (or centre) that the alignment names lies at the anchor
+		/// </summary>
+		internal static RectangleF AlignRect(PointF anchor, SizeF size, HorzAlign horzAlign, VertAlign vertAlign)
+		{
+			RectangleF rc = new RectangleF(anchor, size);
+			if(horzAlign == HorzAlign.Right)
+				rc.X -= size.Width;
+			else if(horzAlign == HorzAlign.Center)
+				rc.X -= size.Width / 2;
+
+			if(vertAlign == VertAlign.Bottom)
+				rc.Y -= size.Height;
+			else if(vertAlign == VertAlign.Center)
+				rc.Y -= size.Height / 2;
+			return rc;
 		}
 
 		/// <summary>

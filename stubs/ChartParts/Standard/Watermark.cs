@@ -98,19 +98,8 @@ namespace Xceed.Chart.Standard
 
 		internal void Render2D(GraphicsDeviceGDI device)
 		{
-			Size size = device.m_RenderSurface.SurfaceDimensions;
-			RectangleF rc = new RectangleF((size.Width - 1) * m_fHorizontalMargin / 100,
-				(size.Height - 1) * m_fVerticalMargin / 100, m_Size.Width, m_Size.Height);
-
-			if(m_HorzAlign == HorzAlign.Right)
-				rc.X -= rc.Width;
-			else if(m_HorzAlign == HorzAlign.Center)
-				rc.X -= rc.Width / 2;
-
-			if(m_VertAlign == VertAlign.Bottom)
-				rc.Y -= rc.Height;
-			else if(m_VertAlign == VertAlign.Center)
-				rc.Y -= rc.Height / 2;
+			PointF position = ChartLabel.GetPosition(device.m_RenderSurface.SurfaceDimensions, m_fHorizontalMargin, m_fVerticalMargin);
+			RectangleF rc = ChartText.AlignRect(position, m_Size, m_HorzAlign, m_VertAlign);
 
 			if(m_Image != null)
 				device.m_Graphics.DrawImage(m_Image, rc);
