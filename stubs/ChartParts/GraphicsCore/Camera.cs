@@ -14,7 +14,6 @@ namespace Xceed.Chart.GraphicsCore
 
 		internal GraphicsDeviceBase m_Device;
 		internal ViewBase m_View;
-		internal RectangleF m_rcArea;
 		internal PointF m_ptOrigin;
 
 		/// <summary>
@@ -53,7 +52,6 @@ namespace Xceed.Chart.GraphicsCore
 			}
 
 			m_View = view;
-			m_rcArea = rcArea;
 			if (view != null)
 			{
 				view.SetProjection(rcArea, m_vecSceneOffset, m_vecSceneDimensions, b3D);

@@ -219,7 +219,6 @@ namespace Xceed.Chart.UIControls
 	public class DataGridComboBoxColumnStyle : DataGridPaintedColumnStyle
 	{
 		private ComboBox m_ComboBox = new ComboBox();
-		private CurrencyManager m_EditSource;
 		private int m_nEditRow = -1;
 
 		public DataGridComboBoxColumnStyle(ArrayList values, bool bReadOnly)
@@ -261,7 +260,6 @@ namespace Xceed.Chart.UIControls
 			if(readOnly || ReadOnly || !cellIsVisible)
 				return;
 
-			m_EditSource = source;
 			m_nEditRow = rowNum;
 
 			object value = GetColumnValueAtRow(source, rowNum);
