@@ -16,29 +16,11 @@ namespace Program.Tests
     // Axes, legends, labels, watermarks, background, the view and the settings, as a chart control draws them.
     public class ChartPartsTests
     {
-        static ChartControl NewControl(Form form)
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            form.Controls.Add(chartControl);
-            chartControl.Legends[0].Mode = LegendMode.Disabled;
-            return chartControl;
-        }
-
         static BarSeries AddBars(Chart chart, Color color, params double[] values)
         {
-            BarSeries bar = (BarSeries)chart.Series.Add(SeriesType.Bar);
-            bar.Values.AddRange(values);
+            BarSeries bar = SeriesTests.Add<BarSeries>(chart, SeriesType.Bar, values);
             bar.BarFillEffect.SetSolidColor(color);
-            bar.DataLabels.Mode = DataLabelsMode.None;
             return bar;
-        }
-
-        static Bitmap Render(ChartControl chartControl)
-        {
-            Bitmap bitmap = new Bitmap(400, 300);
-            chartControl.ImageExport.RenderToBitmap(bitmap);
-            return bitmap;
         }
 
         // The label texts of the axis' last render: its displayed major (or minor) ticks in its value formatting.
@@ -66,11 +48,11 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 12, 20, 7, 16, 25);
                 Axis axis = chartControl.Charts[0].Axis(StandardAxis.PrimaryY);
                 axis.NumericScale.MinorTickCount = 1;
-                Render(chartControl).Dispose();
+                ChartControlTests.Render(chartControl).Dispose();
 
                 Assert.Equal(new[] { "0", "5", "10", "15", "20", "25" }, TickTexts(axis, true));
                 Assert.Equal(new[] { "2.5", "7.5", "12.5", "17.5", "22.5" }, TickTexts(axis, false).ConvertAll(s => s.Replace(',', '.')));
@@ -82,13 +64,13 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 LineSeries line = (LineSeries)chartControl.Charts[0].Series.Add(SeriesType.Line);
                 line.Values.AddRange(new double[] { 1, 10, 100, 5000 });
                 Axis axis = chartControl.Charts[0].Axis(StandardAxis.PrimaryY);
                 axis.ScaleMode = AxisScaleMode.Logarithmic;
                 axis.LogarithmicScale.MajorTickMode = MajorTickModeLogarithmic.PowCustomStep;
-                Render(chartControl).Dispose();
+                ChartControlTests.Render(chartControl).Dispose();
 
                 Assert.Equal(new[] { "1", "10", "100", "1000", "10000" }, TickTexts(axis, true));
             }
@@ -99,7 +81,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 LineSeries line = (LineSeries)chartControl.Charts[0].Series.Add(SeriesType.Line);
                 line.Values.AddRange(new double[] { 1, 3, 2 });
                 line.UseXValues = true;
@@ -111,7 +93,7 @@ namespace Program.Tests
                 axis.DateTimeScale.CustomStep = TimeSpan.FromDays(7);
                 axis.ValueFormatting.Format = ValueFormat.DateTime;
                 axis.ValueFormatting.CustomFormat = "yyyy-MM-dd";
-                Render(chartControl).Dispose();
+                ChartControlTests.Render(chartControl).Dispose();
 
                 Assert.Equal(new[] { "2024-01-01", "2024-01-08", "2024-01-15" }, TickTexts(axis, true));
             }
@@ -122,10 +104,10 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 12, 20, 7);
                 AddBars(chartControl.Charts[0], Color.Red, 2, 10, 17).MultiBarMode = MultiBarMode.Series;
-                Render(chartControl).Dispose();
+                ChartControlTests.Render(chartControl).Dispose();
 
                 List<string> values = TickTexts(chartControl.Charts[0].Axis(StandardAxis.PrimaryY), true);
                 Assert.Equal("20", values[values.Count - 1]);
@@ -138,11 +120,11 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 10, 20);
                 chartControl.Charts[0].Wall(ChartWallType.Back).FillEffect.SetSolidColor(Color.Lime);
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     List<int> wall = Rows(bitmap, Color.Lime), bar = Rows(bitmap, Color.Blue);
                     Assert.InRange(wall[0] - bar[0], -2, 2);
@@ -156,7 +138,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 20);
                 Axis axis = chartControl.Charts[0].Axis(StandardAxis.PrimaryY);
                 axis.Stripes.Add(0, 5).FillEffect.SetSolidColor(Color.Lime);
@@ -165,7 +147,7 @@ namespace Program.Tests
                 constLine.LineProperties.Color = Color.Magenta;
                 constLine.LineProperties.Width = 3;
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     List<int> bar = Rows(bitmap, Color.Blue), stripe = Rows(bitmap, Color.Lime), line = Rows(bitmap, Color.Magenta);
                     float fUnit = (bar[bar.Count - 1] - bar[0]) / 20f;
@@ -180,7 +162,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 20);
                 AxisLabel label = chartControl.Charts[0].Axis(StandardAxis.PrimaryY).CustomLabels.Add();
                 label.Value = 10;
@@ -188,7 +170,7 @@ namespace Program.Tests
                 label.TextProps.FillEffect.SetSolidColor(Color.Red);
                 label.TextProps.Font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold);
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     List<int> bar = Rows(bitmap, Color.Blue), text = Rows(bitmap, Color.Red);
                     float fMiddle = (text[0] + text[text.Count - 1]) / 2f;
@@ -202,36 +184,15 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 chartControl.Charts[0].PredefinedChartStyle = PredefinedChartStyle.HorizontalLeft;
                 AddBars(chartControl.Charts[0], Color.Blue, 10, 20, 40);
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     bitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                    List<int> widths = ChartControlTests.BarHeights(bitmap, Color.Blue);
-                    Assert.Equal(3, widths.Count);
-                    Assert.InRange(widths[1] / (double)widths[0], 1.9, 2.1);
-                    Assert.InRange(widths[2] / (double)widths[0], 3.8, 4.2);
+                    ChartControlTests.AssertBars(bitmap, Color.Blue, 0.05);
                 }
-            }
-        }
-
-        [Fact]
-        public void GdiDrawsTheFrontViewWhateverTheProjection()
-        {
-            using (Form form = new Form())
-            {
-                ChartControl chartControl = NewControl(form);
-                AddBars(chartControl.Charts[0], Color.Blue, 10, 20, 40);
-                List<int> front;
-                using (Bitmap bitmap = Render(chartControl))
-                    front = ChartControlTests.BarHeights(bitmap, Color.Blue);
-
-                chartControl.Charts[0].View.SetPredefinedProjection(PredefinedProjection.PerspectiveTilted);
-                chartControl.Charts[0].View.Rotation = 40;
-                using (Bitmap bitmap = Render(chartControl))
-                    Assert.Equal(front, ChartControlTests.BarHeights(bitmap, Color.Blue));
             }
         }
 
@@ -240,7 +201,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 chartControl.Charts[0].Margins = new RectangleF(5, 10, 40, 80);
                 AddBars(chartControl.Charts[0], Color.Red, 10, 20, 40).Name = "Left";
                 Chart second = chartControl.Charts.Add();
@@ -249,11 +210,10 @@ namespace Program.Tests
                 chartControl.Legends[0].Mode = LegendMode.Automatic;
                 chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Bottom);
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
-                    List<int> red = ChartControlTests.BarHeights(bitmap, Color.Red), blue = ChartControlTests.BarHeights(bitmap, Color.Blue);
-                    Assert.Equal(3, red.Count);
-                    Assert.InRange(red[2] / (double)red[0], 3.8, 4.2);
+                    ChartControlTests.AssertBars(bitmap, Color.Red, 0.05);
+                    List<int> blue = ChartControlTests.BarHeights(bitmap, Color.Blue);
                     Assert.Equal(2, blue.Count);
                     Assert.InRange(blue[0] / (double)blue[1], 2.8, 3.2);
                 }
@@ -269,7 +229,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 chartControl.Legends[0].Mode = LegendMode.Automatic;
                 AddBars(chartControl.Charts[0], Color.Blue, 10, 20).Name = "Sales";
                 LineSeries line = (LineSeries)chartControl.Charts[0].Series.Add(SeriesType.Line);
@@ -282,7 +242,7 @@ namespace Program.Tests
                 LegendDataItem manualItem = new LegendDataItem();
                 manualItem.Text = "Note";
                 manual.Data.Items.Add(manualItem);
-                Render(chartControl).Dispose();
+                ChartControlTests.Render(chartControl).Dispose();
 
                 List<string> texts = new List<string>();
                 foreach (Legend legend in chartControl.Legends)
@@ -298,7 +258,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 10);
                 Font font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold);
                 ChartLabel header = chartControl.Labels.AddHeader("Header");
@@ -308,7 +268,7 @@ namespace Program.Tests
                 footer.TextProps.FillEffect.SetSolidColor(Color.Lime);
                 footer.TextProps.Font = font;
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     List<int> top = Rows(bitmap, Color.Red), bottom = Rows(bitmap, Color.Lime);
                     Assert.InRange(top[0], 5, 40);
@@ -323,7 +283,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 10);
                 Bitmap image = new Bitmap(20, 20);
                 using (Graphics g = Graphics.FromImage(image))
@@ -332,11 +292,11 @@ namespace Program.Tests
                 watermark.Image = image;
                 chartControl.Watermarks.Add(watermark);
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.Empty(Rows(bitmap, Color.Lime));
 
                 watermark.Foreground = true;
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.NotEmpty(Rows(bitmap, Color.Lime));
             }
         }
@@ -346,15 +306,15 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 AddBars(chartControl.Charts[0], Color.Blue, 10);
                 chartControl.Background.FillEffect.SetSolidColor(Color.LightYellow);
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.Equal(Color.LightYellow.ToArgb(), bitmap.GetPixel(1, 298).ToArgb());
 
                 chartControl.Background.FrameType = FrameType.StandardFrame;
                 chartControl.Background.StandardFrame.SetPredefinedFrameStyle(PredefinedStandardFrame.SingleFixed);
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 298).ToArgb());
             }
         }
@@ -378,21 +338,21 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = NewControl(form);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
                 LineSeries line = (LineSeries)chartControl.Charts[0].Series.Add(SeriesType.Line);
                 line.Values.AddRange(new double[] { 10, 30, 15 });
                 line.LineBorder.Color = Color.Blue;
                 line.DataLabels.Mode = DataLabelsMode.None;
                 form.Show();
 
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.NotEqual(0, BlendedBluePixels(bitmap));
                 chartControl.Settings.EnableAntialiasing = false;
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.Equal(0, BlendedBluePixels(bitmap));
 
                 chartControl.Settings.TransparentBackground = true;
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                     Assert.Equal(0, bitmap.GetPixel(0, 0).A);
 
                 chartControl.Settings.RenderSurface = TargetRenderSurface.Window;

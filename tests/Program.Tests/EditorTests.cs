@@ -1,6 +1,7 @@
 namespace Program.Tests
 {
     using System;
+    using System.Linq;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing.Design;
@@ -20,12 +21,22 @@ namespace Program.Tests
             List<Form> seen = new List<Form>();
             foreach (Form form in Application.OpenForms)
                 seen.Add(form);
+            List<Form> before = new List<Form>(seen);
+            DateTime deadline = DateTime.Now.AddSeconds(30);
             int next = 0;
             using (Timer timer = new Timer())
             {
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
+                    if (DateTime.Now > deadline)
+                    {
+                        // A step that went wrong leaves its dialog open: close it so the test fails instead of hanging.
+                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                            if (!before.Contains(form))
+                                form.Close();
+                        return;
+                    }
                     Form top = null;
                     foreach (Form form in Application.OpenForms)
                         if (form.Visible && form.TopLevel && !seen.Contains(form))
@@ -69,22 +80,17 @@ namespace Program.Tests
             Find<Button>(root, delegate(Button b) { return b.Text.Replace("&", "") == text; }).PerformClick();
         }
 
+        public static void PressTool(ToolBar toolBar, ToolBarButton button)
+        {
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(button) });
+        }
+
         // A click on a button of the collection form's own toolbar (0 Add, 1 Delete, then its own buttons).
         public static void PressTool(Form form, int index)
         {
             ToolBar toolBar = Find<ToolBar>(form, delegate(ToolBar t) { return t.Parent.Parent == form; });
-            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(toolBar.Buttons[index]) });
-        }
-
-        public static ChartControl BarChart()
-        {
-            Form form = new Form();
-            ChartControl chartControl = new ChartControl();
-            form.Controls.Add(chartControl);
-            BarSeries bar = (BarSeries)chartControl.Charts[0].Series.Add(SeriesType.Bar);
-            bar.Values.AddRange(new double[] { 10, 20, 40 });
-            return chartControl;
+            PressTool(toolBar, toolBar.Buttons[index]);
         }
     }
 
@@ -93,7 +99,7 @@ namespace Program.Tests
         [Fact]
         public void WizardAppliesTheChosenTypeAndLegendOnOkOnly()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Action<Form> choosePie = delegate(Form form)
             {
                 ListView types = Dialogs.Find<ListView>(form, null);
@@ -102,8 +108,7 @@ namespace Program.Tests
                     if (item.Text != "Pie")
                         continue;
                     // the page keeps the choice of a click on an item (a click on blank space restores the old one)
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(types,
-                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 2, item.Bounds.Y + 2, 0) });
+                    InteractivityTests.Mouse(types, "OnMouseDown", MouseButtons.Left, item.Bounds.X + 2, item.Bounds.Y + 2);
                     foreach (ListViewItem other in types.Items)
                         other.Selected = other == item;
                 }
@@ -121,7 +126,7 @@ namespace Program.Tests
         [Fact]
         public void ChartsEditorAddsAChartOnOkAndKeepsTheChartsOnCancel()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             bool bResult = true;
 
             Dialogs.Drive(delegate { bResult = chartControl.ShowChartsEditor(); },
@@ -138,7 +143,7 @@ namespace Program.Tests
         [Fact]
         public void ChartPageWritesTheMarginsToTheChart()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
 
             Dialogs.Drive(delegate { chartControl.ShowChartsEditor(); }, delegate(Form form)
             {
@@ -151,7 +156,7 @@ namespace Program.Tests
         [Fact]
         public void EditorOpensTheLabelsEditorWhoseNewLabelTheChartKeeps()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             bool bResult = false;
 
             Dialogs.Drive(delegate { bResult = chartControl.ShowEditor(); },
@@ -164,7 +169,7 @@ namespace Program.Tests
         [Fact]
         public void LegendsAndWatermarksEditorsAddTheirItems()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
 
             Dialogs.Drive(delegate { chartControl.ShowLegendsEditor(); },
                 delegate(Form form) { Dialogs.PressTool(form, 0); Dialogs.Press(form, "OK"); });
@@ -177,7 +182,7 @@ namespace Program.Tests
         [Fact]
         public void SettingsEditorWritesTheEditedCopyOnOk()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Action<Form> edit = delegate(Form form)
             {
                 object settings = Dialogs.Find<PropertyGrid>(form, null).SelectedObject;
@@ -194,7 +199,7 @@ namespace Program.Tests
         [Fact]
         public void InteractivityEditorAddsTheOperationChosenInItsAddDialog()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
 
             Dialogs.Drive(delegate { chartControl.ShowInteractivityOperationsEditor(); },
                 delegate(Form form) { Dialogs.PressTool(form, 0); Dialogs.Press(form, "OK"); },
@@ -205,7 +210,7 @@ namespace Program.Tests
         [Fact]
         public void SeriesEditorAddsTheChosenTypeAndItsPageListsTheSeriesProperties()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Chart chart = chartControl.Charts[0];
             int nProperties = 0;
 
@@ -226,7 +231,7 @@ namespace Program.Tests
         [Fact]
         public void AxesEditorAddsACustomAxisButKeepsTheStandardAxes()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Chart chart = chartControl.Charts[0];
             int nStandard = chart.Axes.Count;
 
@@ -249,7 +254,7 @@ namespace Program.Tests
         [Fact]
         public void StripeConstLineAndLegendItemEditorsAddTheirItems()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Axis axis = chartControl.Charts[0].Axis(StandardAxis.PrimaryY);
             LegendData data = chartControl.Legends[0].Data;
             int nItems = data.Items.Count;

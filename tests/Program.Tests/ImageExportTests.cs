@@ -7,7 +7,6 @@ namespace Program.Tests
     using System.Drawing.Imaging;
     using System.IO;
     using System.IO.Compression;
-    using System.Linq;
     using System.Windows.Forms;
     using Xceed.Chart;
     using Xceed.Chart.Core;
@@ -16,97 +15,9 @@ namespace Program.Tests
 
     public class ImageExportTests
     {
-        // A shown 400x300 chart control of three blue bars (10, 20, 40).
-        static ChartControl ShowChart(Form form)
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            form.Controls.Add(chartControl);
-            form.ClientSize = new Size(400, 300);
-            BarSeries bar = (BarSeries)chartControl.Charts[0].Series.Add(SeriesType.Bar);
-            bar.Values.AddRange(new double[] { 10, 20, 40 });
-            bar.BarFillEffect.SetSolidColor(Color.Blue);
-            form.Show();
-            Application.DoEvents();
-            return chartControl;
-        }
-
-        static void AssertBars(Bitmap bitmap, Color color)
-        {
-            var heights = ChartControlTests.BarHeights(bitmap, color);
-            Assert.Equal(3, heights.Count);
-            Assert.InRange(heights[1] - 2 * heights[0], -2, 2);
-            Assert.InRange(heights[2] - 4 * heights[0], -3, 3);
-        }
-
         static string TempFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
-        }
-
-        // Runs open() and, on timer ticks inside the modal dialogs it shows, each step in turn (a step
-        // that returns false is tried again on the next tick). A step that opens a modal dialog is
-        // started from the message queue so that the ticks go on inside it. After 20 s the dialogs
-        // still open are closed.
-        static void Drive(Action open, params Func<bool>[] steps)
-        {
-            int nStep = 0, nTick = 0;
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 50;
-                timer.Tick += delegate
-                {
-                    if (nStep < steps.Length && steps[nStep]())
-                        nStep++;
-                    if (++nTick > 400)
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                            form.Close();
-                };
-                timer.Start();
-                open();
-            }
-            Assert.Equal(steps.Length, nStep);
-        }
-
-        static Form OpenForm(string typeName)
-        {
-            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible);
-        }
-
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        static Func<bool> Click(string formType, string buttonText)
-        {
-            return () =>
-            {
-                Form form = OpenForm(formType);
-                Button button = form == null ? null : AllControls(form).OfType<Button>().FirstOrDefault(b => b.Text == buttonText && b.Visible);
-                if (button == null)
-                    return false;
-                form.BeginInvoke((Action)button.PerformClick);
-                return true;
-            };
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> AllControls(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
-        }
-
-        // Mono's save file dialog: types the name and presses Save.
-        static Func<bool> SaveAs(string fileName)
-        {
-            return () =>
-            {
-                Form form = OpenForm("DialogForm");
-                if (form == null)
-                    return false;
-                AllControls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                return Click("DialogForm", "Save")();
-            };
         }
 
         [Fact]
@@ -115,13 +26,13 @@ namespace Program.Tests
             string file = TempFile(".png");
             using (Form form = new Form())
             {
-                ShowChart(form).ImageExport.SaveToImageFile(file, PixelFormat.Format24bppRgb, ImageFormat.Png, 0, false);
+                ChartControlTests.ShownBarChart(form).ImageExport.SaveToImageFile(file, PixelFormat.Format24bppRgb, ImageFormat.Png, 0, false);
             }
             using (Bitmap bitmap = new Bitmap(file))
             {
                 Assert.True(bitmap.RawFormat.Equals(ImageFormat.Png));
                 Assert.Equal(new Size(400, 300), bitmap.Size);
-                AssertBars(bitmap, Color.Blue);
+                ChartControlTests.AssertBars(bitmap, Color.Blue);
             }
         }
 
@@ -131,7 +42,7 @@ namespace Program.Tests
             string low = TempFile(".jpg"), high = TempFile(".jpg");
             using (Form form = new Form())
             {
-                ImageExport imageExport = ShowChart(form).ImageExport;
+                ImageExport imageExport = ChartControlTests.ShownBarChart(form).ImageExport;
                 imageExport.SaveToImageFile(low, new Size(300, 200), PixelFormat.Format24bppRgb, ImageFormat.Jpeg, 5, false);
                 imageExport.SaveToImageFile(high, new Size(300, 200), PixelFormat.Format24bppRgb, ImageFormat.Jpeg, 100, false);
             }
@@ -149,7 +60,7 @@ namespace Program.Tests
             using (Form form = new Form())
             using (Bitmap bitmap = new Bitmap(400, 300, PixelFormat.Format24bppRgb))
             {
-                ShowChart(form).ImageExport.RenderToBitmapGrayScale(bitmap);
+                ChartControlTests.ShownBarChart(form).ImageExport.RenderToBitmapGrayScale(bitmap);
 
                 for (int x = 0; x < bitmap.Width; x += 7)
                     for (int y = 0; y < bitmap.Height; y += 7)
@@ -158,7 +69,7 @@ namespace Program.Tests
                         Assert.True(c.R == c.G && c.G == c.B);
                     }
                 // blue has the gray level 0.114 * 255
-                AssertBars(bitmap, Color.FromArgb(29, 29, 29));
+                ChartControlTests.AssertBars(bitmap, Color.FromArgb(29, 29, 29));
             }
         }
 
@@ -167,12 +78,12 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ShowChart(form).ImageExport.CopyToClipboard(PixelFormat.Format24bppRgb, false);
+                ChartControlTests.ShownBarChart(form).ImageExport.CopyToClipboard(PixelFormat.Format24bppRgb, false);
             }
             using (Bitmap bitmap = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap)))
             {
                 Assert.Equal(new Size(400, 300), bitmap.Size);
-                AssertBars(bitmap, Color.Blue);
+                ChartControlTests.AssertBars(bitmap, Color.Blue);
             }
         }
 
@@ -182,7 +93,7 @@ namespace Program.Tests
             string plain = TempFile(".svg"), compressed = TempFile(".svgz");
             using (Form form = new Form())
             {
-                ImageExport imageExport = ShowChart(form).ImageExport;
+                ImageExport imageExport = ChartControlTests.ShownBarChart(form).ImageExport;
                 imageExport.SaveToSVGFile(plain, new Size(300, 200), false, new SVGRenderSettings());
                 imageExport.SaveToSVGFile(compressed, new Size(300, 200), true, new SVGRenderSettings());
             }
@@ -202,7 +113,7 @@ namespace Program.Tests
             int hBitmap = 0;
             using (Form form = new Form())
             {
-                ShowChart(form).ImageExport.RenderToHBitmap(200, 100, 24, ref hBitmap);
+                ChartControlTests.ShownBarChart(form).ImageExport.RenderToHBitmap(200, 100, 24, ref hBitmap);
             }
             Assert.NotEqual(0, hBitmap);
             Assert.NotEqual(1, hBitmap);
@@ -214,7 +125,7 @@ namespace Program.Tests
             int hBitmap = 0;
             using (Form form = new Form())
             {
-                ImageExport imageExport = ShowChart(form).ImageExport;
+                ImageExport imageExport = ChartControlTests.ShownBarChart(form).ImageExport;
                 ArgumentException e = Assert.Throws<ArgumentException>(() => imageExport.RenderToHBitmap(200, 100, 12, ref hBitmap));
                 Assert.Equal("nBitsPerPixel", e.ParamName);
             }
@@ -227,46 +138,36 @@ namespace Program.Tests
         public void ToolbarExportButtonSavesTheFormatAndSizeTheUserPicks()
         {
             string file = TempFile(".png");
-            bool bMessageShown = false;
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShowChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 ChartToolbarControl toolbar = new ChartToolbarControl();
                 toolbar.ChartControl = chartControl;
                 toolbar.ButtonsConfig.Add(ChartToolbarButtons.ImageExport);
                 form.Controls.Add(toolbar);
 
-                Drive(() => toolbar.OnToolbarButtonClicked(toolbar.Buttons[0], EventArgs.Empty),
-                    () =>
+                Action<Form> saveAs = delegate(Form dialog)
+                {
+                    Dialogs.Find<ComboBox>(dialog, delegate(ComboBox c) { return c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown; }).Text = file;
+                    Dialogs.Press(dialog, "Save");
+                };
+                Dialogs.Drive(() => toolbar.OnToolbarButtonClicked(toolbar.Buttons[0], EventArgs.Empty),
+                    delegate(Form dialog)
                     {
-                        Form dialog = OpenForm("ImageExportDialog");
-                        if (dialog == null)
-                            return false;
-                        Find<ComboBox>(dialog, "ImageFormatComboBox").SelectedIndex = 6;
-                        Find<CheckBox>(dialog, "UseControlDimensionsCheckBox").Checked = false;
-                        Find<NumericUpDown>(dialog, "WidthUpDown").Value = 200;
-                        Find<NumericUpDown>(dialog, "HeightUpDown").Value = 0;
-                        return true;
+                        Dialogs.Find<ComboBox>(dialog, c => c.Name == "ImageFormatComboBox").SelectedIndex = 6;
+                        Dialogs.Find<CheckBox>(dialog, c => c.Name == "UseControlDimensionsCheckBox").Checked = false;
+                        NumericUpDown height = Dialogs.Find<NumericUpDown>(dialog, n => n.Name == "HeightUpDown");
+                        Dialogs.Find<NumericUpDown>(dialog, n => n.Name == "WidthUpDown").Value = 200;
+                        height.Value = 0;
+                        Dialogs.Press(dialog, "Save to File...");
+                        height.Value = 150;
+                        Dialogs.Press(dialog, "Save to File...");
+                        Dialogs.Press(dialog, "Close");
                     },
-                    Click("ImageExportDialog", "Save to File..."),
-                    SaveAs(file),
-                    () =>
-                    {
-                        bMessageShown = Click("MessageBoxForm", "OK")();
-                        return bMessageShown;
-                    },
-                    () =>
-                    {
-                        if (OpenForm("MessageBoxForm") != null)
-                            return false;
-                        Find<NumericUpDown>(OpenForm("ImageExportDialog"), "HeightUpDown").Value = 150;
-                        return true;
-                    },
-                    Click("ImageExportDialog", "Save to File..."),
-                    SaveAs(file),
-                    () => File.Exists(file) && Click("ImageExportDialog", "Close")());
+                    saveAs,
+                    delegate(Form message) { Dialogs.Press(message, "OK"); },
+                    saveAs);
             }
-            Assert.True(bMessageShown);
             using (Bitmap bitmap = new Bitmap(file))
             {
                 Assert.True(bitmap.RawFormat.Equals(ImageFormat.Png));
@@ -279,28 +180,23 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ImageExport imageExport = ShowChart(form).ImageExport;
+                ImageExport imageExport = ChartControlTests.ShownBarChart(form).ImageExport;
                 UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetEditor(imageExport, typeof(UITypeEditor));
                 object result = null;
 
-                Drive(() => result = editor.EditValue(null, null, imageExport),
-                    () =>
-                    {
-                        Form dialog = OpenForm("ImageExportDialog");
-                        if (dialog == null)
-                            return false;
-                        Find<CheckBox>(dialog, "RenderGrayScaleCheckBox").Checked = true;
-                        return true;
-                    },
-                    Click("ImageExportDialog", "Copy to clipboard"),
-                    Click("ImageExportDialog", "Close"));
+                Dialogs.Drive(() => result = editor.EditValue(null, null, imageExport), delegate(Form dialog)
+                {
+                    Dialogs.Find<CheckBox>(dialog, c => c.Name == "RenderGrayScaleCheckBox").Checked = true;
+                    Dialogs.Press(dialog, "Copy to clipboard");
+                    Dialogs.Press(dialog, "Close");
+                });
 
                 Assert.Same(imageExport, result);
             }
             using (Bitmap bitmap = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap)))
             {
                 Assert.Equal(new Size(400, 300), bitmap.Size);
-                AssertBars(bitmap, Color.FromArgb(29, 29, 29));
+                ChartControlTests.AssertBars(bitmap, Color.FromArgb(29, 29, 29));
             }
         }
     }

@@ -13,23 +13,8 @@ namespace Program.Tests
     // The control's mouse handlers drive the interactivity operations, as a user's mouse does.
     public class InteractivityTests
     {
-        // A shown 400x300 control with a bar chart of 10, 20, 40; painted, so it knows what it drew where.
-        static ChartControl ShownBarChart(Form form)
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            form.ClientSize = chartControl.Size;
-            form.Controls.Add(chartControl);
-            BarSeries bar = (BarSeries)chartControl.Charts[0].Series.Add(SeriesType.Bar);
-            bar.Values.AddRange(new double[] { 10, 20, 40 });
-            form.Show();
-            for (int i = 0; i < 20; i++)
-                Application.DoEvents();
-            return chartControl;
-        }
-
         // Calls the control's protected OnMouseDown/OnMouseMove/OnMouseUp.
-        static void Mouse(Control control, string sHandler, MouseButtons button, int x, int y)
+        internal static void Mouse(Control control, string sHandler, MouseButtons button, int x, int y)
         {
             typeof(Control).GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
@@ -88,7 +73,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 chartControl.InteractivityOperations.Add(new TrackballDragOperation());
                 int nViewChanges = 0;
                 chartControl.ViewChange += delegate { nViewChanges++; };
@@ -106,7 +91,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 chartControl.InteractivityOperations.Add(new ZoomDragOperation());
 
                 Drag(chartControl, MouseButtons.Left, new Point(100, 100), new Point(100, 20));
@@ -120,7 +105,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 chartControl.InteractivityOperations.Add(new OffsetDragOperation());
                 RectangleF margins = chartControl.Charts[0].View.GetMarginsRect();
 
@@ -137,7 +122,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 BarSeries bar = (BarSeries)chartControl.Charts[0].Series[0];
                 bar.Interactivity.TooltipMode = SeriesTooltipMode.DataPoints;
@@ -161,7 +146,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 BarSeries bar = (BarSeries)chartControl.Charts[0].Series[0];
                 bar.Interactivity.CursorMode = SeriesCursorMode.DataPoints;
@@ -181,7 +166,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 DataCursorTool tool = new DataCursorTool();
                 List<DataCusorToolEventArgs> changes = new List<DataCusorToolEventArgs>();
@@ -201,7 +186,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 AxisConstLine line = chartControl.Charts[0].Axis(StandardAxis.PrimaryY).ConstLines.Add();
                 DataCursorTool tool = new DataCursorTool();
@@ -224,7 +209,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 AxisRuler ruler = chartControl.Charts[0].Axis(StandardAxis.PrimaryY).Ruler;
                 ruler.PagingMode = RulerPagingMode.FixedPageSize;
@@ -251,7 +236,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
                 chartControl.InteractivityOperations.Add(new DataZoomTool());
 
@@ -269,7 +254,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
 
                 HitTestResult hit = chartControl.HitTest(Center(tallBar).X, ValueY(tallBar, 30));
@@ -302,7 +287,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = ShownBarChart(form);
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
                 Rectangle tallBar = TallBar(chartControl);
 
                 using (Bitmap bitmap = new Bitmap(800, 600))

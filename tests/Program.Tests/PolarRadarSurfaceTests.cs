@@ -57,13 +57,6 @@ namespace Program.Tests
             return new PointF(r.X + (r.Width - 1) / 2f, r.Y + (r.Height - 1) / 2f);
         }
 
-        static Bitmap Render(ChartControl chartControl)
-        {
-            Bitmap bitmap = new Bitmap(400, 400);
-            chartControl.ImageExport.RenderToBitmap(bitmap);
-            return bitmap;
-        }
-
         static ChartControl NewControl()
         {
             ChartControl chartControl = new ChartControl();
@@ -129,7 +122,7 @@ namespace Program.Tests
             polar.AddPolar(30, 180);
             polar.AddPolar(40, 270);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 PointF centre;
                 float[] radii = Radii(bitmap, out centre);
@@ -171,7 +164,7 @@ namespace Program.Tests
             radar.RadarFillEffect.SetSolidColor(Color.Gold);
             radar.Values.AddRange(new double[] { 10, 20, 30, 40 });
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 // Category i lies on the spoke at 90 - 360 * i / 4 degrees: up, right, down, left.
                 PointF centre;
@@ -207,7 +200,7 @@ namespace Program.Tests
             radar.Values.Add(30.0);
             radar.Values.Add(40.0);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 // Markers up, down and left; none on the right spoke, and no line to it.
                 List<Rectangle> markers = Blobs(bitmap, Color.Lime);
@@ -244,7 +237,7 @@ namespace Program.Tests
             shape.AddShape(3, 4, 0, 2, 6, 1);
             shape.AddShape(4, 7, 0, 1.5, 8, 1);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 // Centred on (x, y), xsize wide and ysize high: all three stand on 0.
                 List<Rectangle> shapes = Blobs(bitmap, Color.CornflowerBlue);
@@ -267,7 +260,7 @@ namespace Program.Tests
         {
             surface.Legend.Mode = SeriesLegendMode.SeriesLogic;
             chartControl.Charts[0].View.SetPredefinedProjection(PredefinedProjection.IsoNW);
-            Render(chartControl).Dispose();
+            ChartControlTests.Render(chartControl).Dispose();
             string zones = "";
             foreach (LegendDataItem item in chartControl.Legends[0].Data.Items)
                 zones += "[" + item.Text + " " + item.MarkFillEffect.Color.Name + "]";

@@ -45,32 +45,12 @@ namespace Program.Tests
             Run("bash", "-ec \"" + c_sCupsSetup + "\"");
         }
 
-        static ChartControl BarChart(Form form)
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            form.Controls.Add(chartControl);
-
-            BarSeries bar = (BarSeries)chartControl.Charts[0].Series.Add(SeriesType.Bar);
-            bar.Values.AddRange(new double[] { 10, 20, 40 });
-            bar.BarFillEffect.SetSolidColor(Color.Blue);
-            return chartControl;
-        }
-
-        static void AssertBarsOneTwoFour(Bitmap bitmap)
-        {
-            List<int> heights = ChartControlTests.BarHeights(bitmap, Color.Blue);
-            Assert.Equal(3, heights.Count);
-            Assert.InRange(heights[1] / (float)heights[0], 1.85f, 2.15f);
-            Assert.InRange(heights[2] / (float)heights[0], 3.7f, 4.3f);
-        }
-
         [Fact]
         public void ManagerListsThePrintersAndTheSelectedPrintersPaper()
         {
             using (Form form = new Form())
             {
-                PrintManager printManager = BarChart(form).PrintManager;
+                PrintManager printManager = ChartControlTests.BarChart(form).PrintManager;
 
                 ArrayList printers = new ArrayList();
                 int nPrinter = printManager.EnumerateInstalledPrinters(printers);
@@ -95,7 +75,7 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = BarChart(form);
+                ChartControl chartControl = ChartControlTests.BarChart(form);
                 chartControl.Background.FillEffect.SetSolidColor(Color.Yellow);
                 PrintManager printManager = chartControl.PrintManager;
                 printManager.PaperSize = "Envelope #10";
@@ -108,7 +88,7 @@ namespace Program.Tests
                     Assert.Equal("Envelope #10", paper.PaperName);
                     Assert.InRange(bitmap.Height / (float)bitmap.Width, (paper.Height - 100) / (paper.Width - 100f) - 0.01f, (paper.Height - 100) / (paper.Width - 100f) + 0.01f);
                     Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(1, 1).ToArgb());
-                    AssertBarsOneTwoFour(bitmap);
+                    ChartControlTests.AssertBars(bitmap, Color.Blue, 0.075);
                 }
                 Assert.Equal(Color.Yellow.ToArgb(), chartControl.Background.FillEffect.Color.ToArgb());
             }
@@ -119,18 +99,12 @@ namespace Program.Tests
         {
             using (Form form = new Form())
             {
-                ChartControl chartControl = BarChart(form);
+                ChartControl chartControl = ChartControlTests.BarChart(form);
                 string sPrinter = null, sPaper = null;
                 Bitmap preview = null;
 
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-                timer.Interval = 200;
-                timer.Tick += delegate
+                Dialogs.Drive(chartControl.PrintManager.ShowDialog, delegate(Form dialog)
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "PrintManagerDialog" && f.Visible);
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
                     sPrinter = dialog.Controls.Find("InstalledPrintersCombo", true)[0].Text;
                     sPaper = dialog.Controls.Find("PaperSizesCombo", true)[0].Text;
                     Control previewControl = dialog.Controls.Find("PrintPreviewControl", true)[0];
@@ -138,14 +112,10 @@ namespace Program.Tests
                     previewControl.DrawToBitmap(preview, new Rectangle(Point.Empty, preview.Size));
                     ((ComboBox)dialog.Controls.Find("PaperOrientationCombo", true)[0]).SelectedIndex = 1;
                     ((Button)dialog.Controls.Find("CloseButton", true)[0]).PerformClick();
-                };
-                timer.Start();
-                chartControl.PrintManager.ShowDialog();
-                timer.Dispose();
-
+                });
                 Assert.Equal("PDF", sPrinter);
                 Assert.Equal("A4", sPaper);
-                AssertBarsOneTwoFour(preview);
+                ChartControlTests.AssertBars(preview, Color.Blue, 0.075);
                 preview.Dispose();
                 Assert.True(chartControl.PrintManager.Landscape);
                 Assert.Equal("A4", chartControl.PrintManager.PaperSize);
@@ -161,7 +131,7 @@ namespace Program.Tests
 
             using (Form form = new Form())
             {
-                PrintManager printManager = BarChart(form).PrintManager;
+                PrintManager printManager = ChartControlTests.BarChart(form).PrintManager;
                 printManager.Landscape = true;
                 printManager.Print();
             }
@@ -179,7 +149,7 @@ namespace Program.Tests
             using (Bitmap page = new Bitmap(png + ".png"))
             {
                 Assert.True(page.Width > page.Height);
-                AssertBarsOneTwoFour(page);
+                ChartControlTests.AssertBars(page, Color.Blue, 0.075);
             }
             File.Delete(png + ".png");
         }

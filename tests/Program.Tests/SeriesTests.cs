@@ -14,33 +14,17 @@ namespace Program.Tests
 
     public class SeriesTests
     {
-        // A 400x300 chart control without a legend.
-        static ChartControl NewChart()
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            chartControl.Legends[0].Mode = LegendMode.Disabled;
-            return chartControl;
-        }
-
         // A series of the type with the values, without data labels.
-        static T Add<T>(ChartControl chartControl, SeriesType type, params double[] values) where T : Series
+        internal static T Add<T>(Chart chart, SeriesType type, params double[] values) where T : Series
         {
-            T series = (T)chartControl.Charts[0].Series.Add(type);
+            T series = (T)chart.Series.Add(type);
             series.Values.AddRange(values);
             series.DataLabels.Mode = DataLabelsMode.None;
             return series;
         }
 
-        static Bitmap Render(ChartControl chartControl)
-        {
-            Bitmap bitmap = new Bitmap(400, 300);
-            chartControl.ImageExport.RenderToBitmap(bitmap);
-            return bitmap;
-        }
-
         // The bounds of each run of adjacent columns that hold the colour, left to right.
-        static List<Rectangle> Runs(Bitmap bitmap, Func<Color, bool> isInk)
+        static List<Rectangle> Runs(Bitmap bitmap, Color color)
         {
             List<Rectangle> runs = new List<Rectangle>();
             Rectangle run = Rectangle.Empty;
@@ -49,7 +33,7 @@ namespace Program.Tests
                 int nTop = -1, nBottom = -1;
                 for (int y = 0; x < bitmap.Width && y < bitmap.Height; y++)
                 {
-                    if (isInk(bitmap.GetPixel(x, y)))
+                    if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
                     {
                         nTop = nTop < 0 ? y : nTop;
                         nBottom = y;
@@ -65,11 +49,6 @@ namespace Program.Tests
                 }
             }
             return runs;
-        }
-
-        static List<Rectangle> Runs(Bitmap bitmap, Color color)
-        {
-            return Runs(bitmap, c => c.ToArgb() == color.ToArgb());
         }
 
         static int Count(Bitmap bitmap, Color color, Rectangle rect)
@@ -96,12 +75,12 @@ namespace Program.Tests
         [Fact]
         public void PyramidBarsRiseToTheirValuesAsTriangles()
         {
-            ChartControl chartControl = NewChart();
-            BarSeries bar = Add<BarSeries>(chartControl, SeriesType.Bar, 10, 20, 40);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            BarSeries bar = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 20, 40);
             bar.BarStyle = BarStyle.Pyramid;
             bar.BarFillEffect.SetSolidColor(Color.Blue);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> bars = Runs(bitmap, Color.Blue);
                 Assert.Equal(3, bars.Count);
@@ -114,13 +93,13 @@ namespace Program.Tests
         [Fact]
         public void ClusteredBarsStandSideBySideInTheirCategory()
         {
-            ChartControl chartControl = NewChart();
-            Add<BarSeries>(chartControl, SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
-            BarSeries red = Add<BarSeries>(chartControl, SeriesType.Bar, 40, 20, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
+            BarSeries red = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 40, 20, 10);
             red.BarFillEffect.SetSolidColor(Color.Red);
             red.MultiBarMode = MultiBarMode.Clustered;
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> blue = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
                 Assert.Equal(3, blue.Count);
@@ -138,13 +117,13 @@ namespace Program.Tests
         [Fact]
         public void StackedBarsStandOnTheBarsBelow()
         {
-            ChartControl chartControl = NewChart();
-            Add<BarSeries>(chartControl, SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
-            BarSeries red = Add<BarSeries>(chartControl, SeriesType.Bar, 30, 20, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
+            BarSeries red = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 30, 20, 10);
             red.BarFillEffect.SetSolidColor(Color.Red);
             red.MultiBarMode = MultiBarMode.Stacked;
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> blue = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
                 Assert.Equal(3, reds.Count);
@@ -162,13 +141,13 @@ namespace Program.Tests
         [Fact]
         public void StackedPercentBarsFillTheAxisToItsTop()
         {
-            ChartControl chartControl = NewChart();
-            Add<BarSeries>(chartControl, SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
-            BarSeries red = Add<BarSeries>(chartControl, SeriesType.Bar, 30, 20, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
+            BarSeries red = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 30, 20, 10);
             red.BarFillEffect.SetSolidColor(Color.Red);
             red.MultiBarMode = MultiBarMode.StackedPercent;
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> blue = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
                 double[] shares = { 0.25, 0.5, 0.8 };
@@ -185,15 +164,15 @@ namespace Program.Tests
         // values of the vertical axis.
         static void AssertLineMarkers(MultiLineMode mode, double[] blueValues, double[] redValues)
         {
-            ChartControl chartControl = NewChart();
-            LineSeries blue = Add<LineSeries>(chartControl, SeriesType.Line, 10, 20, 40);
-            LineSeries red = Add<LineSeries>(chartControl, SeriesType.Line, 30, 20, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 10, 20, 40);
+            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 30, 20, 10);
             red.MultiLineMode = mode;
             blue.Markers.Visible = red.Markers.Visible = true;
             blue.Markers.FillEffect.SetSolidColor(Color.Blue);
             red.Markers.FillEffect.SetSolidColor(Color.Red);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> blues = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
                 Assert.Equal(3, reds.Count);
@@ -224,13 +203,13 @@ namespace Program.Tests
         [Fact]
         public void StackedAreasRiseFromTheAreaBelowToTheSum()
         {
-            ChartControl chartControl = NewChart();
-            Add<AreaSeries>(chartControl, SeriesType.Area, 10, 40).AreaFillEffect.SetSolidColor(Color.Blue);
-            AreaSeries red = Add<AreaSeries>(chartControl, SeriesType.Area, 30, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            Add<AreaSeries>(chartControl.Charts[0], SeriesType.Area, 10, 40).AreaFillEffect.SetSolidColor(Color.Blue);
+            AreaSeries red = Add<AreaSeries>(chartControl.Charts[0], SeriesType.Area, 30, 10);
             red.AreaFillEffect.SetSolidColor(Color.Red);
             red.MultiAreaMode = MultiAreaMode.Stacked;
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 Rectangle blue = Runs(bitmap, Color.Blue)[0], reds = Runs(bitmap, Color.Red)[0];
                 Assert.Equal(blue.Left, reds.Left);
@@ -246,8 +225,8 @@ namespace Program.Tests
         [Fact]
         public void PieSlicesTakeTheShareOfTheirValuesFromTheBeginAngle()
         {
-            ChartControl chartControl = NewChart();
-            PieSeries pie = Add<PieSeries>(chartControl, SeriesType.Pie);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            PieSeries pie = Add<PieSeries>(chartControl.Charts[0], SeriesType.Pie);
             pie.Appearance.FillMode = AppearanceFillMode.DataPoints;
             Color[] colors = { Color.Blue, Color.Red, Color.Lime };
             for (int i = 0; i < 3; i++)
@@ -257,7 +236,7 @@ namespace Program.Tests
                 pie.Add(10 * (i + 1), "", fillEffect);
             }
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 Rectangle all = new Rectangle(0, 0, 400, 300);
                 int[] counts = Array.ConvertAll(colors, color => Count(bitmap, color, all));
@@ -274,9 +253,9 @@ namespace Program.Tests
         [Fact]
         public void ScatterPointsSitAtTheirXAndYValues()
         {
-            ChartControl chartControl = NewChart();
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
             chartControl.Charts[0].Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
-            PointSeries point = Add<PointSeries>(chartControl, SeriesType.Point);
+            PointSeries point = Add<PointSeries>(chartControl.Charts[0], SeriesType.Point);
             point.UseXValues = true;
             point.InflateMargins = true;
             point.AddXY(10, 1);
@@ -284,7 +263,7 @@ namespace Program.Tests
             point.AddXY(40, 10);
             point.PointFillEffect.SetSolidColor(Color.Blue);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> points = Runs(bitmap, Color.Blue);
                 Assert.Equal(3, points.Count);
@@ -298,15 +277,15 @@ namespace Program.Tests
         [Fact]
         public void BubblesGrowWithTheirSizesFromMinSizeToMaxSize()
         {
-            ChartControl chartControl = NewChart();
-            BubbleSeries bubble = Add<BubbleSeries>(chartControl, SeriesType.Bubble);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            BubbleSeries bubble = Add<BubbleSeries>(chartControl.Charts[0], SeriesType.Bubble);
             bubble.InflateMargins = true;
             bubble.AddBubble(10, 0, 5);
             bubble.AddBubble(20, 1, 10);
             bubble.AddBubble(15, 2, 20);
             bubble.BubbleFillEffect.SetSolidColor(Color.Blue);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> bubbles = Runs(bitmap, Color.Blue);
                 Assert.Equal(3, bubbles.Count);
@@ -319,15 +298,15 @@ namespace Program.Tests
         [Fact]
         public void StockCandlesRunFromOpenToCloseInTheUpOrDownColour()
         {
-            ChartControl chartControl = NewChart();
-            StockSeries stock = Add<StockSeries>(chartControl, SeriesType.Stock);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            StockSeries stock = Add<StockSeries>(chartControl.Charts[0], SeriesType.Stock);
             stock.AddStock(10, 20, 5, 15);
             stock.AddStock(15, 25, 12, 13);
             stock.AddStock(13, 30, 10, 28);
             stock.UpFillEffect.SetSolidColor(Color.Blue);
             stock.DownFillEffect.SetSolidColor(Color.Red);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> up = Runs(bitmap, Color.Blue), down = Runs(bitmap, Color.Red);
                 Assert.Equal(2, up.Count);
@@ -343,13 +322,13 @@ namespace Program.Tests
         [Fact]
         public void HighLowAreaTakesTheColourOfTheHigherSeries()
         {
-            ChartControl chartControl = NewChart();
-            HighLowSeries highLow = Add<HighLowSeries>(chartControl, SeriesType.HighLow, 20, 10);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            HighLowSeries highLow = Add<HighLowSeries>(chartControl.Charts[0], SeriesType.HighLow, 20, 10);
             highLow.LowValues.AddRange(new double[] { 10, 20 });
             highLow.HighFillEffect.SetSolidColor(Color.Blue);
             highLow.LowFillEffect.SetSolidColor(Color.Red);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 Rectangle high = Runs(bitmap, Color.Blue)[0], low = Runs(bitmap, Color.Red)[0];
                 // High over low on the left, low over high on the right; they cross half way.
@@ -362,14 +341,14 @@ namespace Program.Tests
         [Fact]
         public void FloatBarsRunFromTheirBeginToTheirEndValues()
         {
-            ChartControl chartControl = NewChart();
-            FloatBarSeries floatBar = Add<FloatBarSeries>(chartControl, SeriesType.FloatBar);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            FloatBarSeries floatBar = Add<FloatBarSeries>(chartControl.Charts[0], SeriesType.FloatBar);
             floatBar.AddFloatBar(5, 10);
             floatBar.AddFloatBar(10, 30);
             floatBar.AddFloatBar(0, 15);
             floatBar.FloatBarFillEffect.SetSolidColor(Color.Blue);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> bars = Runs(bitmap, Color.Blue);
                 Assert.Equal(3, bars.Count);
@@ -396,8 +375,8 @@ namespace Program.Tests
         [Fact]
         public void DataLabelsShowTheShareOfEachValue()
         {
-            ChartControl chartControl = NewChart();
-            BarSeries bar = Add<BarSeries>(chartControl, SeriesType.Bar, 10, 30, 60);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            BarSeries bar = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 30, 60);
             bar.BarFillEffect.SetSolidColor(Color.Blue);
             bar.DataLabels.Mode = DataLabelsMode.Every;
             bar.DataLabels.Format = "<percent>";
@@ -419,7 +398,7 @@ namespace Program.Tests
                 }
             }
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> bars = Runs(bitmap, Color.Blue);
                 for (int i = 0; i < 3; i++)
@@ -435,17 +414,17 @@ namespace Program.Tests
         [Fact]
         public void EmptyDataPointsAreSkippedOrMarkedAtTheAverageOfTheirNeighbours()
         {
-            ChartControl chartControl = NewChart();
-            BarSeries bar = Add<BarSeries>(chartControl, SeriesType.Bar, 10, 0, 40);
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            BarSeries bar = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 0, 40);
             bar.Values[1] = DBNull.Value;
             bar.BarFillEffect.SetSolidColor(Color.Blue);
-            LineSeries line = Add<LineSeries>(chartControl, SeriesType.Line, 10, 0, 40);
+            LineSeries line = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 10, 0, 40);
             line.Values[1] = DBNull.Value;
             line.Values.EmptyDataPoints.ValueMode = EmptyDataPointsValueMode.Average;
             line.EmptyDataPointsAppearance.Mode = EmptyDataPointsAppearanceMode.Marker;
             line.EmptyDataPointsAppearance.Markers.FillEffect.SetSolidColor(Color.Red);
 
-            using (Bitmap bitmap = Render(chartControl))
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
             {
                 List<Rectangle> bars = Runs(bitmap, Color.Blue), markers = Runs(bitmap, Color.Red);
                 Assert.Equal(2, bars.Count);
@@ -462,17 +441,16 @@ namespace Program.Tests
             using (Form form = new Form())
             {
                 form.ClientSize = new Size(400, 300);
-                ChartControl chartControl = NewChart();
-                form.Controls.Add(chartControl);
-                Add<BarSeries>(chartControl, SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
-                BarSeries red = Add<BarSeries>(chartControl, SeriesType.Bar, 30, 20, 10);
+                ChartControl chartControl = ChartControlTests.NewControl(form, false);
+                Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 10, 20, 40).BarFillEffect.SetSolidColor(Color.Blue);
+                BarSeries red = Add<BarSeries>(chartControl.Charts[0], SeriesType.Bar, 30, 20, 10);
                 red.BarFillEffect.SetSolidColor(Color.Red);
                 red.MultiBarMode = MultiBarMode.Stacked;
                 form.Show();
                 Application.DoEvents();
 
                 using (Bitmap window = new Bitmap(400, 300))
-                using (Bitmap bitmap = Render(chartControl))
+                using (Bitmap bitmap = ChartControlTests.Render(chartControl))
                 {
                     chartControl.DrawToBitmap(window, new Rectangle(0, 0, 400, 300));
                     Assert.Equal(3, Runs(window, Color.Red).Count);

@@ -19,11 +19,8 @@ namespace Program.Tests
         // Two series, a fixed axis minimum, a header, a legend and a yellow background.
         static ChartControl RichChart()
         {
-            ChartControl chartControl = Dialogs.BarChart();
-            chartControl.Size = new Size(400, 300);
-            BarSeries bar = (BarSeries)chartControl.Charts[0].Series[0];
-            bar.Name = "Sales";
-            bar.BarFillEffect.SetSolidColor(Color.Blue);
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
+            chartControl.Charts[0].Series[0].Name = "Sales";
             LineSeries line = (LineSeries)chartControl.Charts[0].Series.Add(SeriesType.Line);
             line.Name = "Costs";
             line.Values.AddRange(new double[] { 30, 15, 5 });
@@ -31,14 +28,6 @@ namespace Program.Tests
             chartControl.Charts[0].Axis(StandardAxis.PrimaryY).NumericScale.Min = -10;
             chartControl.Labels.AddHeader("Quarterly");
             chartControl.Background.FillEffect.SetSolidColor(Color.LightYellow);
-            return chartControl;
-        }
-
-        static ChartControl NewControl()
-        {
-            ChartControl chartControl = new ChartControl();
-            chartControl.Size = new Size(400, 300);
-            new Form().Controls.Add(chartControl);
             return chartControl;
         }
 
@@ -60,13 +49,6 @@ namespace Program.Tests
             Assert.Equal(Color.LightYellow.ToArgb(), chartControl.Background.FillEffect.Color.ToArgb());
         }
 
-        static Bitmap Render(ChartControl chartControl)
-        {
-            Bitmap bitmap = new Bitmap(400, 300);
-            chartControl.ImageExport.RenderToBitmap(bitmap);
-            return bitmap;
-        }
-
         [Fact]
         public void StateSavedToAStreamLoadsIntoANewControlThatDrawsTheSame()
         {
@@ -74,12 +56,12 @@ namespace Program.Tests
             MemoryStream stream = new MemoryStream();
             chartControl.State.SaveToStream(stream);
             stream.Position = 0;
-            ChartControl loaded = NewControl();
+            ChartControl loaded = ChartControlTests.NewControl(new Form(), true);
             loaded.State.LoadFromStream(stream);
 
             AssertRichChart(loaded);
-            using (Bitmap before = Render(chartControl))
-            using (Bitmap after = Render(loaded))
+            using (Bitmap before = ChartControlTests.Render(chartControl))
+            using (Bitmap after = ChartControlTests.Render(loaded))
             {
                 Assert.Equal(3, ChartControlTests.BarHeights(after, Color.Blue).Count);
                 Assert.Equal(ChartControlTests.BarHeights(before, Color.Blue), ChartControlTests.BarHeights(after, Color.Blue));
@@ -96,7 +78,7 @@ namespace Program.Tests
             string sXml = chartControl.State.SaveStateToXml();
             Assert.Equal("<State>" + BitConverter.ToString(stream.ToArray()).Replace("-", "") + "</State>", sXml);
 
-            ChartControl loaded = NewControl();
+            ChartControl loaded = ChartControlTests.NewControl(new Form(), true);
             loaded.State.LoadStateFromXml(sXml);
             AssertRichChart(loaded);
         }
@@ -110,7 +92,7 @@ namespace Program.Tests
             foreach (object part in new object[] { chartControl.Charts, chartControl.Legends, chartControl.Labels, chartControl.Watermarks, chartControl.Background, chartControl.Settings })
                 formatter.Serialize(stream, part);
             stream.Position = 0;
-            ChartControl loaded = NewControl();
+            ChartControl loaded = ChartControlTests.NewControl(new Form(), true);
             loaded.InteractivityOperations.Add(new DataZoomTool());
             loaded.State.LoadFromStream(stream);
 
@@ -122,7 +104,7 @@ namespace Program.Tests
         public void ToolbarSavesAndLoadsTheStateThroughAFileDialog()
         {
             string sFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xcf");
-            ChartControl chartControl = RichChart(), loaded = NewControl();
+            ChartControl chartControl = RichChart(), loaded = ChartControlTests.NewControl(new Form(), true);
             foreach (ChartControl control in new ChartControl[] { chartControl, loaded })
             {
                 ChartToolbarControl toolbar = new ChartToolbarControl();
@@ -167,7 +149,7 @@ namespace Program.Tests
         [Fact]
         public void DataSetSourceFillsTheBoundSeriesAndItsRowChangesReachTheChart()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             BarSeries bar = BoundBar(chartControl);
             DataSet dataSet = new DataSet();
             DataTable table = SalesTable(dataSet);
@@ -186,7 +168,7 @@ namespace Program.Tests
         [Fact]
         public void ADataSetGivenWithoutATableIsFollowedOnceReAttached()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             BarSeries bar = BoundBar(chartControl);
             DataSet dataSet = new DataSet();
             chartControl.Charts[0].DataSourceIndex = chartControl.DataBindingManager.AddDataSource(dataSet);
@@ -203,7 +185,7 @@ namespace Program.Tests
         [Fact]
         public void BindingSkipsWhatItCannotFill()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             BarSeries bar = BoundBar(chartControl);
             DataSet dataSet = new DataSet();
             SalesTable(dataSet);
@@ -248,7 +230,7 @@ namespace Program.Tests
             adapter.UpdateCommand = new OdbcCommand("UPDATE Sales SET Amount = ? WHERE Id = ?", connection);
             adapter.UpdateCommand.Parameters.Add("Amount", OdbcType.Double, 0, "Amount");
             adapter.UpdateCommand.Parameters.Add("Id", OdbcType.Int, 0, "Id");
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             BarSeries bar = BoundBar(chartControl);
             int nIndex = chartControl.DataBindingManager.AddDataSource(adapter);
             chartControl.Charts[0].DataSourceIndex = nIndex;
@@ -270,7 +252,7 @@ namespace Program.Tests
         [Fact]
         public void BindingWizardShowsEachChartsSourceAndBindsASeriesToItsColumn()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             BarSeries bar = (BarSeries)chartControl.Charts.Add().Series.Add(SeriesType.Bar);
             Container container = new Container();
             container.Add(chartControl, "chartControl");

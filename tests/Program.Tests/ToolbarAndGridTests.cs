@@ -40,7 +40,7 @@ namespace Program.Tests
         [Fact]
         public void ViewButtonsStepTheActiveChartsView()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Toolbar toolbar = new Toolbar(chartControl);
             Xceed.Chart.Standard.View view = chartControl.Charts[0].View;
             float fRotation = view.Rotation, fElevation = view.Elevation, fZoom = view.Zoom, fViewer = view.ViewerRotation;
@@ -58,7 +58,7 @@ namespace Program.Tests
         [Fact]
         public void SizeAndOffsetButtonsStepTheChartAndItsMargins()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Toolbar toolbar = new Toolbar(chartControl);
             Chart chart = chartControl.Charts[0];
             float fWidth = chart.Width, fDepth = chart.Depth;
@@ -77,7 +77,7 @@ namespace Program.Tests
         [Fact]
         public void ProjectionButtonsAndMenuSetTheProjection()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Toolbar toolbar = new Toolbar(chartControl);
             Xceed.Chart.Standard.View view = chartControl.Charts[0].View;
 
@@ -93,7 +93,7 @@ namespace Program.Tests
         [Fact]
         public void MouseModeButtonsSwitchTheInteractivityOperations()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Toolbar toolbar = new Toolbar(chartControl);
 
             toolbar.Press(ChartToolbarButtons.MouseTrackball);
@@ -106,7 +106,7 @@ namespace Program.Tests
         [Fact]
         public void MenusSetTheActiveChartLightsBorderAndRenderDevice()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             chartControl.Charts.Add();
             Toolbar toolbar = new Toolbar(chartControl);
 
@@ -126,7 +126,7 @@ namespace Program.Tests
         [Fact]
         public void EditorButtonOpensTheChartEditor()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Toolbar toolbar = new Toolbar(chartControl);
             string sTitle = null;
 
@@ -161,15 +161,14 @@ namespace Program.Tests
             foreach (ToolBarButton button in toolBar.Buttons)
             {
                 if (button.ToolTipText == sToolTip)
-                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(button) });
+                    Dialogs.PressTool(toolBar, button);
             }
         }
 
         [Fact]
         public void GridShowsTheSeriesAndUpdatesItBothWays()
         {
-            ChartControl chartControl = Dialogs.BarChart();
+            ChartControl chartControl = ChartControlTests.BarChart(new Form());
             ChartGridControl grid = new ChartGridControl();
             grid.ChartControl = chartControl;
             Series bar = (Series)chartControl.Charts[0].Series[0];
