@@ -72,7 +72,10 @@ namespace Xceed.Chart.Core
 
 				// Calculate the line index in the group for the current line
 				if ( !bNextOverlapedFound && ( currLineSeries == series ) )
+				{
 					nLineIndexInGroup = m_StackGroup.m_arrSeries.Count -1;
+					bNextOverlapedFound = true;
+				}
 			}
 		}
 

@@ -8,6 +8,7 @@ namespace Program.Tests
     using Xceed.Chart;
     using Xceed.Chart.Core;
     using Xceed.Chart.GraphicsCore;
+    using Xceed.Chart.Standard;
     using Xunit;
 
     // The control's mouse handlers drive the interactivity operations, as a user's mouse does.
@@ -279,6 +280,39 @@ namespace Program.Tests
                 Assert.Contains("Axis " + (int)StandardAxis.PrimaryX + " -1 -1", found);
                 Assert.Contains("Legend -1 0 -1", found);
                 Assert.Contains("LegendDataItem -1 0 0", found);
+            }
+        }
+
+        [Fact]
+        public void HitTestNamesTheBackgroundTheLabelsAndTheWatermarks()
+        {
+            using (Form form = new Form())
+            {
+                ChartControl chartControl = ChartControlTests.ShownBarChart(form);
+                chartControl.Labels.AddHeader("Header");
+                chartControl.Labels.AddFooter("Footer");
+                chartControl.Watermarks.Add(new Watermark());
+                Watermark watermark = new Watermark();
+                watermark.Size = new Size(30, 30);
+                watermark.HorizontalMargin = watermark.VerticalMargin = 90;
+                watermark.Foreground = true;
+                chartControl.Watermarks.Add(watermark);
+                chartControl.Refresh();
+                Application.DoEvents();
+
+                HitTestResult hit = chartControl.HitTest(2, 2);
+                Assert.Equal(ChartElement.Background, hit.ChartElement);
+                Assert.Same(chartControl.Background, hit.Background);
+
+                // the footer's text stands above its position, the bottom centre at 97 percent of the height
+                hit = chartControl.HitTest(200, 285);
+                Assert.Equal(ChartElement.Label, hit.ChartElement);
+                Assert.Equal(1, hit.LabelIndex);
+                Assert.Same(chartControl.Labels[1], hit.Label);
+
+                hit = chartControl.HitTest(359, 269);
+                Assert.Equal(1, hit.WatermarkIndex);
+                Assert.Same(watermark, hit.Watermark);
             }
         }
 

@@ -189,6 +189,28 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void SeriesModeLinesEachSitAtTheirOwnValues()
+        {
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 200, 300, 10);
+            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 100, 110, 120);
+            blue.Markers.Visible = red.Markers.Visible = true;
+            blue.Markers.FillEffect.SetSolidColor(Color.Blue);
+            red.Markers.FillEffect.SetSolidColor(Color.Red);
+
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
+            {
+                List<Rectangle> blues = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
+                Assert.Equal(3, blues.Count);
+                Assert.Equal(3, reds.Count);
+                // the pixels per unit from the blue markers at 200 and 300
+                double scale = (CenterY(blues[0]) - CenterY(blues[1])) / 100;
+                for (int i = 0; i < 3; i++)
+                    Assert.InRange(CenterY(reds[i]) - CenterY(blues[0]), (100 - 10 * i) * scale - 1.5, (100 - 10 * i) * scale + 1.5);
+            }
+        }
+
+        [Fact]
         public void StackedLineMarkersSitAtTheSumOfTheValues()
         {
             AssertLineMarkers(MultiLineMode.Stacked, new double[] { 10, 20, 40 }, new double[] { 40, 40, 50 });

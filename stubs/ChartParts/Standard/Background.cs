@@ -213,6 +213,13 @@ namespace Xceed.Chart.Standard
 			Size size = device.m_RenderSurface.SurfaceDimensions;
 			RectangleF rc = new RectangleF(0, 0, size.Width, size.Height);
 
+			// the whole control is the background's, under all that is drawn after it
+			GraphicsPath path = new GraphicsPath();
+			path.AddRectangle(rc);
+			device.SetEventSink(new ControlElementEventSink(ChartElement.Background), 0);
+			device.AddHitRegion(path, 0);
+			device.SetEventSink(null, 0);
+
 			using(Brush brush = m_FillEffect.CreateBrush(rc))
 			{
 				deviceGDI.m_Graphics.FillRectangle(brush, rc);

@@ -111,12 +111,14 @@ namespace Xceed.Chart.Standard
 
 		public void Render2D(GraphicsDeviceGDI device)
 		{
-			// the labels belong to no chart object that the device could report as hit
-			device.SetEventSink(null, 0);
-
+			ControlElementEventSink sink = new ControlElementEventSink(ChartElement.Label);
 			Size size = device.m_RenderSurface.SurfaceDimensions;
-			foreach(ChartLabel label in this)
-				label.m_TextProps.Render2D(device, ChartLabel.GetPosition(size, label.m_fHorizontalMargin, label.m_fVerticalMargin), label.m_sText);
+			for(int i = 0; i < Count; i++)
+			{
+				device.SetEventSink(sink, i);
+				this[i].m_TextProps.Render2D(device, ChartLabel.GetPosition(size, this[i].m_fHorizontalMargin, this[i].m_fVerticalMargin), this[i].m_sText);
+			}
+			device.SetEventSink(null, 0);
 		}
 
 		public void Render(GLDevice device)

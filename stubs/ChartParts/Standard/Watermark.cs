@@ -4,6 +4,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using Xceed.Chart.Graphics2D;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Utilities;
@@ -103,6 +104,10 @@ namespace Xceed.Chart.Standard
 
 			if(m_Image != null)
 				device.m_Graphics.DrawImage(m_Image, rc);
+
+			GraphicsPath path = new GraphicsPath();
+			path.AddRectangle(rc);
+			device.AddHitRegion(path, 0);
 		}
 	}
 
@@ -129,11 +134,16 @@ namespace Xceed.Chart.Standard
 			if(deviceGDI == null || deviceGDI.m_Graphics == null)
 				return;
 
-			foreach(Watermark watermark in this)
+			ControlElementEventSink sink = new ControlElementEventSink(ChartElement.Watermark);
+			for(int i = 0; i < Count; i++)
 			{
-				if(watermark.m_bForeground == bForeground)
-					watermark.Render2D(deviceGDI);
+				if(this[i].m_bForeground == bForeground)
+				{
+					device.SetEventSink(sink, i);
+					this[i].Render2D(deviceGDI);
+				}
 			}
+			device.SetEventSink(null, 0);
 		}
 	}
 
