@@ -101,7 +101,8 @@ namespace Xceed.Chart.Core
 		{
 			ReflectorReplicator rr = new ReflectorReplicator();
 			Appearance newAppr = (Appearance) rr.Replicate( this );
-			newAppr.UpdateBackpointers(m_Parent);
+			if( m_Parent != null )
+				newAppr.UpdateBackpointers(m_Parent);
 
 			return newAppr;
 		}
