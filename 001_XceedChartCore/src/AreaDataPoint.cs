@@ -72,6 +72,8 @@ namespace Xceed.Chart.Core
       AreaSeries areaSeries = m_AreaSeries;
 
       dTotal = stackGroup.GetAbsSumForCategory( m_nIndex );
+      if ( dTotal == 0 )
+        dTotal = 1;
       dMin = stackGroup.GetAbsSumForCategoryUptoIndex( m_nIndex, areaSeries.m_nAreaIndexInGroup );
 
       m_fYBegin = m_AreaSeries.m_VerticalAxis.GetValueCoordinate( dMin / dTotal );
