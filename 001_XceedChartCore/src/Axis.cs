@@ -708,12 +708,12 @@ namespace Xceed.Chart.Core
     /// </returns>
     public float ConvertScaleToModelCoordinate( bool clampToRuler, double scaleValue )
     {
-      double coordinate = m_AxisRuler.GetValueCoordinate( scaleValue );
+      float coordinate = m_AxisRuler.GetValueCoordinate( scaleValue );
 
       if( clampToRuler )
-        m_AxisRuler.ClampValueToRuler( ref coordinate );
+        m_AxisRuler.Clamp( ref coordinate );
 
-      return (float)coordinate;
+      return coordinate;
     }
 
 
@@ -1858,7 +1858,7 @@ namespace Xceed.Chart.Core
       switch( axis.m_AxisOrientation )
       {
         case( AxisOrientation.Vertical ):
-          axisPosition = m_arrAxisPositions.GetActiveXAxis();
+          axisPosition = m_arrAxisPositions.GetActiveYAxis();
           break;
         case( AxisOrientation.Horizontal ):
           axisPosition = m_arrAxisPositions.GetActiveXAxis();
