@@ -309,13 +309,15 @@ namespace Xceed.Chart.Core
 	{
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object inObj)
 		{
-			AxisCollectionForm form = new AxisCollectionForm(true);
-			form.m_CollectionIn = (AxisCollection)(inObj);
+			using(AxisCollectionForm form = new AxisCollectionForm(true))
+			{
+				form.m_CollectionIn = (AxisCollection)(inObj);
 
-			if(form.ShowDialog() == DialogResult.Cancel)
-				return inObj;
+				if(form.ShowDialog() == DialogResult.Cancel)
+					return inObj;
 
-			return form.m_CollectionOut;
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
@@ -359,7 +361,7 @@ namespace Xceed.Chart.Core
 
 		protected override object OnAddButtonClicked()
 		{
-			AddAxisForm form = new AddAxisForm();
+			using(AddAxisForm form = new AddAxisForm())
 			if(form.ShowDialog() != DialogResult.Cancel)
 			{
 				AxisOrientation orientation = AxisOrientation.Vertical;
