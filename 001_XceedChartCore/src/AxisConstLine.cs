@@ -226,13 +226,15 @@ namespace Xceed.Chart.Core
 	{
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object inObj)
 		{
-			AxisConstLineCollectionForm form = new AxisConstLineCollectionForm(true);
-			form.m_CollectionIn = (AxisConstLineCollection)(inObj);
+			using (AxisConstLineCollectionForm form = new AxisConstLineCollectionForm(true))
+			{
+				form.m_CollectionIn = (AxisConstLineCollection)(inObj);
 
-			if(form.ShowDialog() == DialogResult.Cancel)
-				return inObj;
+				if(form.ShowDialog() == DialogResult.Cancel)
+					return inObj;
 
-			return form.m_CollectionOut;
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
