@@ -220,13 +220,15 @@ namespace Xceed.Chart.Core
 	{
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object inObj)
 		{
-			AxisLabelCollectionForm form = new AxisLabelCollectionForm(true);
-			form.m_CollectionIn = (AxisLabelCollection)(inObj);
+			using (AxisLabelCollectionForm form = new AxisLabelCollectionForm(true))
+			{
+				form.m_CollectionIn = (AxisLabelCollection)(inObj);
 
-			if(form.ShowDialog() == DialogResult.Cancel)
-				return inObj;
+				if(form.ShowDialog() == DialogResult.Cancel)
+					return inObj;
 
-			return form.m_CollectionOut;
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
