@@ -843,7 +843,7 @@ namespace Xceed.Chart.Core
 			}
 			catch ( System.ArgumentException )
 			{
-				m_dtMax = System.DateTime.MinValue;
+				m_dtMax = System.DateTime.MaxValue;
 			}
 		}
 
