@@ -154,8 +154,8 @@ namespace Xceed.Chart.Core
     public void UpdateBackpointers( IRebindableParent parent )
     {
       m_Parent = parent;
-      m_Axis = m_Parent.ConvertTo( typeof( Axis ) ) as Axis;
-      m_AxisStripeCollection = m_Parent.ConvertTo( typeof( AxisStripeCollection ) ) as AxisStripeCollection;
+      m_Axis = m_Parent != null ? m_Parent.ConvertTo( typeof( Axis ) ) as Axis : null;
+      m_AxisStripeCollection = m_Parent != null ? m_Parent.ConvertTo( typeof( AxisStripeCollection ) ) as AxisStripeCollection : null;
       ReflectorReplicator replicator = new ReflectorReplicator();
       replicator.UpdateBackpointers( this, this );
     }
