@@ -715,6 +715,7 @@ namespace Xceed.Chart.Core
 			{
 				m_Axis.SetPredefinedTextLayout( (PredefinedTextLayout)(this.TextLayoutCombo.SelectedIndex) );
 				this.GeneralPropertyGrid.Refresh();
+				this.TextsPropertyGrid.Refresh();
 			}
 		}
 
@@ -829,6 +830,8 @@ namespace Xceed.Chart.Core
 				this.ConstLinesPage.Caption = "Const lines";
 				this.AxisTab.TabPages.Add( ConstLinesPage );
 
+				if( m_ConstLinesForm != null )
+					m_ConstLinesForm.Dispose();
 				this.ConstLinesPage.Controls.Clear();
 				m_ConstLinesForm = new AxisConstLineCollectionForm( false );
 				this.ConstLinesPage.Controls.Add( m_ConstLinesForm );
@@ -841,6 +844,8 @@ namespace Xceed.Chart.Core
 				this.StripesPage.Caption = "Stripes";
 				this.AxisTab.TabPages.Add( StripesPage );
 				
+				if( m_StripesForm != null )
+					m_StripesForm.Dispose();
 				this.StripesPage.Controls.Clear();
 				m_StripesForm = new AxisStripeCollectionForm( false );
 				this.StripesPage.Controls.Add( m_StripesForm );
@@ -853,6 +858,8 @@ namespace Xceed.Chart.Core
 				this.LabelsPage.Caption = "Labels";
 				this.AxisTab.TabPages.Add( LabelsPage );
 				
+				if( m_LabelsForm != null )
+					m_LabelsForm.Dispose();
 				this.LabelsPage.Controls.Clear();
 				m_LabelsForm = new AxisLabelCollectionForm( false );
 				this.LabelsPage.Controls.Add( m_LabelsForm );
