@@ -153,7 +153,7 @@ namespace Xceed.Chart.Core
 				double dTotal = ( dCategoryValue >= 0 ) ? dTotal1 : dTotal2;
 
 				// get the percentage of this series value on the value stack at that index
-				double dPercent = dCategoryValue / dTotal;
+				double dPercent = ( dTotal != 0 ) ? dCategoryValue / dTotal : 0;
 
 				// get the value accumulated by all series which precede this series:
 				StackGroup.GetPosNegSumForCategoryUptoIndex
