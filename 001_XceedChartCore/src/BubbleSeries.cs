@@ -207,7 +207,8 @@ namespace Xceed.Chart.Core
 
 		internal override bool BeforeRender( SceneGL scene )
 		{
-			base.BeforeRender( scene );
+			if( !base.BeforeRender( scene ) )
+				return false;
 			#region Calculate Bubble Scale
 			// The scale is computed after the base pass and before any point is drawn.
 			CalculateBubbleScale();
