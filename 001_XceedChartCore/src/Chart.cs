@@ -618,30 +618,36 @@ namespace Xceed.Chart.Core
 		}
 		public bool ShowAxesEditor()
 		{
-			AxisCollectionForm dlg = new AxisCollectionForm( true );
-			dlg.m_CollectionIn = this.Axes;
-			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-				return false;
-			this.Axes = (AxisCollection)dlg.m_CollectionOut;
-			return true;
+			using(AxisCollectionForm dlg = new AxisCollectionForm( true ))
+			{
+				dlg.m_CollectionIn = this.Axes;
+				if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+					return false;
+				this.Axes = (AxisCollection)dlg.m_CollectionOut;
+				return true;
+			}
 		}
 		public bool ShowSeriesEditor()
 		{
-			SeriesCollectionForm dlg = new SeriesCollectionForm( true );
-			dlg.m_CollectionIn = this.Series;
-			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-				return false;
-			this.Series = (SeriesCollection)dlg.m_CollectionOut;
-			return true;
+			using(SeriesCollectionForm dlg = new SeriesCollectionForm( true ))
+			{
+				dlg.m_CollectionIn = this.Series;
+				if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+					return false;
+				this.Series = (SeriesCollection)dlg.m_CollectionOut;
+				return true;
+			}
 		}
 		public bool ShowWallsEditor()
 		{
-			ChartWallCollectionForm dlg = new ChartWallCollectionForm( true );
-			dlg.m_CollectionIn = this.Walls;
-			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-				return false;
-			this.Walls = (ChartWallCollection)dlg.m_CollectionOut;
-			return true;
+			using(ChartWallCollectionForm dlg = new ChartWallCollectionForm( true ))
+			{
+				dlg.m_CollectionIn = this.Walls;
+				if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+					return false;
+				this.Walls = (ChartWallCollection)dlg.m_CollectionOut;
+				return true;
+			}
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
