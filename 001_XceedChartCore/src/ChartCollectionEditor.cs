@@ -16,13 +16,15 @@ namespace Xceed.Chart.Core
 		public override object EditValue(ITypeDescriptorContext context,
 			 IServiceProvider provider, object inObj)
 		{
-			ChartCollectionForm csf = new ChartCollectionForm(true);
-			csf.m_CollectionIn = (ChartCollection)inObj;
+			using (ChartCollectionForm csf = new ChartCollectionForm(true))
+			{
+				csf.m_CollectionIn = (ChartCollection)inObj;
 
-			if (csf.ShowDialog() == DialogResult.Cancel)
-			{ return inObj; }
+				if (csf.ShowDialog() == DialogResult.Cancel)
+				{ return inObj; }
 
-			return csf.m_CollectionOut;
+				return csf.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
