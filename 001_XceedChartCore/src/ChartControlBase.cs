@@ -256,14 +256,16 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowChartsEditor()
 		{
-			ChartCollectionForm	csf = new ChartCollectionForm(true);
-			csf.m_CollectionIn = Charts;
+			using (ChartCollectionForm	csf = new ChartCollectionForm(true))
+			{
+				csf.m_CollectionIn = Charts;
 
-			if (csf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if (csf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			Charts =(ChartCollection)csf.m_CollectionOut;
-			return true;
+				Charts =(ChartCollection)csf.m_CollectionOut;
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -272,13 +274,15 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowEditor()
 		{
-			ChartControlEditor ccf = new ChartControlEditor();
-			ccf.m_ChartControl = this;
+			using (ChartControlEditor ccf = new ChartControlEditor())
+			{
+				ccf.m_ChartControl = this;
 
-			if(ccf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if(ccf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			return true;
+				return true;
+			}
 		} // ShowEditor()
 
 		/// <summary>
@@ -287,14 +291,16 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowLabelsEditor()
 		{
-			ChartLabelCollectionForm	lsf = new ChartLabelCollectionForm(true);
-			lsf.m_CollectionIn = Labels;
+			using (ChartLabelCollectionForm	lsf = new ChartLabelCollectionForm(true))
+			{
+				lsf.m_CollectionIn = Labels;
 
-			if (lsf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if (lsf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			Labels = (ChartLabelCollection)lsf.m_CollectionOut;
-			return true;
+				Labels = (ChartLabelCollection)lsf.m_CollectionOut;
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -302,14 +308,16 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowLegendsEditor()
 		{
-			LegendCollectionForm	lsf = new LegendCollectionForm(true);
-			lsf.m_CollectionIn = Legends;
+			using (LegendCollectionForm	lsf = new LegendCollectionForm(true))
+			{
+				lsf.m_CollectionIn = Legends;
 
-			if (lsf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if (lsf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			Legends = (LegendCollection)lsf.m_CollectionOut;
-			return true;
+				Legends = (LegendCollection)lsf.m_CollectionOut;
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -317,14 +325,16 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowSettingsEditor()
 		{
-			ObjectForm	sf = new ObjectForm(true);
-			sf.m_ObjectIn = this.Settings;
+			using (ObjectForm	sf = new ObjectForm(true))
+			{
+				sf.m_ObjectIn = this.Settings;
 
-			if (sf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if (sf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			this.Settings = (Settings)sf.m_ObjectOut;
-			return true;
+				this.Settings = (Settings)sf.m_ObjectOut;
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -332,14 +342,16 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public bool ShowWatermarksEditor()
 		{
-			WatermarkCollectionForm	wsf = new WatermarkCollectionForm(true);
-			wsf.m_CollectionIn = Watermarks;
+			using (WatermarkCollectionForm	wsf = new WatermarkCollectionForm(true))
+			{
+				wsf.m_CollectionIn = Watermarks;
 
-			if (wsf.ShowDialog() == DialogResult.Cancel)
-			{ return false; }
+				if (wsf.ShowDialog() == DialogResult.Cancel)
+				{ return false; }
 
-			Watermarks = (WatermarkCollection)wsf.m_CollectionOut;
-			return true;
+				Watermarks = (WatermarkCollection)wsf.m_CollectionOut;
+				return true;
+			}
 		}
 
     [EditorBrowsableAttribute(EditorBrowsableState.Never)]
