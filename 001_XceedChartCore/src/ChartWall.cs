@@ -200,6 +200,8 @@ namespace Xceed.Chart.Core
 				Vector vPlane1 = new Vector( 0f, m_Chart.m_fOuterBeginY,m_Chart.m_fOuterBeginZ );
 				Vector vPlane2 = new Vector( 0f, m_Chart.m_fEndY,		m_Chart.m_fOuterBeginZ );
 				Vector vPlane3 = new Vector( 0f, m_Chart.m_fOuterBeginY,m_Chart.m_fOuterEndZ  );
+
+				scene.CurrentTexture.SetTextureGenerationPlanes( ref vPlane1, ref vPlane2, ref vPlane3  );
 			}
 		}
 		[EditorBrowsable( EditorBrowsableState.Never )]
@@ -214,6 +216,8 @@ namespace Xceed.Chart.Core
 				Vector vPlane1 = new Vector( m_Chart.m_fOuterBeginX, 0f, m_Chart.m_fOuterBeginZ );
 				Vector vPlane2 = new Vector( m_Chart.m_fOuterBeginX, 0f, m_Chart.m_fOuterEndZ  );
 				Vector vPlane3 = new Vector( m_Chart.m_fOuterEndX,	 0f, m_Chart.m_fOuterBeginZ);
+
+				scene.CurrentTexture.SetTextureGenerationPlanes( ref vPlane1, ref vPlane2, ref vPlane3  );
 			}
 		}
 		[EditorBrowsable( EditorBrowsableState.Never )]
