@@ -74,6 +74,10 @@ namespace Xceed.Chart.Core
 		public void ClearDataSourcesCollection()
 		{
 			// Indexes handed out earlier no longer point to a source after this.
+			foreach (ChartDataSource chartDataSource in m_DataSources)
+			{
+				chartDataSource.RowUpdated -= new EventHandler(m_DataSources_RowUpdated);
+			}
 			m_DataSources.Clear();
 		}
 
@@ -114,7 +118,7 @@ namespace Xceed.Chart.Core
 				int index = m_DataSources.IndexOf(ds);
 				foreach (Chart chart in (ArrayList)m_ChartControlBase.m_Charts)
 				{
-					if (index == chart.m_nDataSourceIndex)
+					if (index >= 0 && index == chart.m_nDataSourceIndex)
 						ds.FillChartSeries(chart);
 				}
 				m_ChartControlBase.Refresh();
