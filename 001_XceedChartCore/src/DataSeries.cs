@@ -872,7 +872,7 @@ namespace Xceed.Chart.Core
 		public object GetValueForIndex(int index)
 		{
 			if(this.m_DataSeriesType != DataSeriesType.Double)
-				new Exception("Only data series of type Double support this method");
+				throw new Exception("Only data series of type Double support this method");
 
 			object value = this[index];
 
@@ -1038,8 +1038,8 @@ namespace Xceed.Chart.Core
 			if ((t != typeof(Int16)) &&
 				(t != typeof(Int32)) &&
 				(t != typeof(Int64)) &&
-				(t != typeof(System.Int32)) &&
-				(t != typeof(System.Int64)) &&
+				(t != typeof(System.Byte)) &&
+				(t != typeof(System.SByte)) &&
 				(t != typeof(System.UInt16)) &&
 				(t != typeof(System.UInt32)) &&
 				(t != typeof(System.UInt64)))
