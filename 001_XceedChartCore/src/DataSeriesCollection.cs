@@ -73,7 +73,7 @@ namespace Xceed.Chart.Core
 
         void CheckSeriesAndCollumns( Array arrColumnNames )
         {
-            if( this.Count == 0 )
+            if( this.Count == 0 && ( arrColumnNames == null || arrColumnNames.Length == 0 ) )
                 return;			
 
             if( arrColumnNames == null )
