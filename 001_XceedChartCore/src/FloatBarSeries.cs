@@ -275,7 +275,7 @@ namespace Xceed.Chart.Core
 						primToUse = scene.InvertedPyramid;
 					break;
 				case BarStyle.InvertedPyramid:
-					if( m_CurDataPoint.m_VertOrientation == VerticalOrientation.Down )
+					if( m_CurDataPoint.GetDisplayVertOrientation() == VerticalOrientation.Down )
 						primToUse = scene.Pyramid;
 					break;
 			}
