@@ -334,6 +334,9 @@ namespace Xceed.Chart.Core
 
                   // PickFirstTriangle.
                   GLSurfacePolygon.BeginFan();
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pA.m_vec.x, m_ZoneTriangle.pA.m_vec.y, m_ZoneTriangle.pA.m_vec.z);
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pB.m_vec.x, m_ZoneTriangle.pB.m_vec.y, m_ZoneTriangle.pB.m_vec.z);
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pC.m_vec.x, m_ZoneTriangle.pC.m_vec.y, m_ZoneTriangle.pC.m_vec.z);
                   GLSurfacePolygon.End();
 
                   SurfacePoint tmp = m_ZoneTriangle.pA;
@@ -345,6 +348,9 @@ namespace Xceed.Chart.Core
 
                   // PickSecondTriangle.
                   GLSurfacePolygon.BeginFan();
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pA.m_vec.x, m_ZoneTriangle.pA.m_vec.y, m_ZoneTriangle.pA.m_vec.z);
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pB.m_vec.x, m_ZoneTriangle.pB.m_vec.y, m_ZoneTriangle.pB.m_vec.z);
+                  GLSurfacePolygon.Vertex(m_ZoneTriangle.pC.m_vec.x, m_ZoneTriangle.pC.m_vec.y, m_ZoneTriangle.pC.m_vec.z);
                   GLSurfacePolygon.End();
                 }
               }
