@@ -67,6 +67,7 @@ namespace Xceed.Chart.Core
 					sync.ClampToScale(ref val);
 					vecEnd.y = sync.GetValueCoordinate(val);
 					sync.ClampToRuler(ref vecBegin.y);
+					sync.ClampToRuler(ref vecEnd.y);
 					return;
 				}
 			}
