@@ -144,31 +144,34 @@ namespace Xceed.Chart.Core
 		public void SaveToImageFile(string fileName, Size dimensions, PixelFormat pixelFormat, ImageFormat imageFormat, int quality, bool grayscale)
 		{
 			Bitmap bitmap = new Bitmap(dimensions.Width, dimensions.Height, pixelFormat);
-
-			if ( grayscale )
-				this.RenderToBitmapGrayScale(bitmap);
-			else
-				this.RenderToBitmap(bitmap);
-
-			// Only JPEG goes through the explicit encoder with a Quality parameter. Every other
-			// format uses the default encoder and ignores quality.
-			if( ( imageFormat.Equals( ImageFormat.Jpeg ) ) )
+			try
 			{
-				EncoderParameters eps = new EncoderParameters(1);
+				if ( grayscale )
+					this.RenderToBitmapGrayScale(bitmap);
+				else
+					this.RenderToBitmap(bitmap);
 
-				// The Quality parameter is built from a long value, hence the cast.
-				EncoderParameter ep = new EncoderParameter( Encoder.Quality, (long)quality );
-				eps.Param[ 0 ] = ep;
+				// Only JPEG goes through the explicit encoder with a Quality parameter. Every other
+				// format uses the default encoder and ignores quality.
+				if( ( imageFormat.Equals( ImageFormat.Jpeg ) ) )
+				{
+					EncoderParameters eps = new EncoderParameters(1);
 
-				ImageCodecInfo ici = this.GetImageCodecInfo( "image/jpeg" );
+					// The Quality parameter is built from a long value, hence the cast.
+					EncoderParameter ep = new EncoderParameter( Encoder.Quality, (long)quality );
+					eps.Param[ 0 ] = ep;
 
-				bitmap.Save( fileName, ici, eps );
+					ImageCodecInfo ici = this.GetImageCodecInfo( "image/jpeg" );
+
+					bitmap.Save( fileName, ici, eps );
+				}
+				else
+					bitmap.Save(fileName, imageFormat);
 			}
-			else
-				bitmap.Save(fileName, imageFormat);
-
-
-			bitmap.Dispose();
+			finally
+			{
+				bitmap.Dispose();
+			}
 		}
 
 		public void SaveToSVGFile( string fileName, Size dimensions, bool compress, SVGRenderSettings svgRenderSettings)
@@ -186,13 +189,20 @@ namespace Xceed.Chart.Core
 				char[] p;
 
 				fileStream = new FileStream(fileName, FileMode.Create);
-				stream = Deflate.GetGZipCompressStreamFromStream(fileStream);
-				writer = new BinaryWriter(stream);
-				p = svgDoc.ToCharArray(0, svgDoc.Length);
+				try
+				{
+					stream = Deflate.GetGZipCompressStreamFromStream(fileStream);
+					writer = new BinaryWriter(stream);
+					p = svgDoc.ToCharArray(0, svgDoc.Length);
 
-				writer.Write(p);
-				// Closing the gzip stream flushes the compressed tail into the file.
-				stream.Close();
+					writer.Write(p);
+					// Closing the gzip stream flushes the compressed tail into the file.
+					stream.Close();
+				}
+				finally
+				{
+					fileStream.Close();
+				}
 			}
 			else
 			{
