@@ -489,7 +489,7 @@ namespace Xceed.Chart.Core
         protected void RenderDataGrid( GLDevice device )
         {
             if ( this.GetDynamicColCount() == 0 || 
-                this.GetDynamicColCount() == 0  )
+                this.GetDynamicRowCount() == 0  )
                 return;
 
             device.Activate2DLines( false );
@@ -505,7 +505,7 @@ namespace Xceed.Chart.Core
         protected void RenderDataGrid2D( GraphicsDeviceGDI device )
         {
             if ( this.GetDynamicColCount() == 0 || 
-                this.GetDynamicColCount() == 0  )
+                this.GetDynamicRowCount() == 0  )
                 return;
 
             System.Drawing.Drawing2D.SmoothingMode sm = device.SmoothingMode;
