@@ -55,6 +55,8 @@ namespace Xceed.Chart.Core
 		{
 			m_nMarkShape     = nShape;
 
+			m_MarkLineProps  = new LineProperties();
+
 			m_LineProps      = new LineProperties();
 			m_LineProps.Width = 0;
 
@@ -258,7 +260,7 @@ namespace Xceed.Chart.Core
 				if (HasMark())
 				{
 					int nMarkWidth = GetMarkWidth();
-					pos.x = m_rcItem.Right - nMarkWidth - m_LegendData.InflateCellWidth/2 -
+					pos.x = m_rcItem.Right - nMarkWidth - m_LegendData.m_nScaledInflateCellWidth/2 -
 							2*m_LegendData.m_nScaledTextOffset;
 				}
 				else
@@ -273,7 +275,7 @@ namespace Xceed.Chart.Core
 				if (HasMark())
 				{
 					int nMarkWidth = GetMarkWidth();
-					pos.x = m_rcItem.Left + nMarkWidth + m_LegendData.InflateCellWidth/2 +
+					pos.x = m_rcItem.Left + nMarkWidth + m_LegendData.m_nScaledInflateCellWidth/2 +
 							2*m_LegendData.m_nScaledTextOffset;
 				}
 				else
