@@ -78,7 +78,7 @@ namespace Xceed.Chart.Core
 
 			dAbs = Math.Abs( dPosSum1 ) + Math.Abs( dNegSum1 ) + Math.Abs( m_dCurValue );
 
-			m_fYEnd = m_fYBegin = m_LineSeries.m_VerticalAxis.GetValueCoordinate( dAbs/dSumAbs );
+			m_fYEnd = m_fYBegin = m_LineSeries.m_VerticalAxis.GetValueCoordinate( dSumAbs != 0 ? dAbs/dSumAbs : 0 );
 		}
 
 		public override void CalculateZDimCoordinates()
