@@ -470,6 +470,9 @@ namespace Xceed.Chart.Core
           m_ZoneTriangle.pC.m_dValue = CommonFunctions.ToDouble( oValueDY );
 
           GLSurfacePolygon.BeginFan();
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pA.m_vec.x, m_ZoneTriangle.pA.m_vec.y, m_ZoneTriangle.pA.m_vec.z );
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pB.m_vec.x, m_ZoneTriangle.pB.m_vec.y, m_ZoneTriangle.pB.m_vec.z );
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pC.m_vec.x, m_ZoneTriangle.pC.m_vec.y, m_ZoneTriangle.pC.m_vec.z );
           GLSurfacePolygon.End();
 
           SurfacePoint surfTmp = m_ZoneTriangle.pA;
@@ -479,6 +482,9 @@ namespace Xceed.Chart.Core
           surfTmp.m_vec = vecNormal;
 
           GLSurfacePolygon.BeginFan();
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pA.m_vec.x, m_ZoneTriangle.pA.m_vec.y, m_ZoneTriangle.pA.m_vec.z );
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pB.m_vec.x, m_ZoneTriangle.pB.m_vec.y, m_ZoneTriangle.pB.m_vec.z );
+          GLSurfacePolygon.Vertex( m_ZoneTriangle.pC.m_vec.x, m_ZoneTriangle.pC.m_vec.y, m_ZoneTriangle.pC.m_vec.z );
           GLSurfacePolygon.End();
 	    }
 	  }
