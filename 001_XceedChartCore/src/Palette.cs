@@ -163,7 +163,7 @@ namespace Xceed.Chart.Core
 				else if ( dTempValue < dValue )  
 					nIndexBegin = nIndexMiddle + 1;
 				else 
-					return nIndexMiddle - 1; // index of previous node
+					return nIndexMiddle; // index of matching node
 			}
 			return ( nIndexBegin - 1 );
 		}
