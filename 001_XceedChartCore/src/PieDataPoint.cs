@@ -152,7 +152,7 @@ namespace Xceed.Chart.Core
 			{
 				case PieStyle.Pie:
 				case PieStyle.SmoothEdgePie:
-					fTempRadius = m_PieSeries.m_fRadius / 2 + (float) m_dDetachment;
+					fTempRadius = m_PieSeries.m_fRadius / 2;
 					break;
 
 				case PieStyle.Torus:
