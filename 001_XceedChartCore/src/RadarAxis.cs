@@ -455,6 +455,9 @@ namespace Xceed.Chart.Core
                 vecInner.y = vecValue.y;
                 vecOuter.y = vecValue.y;
 
+                vecInner.z = vecValue.z - fTicksOffset;
+                vecOuter.z = vecValue.z - fTicksOffset;
+
                 scene.Line.v1 = vecInner;
                 scene.Line.v2 = vecOuter;
                 scene.Line.RenderBorderOverlap();
