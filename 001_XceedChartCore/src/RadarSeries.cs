@@ -32,7 +32,7 @@ namespace Xceed.Chart.Core
 
 			m_arrHorizontalAxes.Clear();
 			m_arrVerticalAxes.Clear();
-			m_arrVerticalAxes.Add(6);
+			m_arrVerticalAxes.Add(5);
 		}
 #region RadarSeries Private Method BeforeRender2D
 		internal override bool BeforeRender2D(SceneGDI scene)
