@@ -21,8 +21,10 @@ namespace Xceed.Chart.Core
       switch (rp)
       {
         case RenderPass.Surface:
-        case RenderPass.Text:           
           return scene.CanRenderFE(m_FillEffect);
+
+        case RenderPass.Text:           
+          return false;
 
         case RenderPass.Line:
           return m_LineProps.CanRender();
