@@ -231,6 +231,7 @@ namespace Xceed.Chart.Core
         {
             Vector voffset = new Vector();
             Vector vnormal = new Vector();
+            int nPlane = 0;
 
             scene.FlushArrays();
 
@@ -243,9 +244,11 @@ namespace Xceed.Chart.Core
                 voffset.x = this.m_HorizontalAxis.m_AxisRuler.m_fBegin;
                 voffset.y = this.m_HorizontalAxis.m_CenterVector.y;
                 voffset.z = this.m_HorizontalAxis.m_CenterVector.z;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
                 vnormal.x = -1;
 
                 voffset.x = this.m_HorizontalAxis.m_AxisRuler.m_fEnd;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
             }
 
             if( this.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
@@ -257,9 +260,11 @@ namespace Xceed.Chart.Core
                 voffset.x = this.m_VerticalAxis.m_CenterVector.x;
                 voffset.y = this.m_VerticalAxis.m_AxisRuler.m_fBegin;
                 voffset.z = this.m_VerticalAxis.m_CenterVector.z;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
                 vnormal.y = -1;
 
                 voffset.y = this.m_VerticalAxis.m_AxisRuler.m_fEnd;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
             }
 
             if( this.m_DepthAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
@@ -271,9 +276,11 @@ namespace Xceed.Chart.Core
                 voffset.x = this.m_DepthAxis.m_CenterVector.x;
                 voffset.y = this.m_DepthAxis.m_CenterVector.y;
                 voffset.z = this.m_DepthAxis.m_AxisRuler.m_fBegin;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
                 vnormal.z = 1;
 
                 voffset.z = this.m_DepthAxis.m_AxisRuler.m_fEnd;
+                scene.EnableClipPlaneNF( nPlane++, vnormal, voffset );
             }
         }
 

@@ -328,6 +328,11 @@ namespace Xceed.Chart.GraphicsGL
 			m_bTwoSidedRendering = bPrevState;
 		}
 
+		public void EnableClipPlaneNF(int nPlane, Vector vNormal, Vector vOffset)
+		{
+			m_nEnabledClipPlanes |= 1 << nPlane;
+		}
+
 		public void DisableClipPlaneNF(int nPlane)
 		{
 			m_nEnabledClipPlanes &= ~(1 << nPlane);
