@@ -595,14 +595,16 @@ namespace Xceed.Chart.Core
 		                                 IServiceProvider provider, 
 		                                 Object inObj)
 		{
-			SeriesCollectionForm _form = new SeriesCollectionForm(true);
-			_form.m_CollectionIn = (SeriesCollection)inObj;
-
-			if(_form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+			using(SeriesCollectionForm _form = new SeriesCollectionForm(true))
 			{
-			    return inObj;
+				_form.m_CollectionIn = (SeriesCollection)inObj;
+
+				if(_form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+				{
+				    return inObj;
+				}
+				return _form.m_CollectionOut;
 			}
-			return _form.m_CollectionOut;
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
@@ -692,13 +694,15 @@ namespace Xceed.Chart.Core
 
 		protected override object OnAddButtonClicked()
 		{
-			AddSeriesForm _form = new AddSeriesForm();
-			if(_form.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+			using(AddSeriesForm _form = new AddSeriesForm())
 			{
-				((SeriesCollection)m_Collection).Add((SeriesType)_form.m_nNewSeriesIndex);
+				if(_form.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+				{
+					((SeriesCollection)m_Collection).Add((SeriesType)_form.m_nNewSeriesIndex);
 
-				RebuildView();
-				SelectObject(m_Collection.Count - 1);
+					RebuildView();
+					SelectObject(m_Collection.Count - 1);
+				}
 			}
 			return null;
 		}
