@@ -219,7 +219,7 @@ namespace Xceed.Chart.Core
 		}
 
 		public int DestinationFactor
-		{ set {	m_Control.m_ChartControlScene.m_nDestinationFactor = value; } }
+		{ set {	if (m_Control != null) m_Control.m_ChartControlScene.m_nDestinationFactor = value; } }
 		
 		/// <summary>
 		///	Whether or not to render antialiased lines in transparent polygons in a single pass.
@@ -378,7 +378,7 @@ namespace Xceed.Chart.Core
 		}
 		
 		public int SourceFactor
-		{ set { m_Control.m_ChartControlScene.m_nSourceFactor = value; } }
+		{ set { if (m_Control != null) m_Control.m_ChartControlScene.m_nSourceFactor = value; } }
 
 		/// <summary>
 		///	Controls the opacity of the background.
