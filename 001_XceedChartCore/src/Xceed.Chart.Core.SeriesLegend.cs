@@ -41,7 +41,8 @@ namespace Xceed.Chart.Core
 			SeriesLegend sl = ( SeriesLegend )replicator.Replicate( this );
 
 			// update the backpointers
-			sl.UpdateBackpointers( m_Parent );
+			if ( m_Parent != null )
+				sl.UpdateBackpointers( m_Parent );
 			return sl;
 		}
 
