@@ -62,13 +62,15 @@ namespace Xceed.Chart.Core
 		/// <returns>The new value of the object. If the value of the object has not changed, this should return the same object it was passed.</returns>
 		public override object EditValue( ITypeDescriptorContext context, IServiceProvider provider, object inObj )
 		{
-			LegendDataItemCollectionForm frm = new LegendDataItemCollectionForm( true );
-			frm.m_CollectionIn = (LegendDataItemCollection)inObj;
+			using ( LegendDataItemCollectionForm frm = new LegendDataItemCollectionForm( true ) )
+			{
+				frm.m_CollectionIn = (LegendDataItemCollection)inObj;
 
-			if ( frm.ShowDialog() == DialogResult.Cancel )
-				return inObj;
-			else
-				return frm.m_CollectionOut;
+				if ( frm.ShowDialog() == DialogResult.Cancel )
+					return inObj;
+				else
+					return frm.m_CollectionOut;
+			}
 		}
 
 		/// <summary>
