@@ -196,7 +196,11 @@ namespace Xceed.Chart
                 // Selecting the saved row raises this event again. On that pass an item is
                 // selected, so the subtype list is rebuilt for the restored type.
                 if (m_nReturnSelIndex != -1)
-                    m_ChartTypeList.Items[m_nReturnSelIndex].Selected = true;
+                {
+                    int nReturnSelIndex = m_nReturnSelIndex;
+                    m_nReturnSelIndex = -1;
+                    m_ChartTypeList.Items[nReturnSelIndex].Selected = true;
+                }
             }
             else
             {
