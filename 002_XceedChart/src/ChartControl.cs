@@ -461,15 +461,17 @@ namespace Xceed.Chart
 
         public bool ShowInteractivityOperationsEditor()
         {
-            InteractivityOperationsCollectionForm interactivityOperationCollectionForm = new InteractivityOperationsCollectionForm( true );
-			interactivityOperationCollectionForm.m_CollectionIn  = this.InteractivityOperations;
+            using (InteractivityOperationsCollectionForm interactivityOperationCollectionForm = new InteractivityOperationsCollectionForm( true ))
+            {
+				interactivityOperationCollectionForm.m_CollectionIn  = this.InteractivityOperations;
 				
-			if( interactivityOperationCollectionForm.ShowDialog() == DialogResult.Cancel )
-				return false;
+				if( interactivityOperationCollectionForm.ShowDialog() == DialogResult.Cancel )
+					return false;
 				
-			this.InteractivityOperations = interactivityOperationCollectionForm.m_CollectionOut as InteractivityOperationsCollection;
+				this.InteractivityOperations = interactivityOperationCollectionForm.m_CollectionOut as InteractivityOperationsCollection;
             
-            return true;
+                return true;
+            }
         }
 
 		public bool ShowLabelsEditor()
