@@ -300,8 +300,9 @@ namespace Xceed.Chart
 				Controls.Clear();
 				Controls.AddRange( new Control[]
 				{
-					splitter3,
 					Grid,
+					UserControlContainer,
+					splitter3,
 					ControlPanel,
 				});
 			}
@@ -407,7 +408,8 @@ namespace Xceed.Chart
 			if( e.Button == UpdateSeriesButton )
 			{
 				this.Grid.UpdateSeries( GetSeries() );
-				m_ChartControl.Refresh();
+				if( m_ChartControl != null )
+					m_ChartControl.Refresh();
 			}
 
 			if( e.Button == UpdateFromSeriesButton )
@@ -574,12 +576,22 @@ namespace Xceed.Chart
 		#endregion
 
 		#region OnDataSetChanged stuff
+		private System.Data.DataTable m_BoundTable;
+
 		protected void OnDataSourceChanged( object sender, EventArgs args )
 		{
+			if( m_BoundTable != null )
+			{
+				m_BoundTable.RowChanged -= new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
+				m_BoundTable.RowDeleted -= new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
+				m_BoundTable = null;
+			}
+
 			if( Grid.DataSource is System.Data.DataView )
 			{
-				((System.Data.DataView)Grid.DataSource).Table.RowChanged += new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
-				((System.Data.DataView)Grid.DataSource).Table.RowDeleted += new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
+				m_BoundTable = ((System.Data.DataView)Grid.DataSource).Table;
+				m_BoundTable.RowChanged += new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
+				m_BoundTable.RowDeleted += new System.Data.DataRowChangeEventHandler( this.OnRowChanged );
 			}
 		}
 		
