@@ -124,16 +124,17 @@ namespace Xceed.Chart
     {
         public override object EditValue( System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object inObj )
         {
-            ChartToolbarConfigForm dlg = new ChartToolbarConfigForm();
-
-            dlg.m_ButtonConfig = ( ChartToolbarButtonsArray )inObj;
+            using (ChartToolbarConfigForm dlg = new ChartToolbarConfigForm())
+            {
+                dlg.m_ButtonConfig = ( ChartToolbarButtonsArray )inObj;
   
-            // Cancel leaves the property value unchanged; any other result wires the dialog's list
-            // into the toolbar before returning it.
-            if( dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel )
-                return inObj;
-            ((ChartToolbarButtonsArray)inObj).m_Toolbar.ButtonsConfig = dlg.m_ButtonConfig;
-            return dlg.m_ButtonConfig;
+                // Cancel leaves the property value unchanged; any other result wires the dialog's list
+                // into the toolbar before returning it.
+                if( dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel )
+                    return inObj;
+                ((ChartToolbarButtonsArray)inObj).m_Toolbar.ButtonsConfig = dlg.m_ButtonConfig;
+                return dlg.m_ButtonConfig;
+            }
         }
 
         public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle( System.ComponentModel.ITypeDescriptorContext context )
