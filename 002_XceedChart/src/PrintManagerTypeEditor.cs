@@ -17,7 +17,8 @@ namespace Xceed.Chart
       // The cast throws InvalidCastException if the edited value is not a PrintManager. The
       // manager's own m_ChartControl field gives the dialog its chart.
       PrintManager printManager = (PrintManager)inObj;
-      new PrintManagerDialog(printManager, printManager.m_ChartControl).ShowDialog();
+      using (PrintManagerDialog dialog = new PrintManagerDialog(printManager, printManager.m_ChartControl))
+        dialog.ShowDialog();
       // The same instance comes back, so the property keeps its reference and the dialog's changes
       // stay in that object.
       return inObj;
