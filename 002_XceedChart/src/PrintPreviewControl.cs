@@ -50,6 +50,12 @@ namespace Xceed.Chart
           m_printDocument.Dispose();
           m_printDocument = null;
         }
+
+        if (m_ChartBitmap != null)
+        {
+          m_ChartBitmap.Dispose();
+          m_ChartBitmap = null;
+        }
       }
       base.Dispose(disposing);
     }
