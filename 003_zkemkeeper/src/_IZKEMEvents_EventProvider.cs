@@ -129,12 +129,12 @@ namespace zkemkeeper
             System.Threading.Monitor.Enter(this);
             try
             {
-                // Reading Count needs the list that Init creates, so a remove call is meant to
-                // come after an add; the count covers helpers of every event kind, not only this
+                // Reading Count needs the list that Init creates, so a missing list counts as no
+                // helpers; the count covers helpers of every event kind, not only this
                 // one.
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 // The loop index is declared outside the loop, but it is not used after the loop
                 // ends.
                 int i;
@@ -237,7 +237,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -325,7 +325,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -411,7 +411,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -492,7 +492,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -575,7 +575,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -657,7 +657,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -739,7 +739,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -819,7 +819,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -901,7 +901,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -982,7 +982,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1061,7 +1061,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1140,7 +1140,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1217,7 +1217,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1295,7 +1295,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1373,7 +1373,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1451,7 +1451,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))
@@ -1529,7 +1529,7 @@ namespace zkemkeeper
             {
                 int tmp_ListCount;
                 // 得到群集中执行者总数
-                tmp_ListCount = m_aEventSinkHelpers.Count;
+                tmp_ListCount = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int i;
                 // 遍历群集
                 for (i= 0; (i < tmp_ListCount); i = (i + 1))

@@ -136,7 +136,8 @@ namespace Program.Tests
             CountingContainer container = new CountingContainer();
             _IZKEMEvents_Event events = CreateEvents(container);
             Assert.Equal(0, container.m_nLookups);
-            Assert.Throws<NullReferenceException>(() => events.OnConnected -= () => { });
+            events.OnConnected -= () => { };
+            Assert.Equal(0, container.m_nLookups);
 
             events.OnConnected += () => { };
             Assert.Equal(1, container.m_nLookups);
