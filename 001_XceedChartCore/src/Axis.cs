@@ -660,7 +660,8 @@ namespace Xceed.Chart.Core
       Axis axis = (Axis)objReplicator.Replicate( (object)this );
 
       // update the backpointers
-      axis.UpdateBackpointers( m_Parent );
+      if( m_Parent != null )
+        axis.UpdateBackpointers( m_Parent );
       axis.m_Scale = axis.GetScaleFromMode();
 
       return axis;

@@ -241,7 +241,8 @@ public class AxisRuler : ICloneable, IRebindable
 	{
 		ReflectorReplicator reflector = new ReflectorReplicator();
 		AxisRuler rul = (AxisRuler) reflector.Replicate( this );
-		rul.UpdateBackpointers( this.m_Parent );
+		if( this.m_Parent != null )
+			rul.UpdateBackpointers( this.m_Parent );
 		return rul;
 	}
 

@@ -84,7 +84,8 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator objRep = new ReflectorReplicator();
 
 			AxisScale newScale = ( AxisScale )( objRep.Replicate( this ) );
-			newScale.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				newScale.UpdateBackpointers( m_Parent );
 
 			return( newScale );
 		}

@@ -129,7 +129,8 @@ namespace Xceed.Chart.Core
 		{
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			Chart copy = (Chart)replicator.Replicate(this);
-			copy.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				copy.UpdateBackpointers( m_Parent );
 			return copy;
 		}
 

@@ -85,7 +85,8 @@ namespace Xceed.Chart.Core
 		{
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			ChartWall copy = ( ChartWall )replicator.Replicate( this );
-			copy.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				copy.UpdateBackpointers( m_Parent );
 
 			return copy;
 		}

@@ -125,7 +125,8 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator Replicator = new ReflectorReplicator();
 			EmptyDataPointsAppearance Other = (EmptyDataPointsAppearance)Replicator.Replicate(this);
 
-			Other.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				Other.UpdateBackpointers( m_Parent );
 
 			return Other;
 		}

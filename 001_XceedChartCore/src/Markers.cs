@@ -75,7 +75,8 @@ namespace Xceed.Chart.Core
         {
             ReflectorReplicator rrep  = new ReflectorReplicator();
             Markers clonedMarkers     = (Markers)rrep.Replicate( this );
-            clonedMarkers.UpdateBackpointers( this.m_Parent );
+            if( this.m_Parent != null )
+                clonedMarkers.UpdateBackpointers( this.m_Parent );
             return clonedMarkers;
         }
 

@@ -146,7 +146,8 @@ namespace Xceed.Chart.Core
         {
             ReflectorReplicator rep = new ReflectorReplicator();
             SeriesBase sb = ( SeriesBase ) rep.Replicate( this );
-            sb.UpdateBackpointers( this.m_Parent );
+            if( this.m_Parent != null )
+                sb.UpdateBackpointers( this.m_Parent );
 
             return sb;
         }

@@ -89,7 +89,8 @@ namespace Xceed.Chart.Core
 			SeriesInteractivity si = ( SeriesInteractivity )replicator.Replicate( this );
 
 			// update the backpointers
-			si.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				si.UpdateBackpointers( m_Parent );
 			return si;
 		}
 
