@@ -890,13 +890,15 @@ namespace Xceed.Chart.Core
     /// </summary>
     public bool ShowAxisConstLinesEditor()
     {
-      AxisConstLineCollectionForm axisConstLinesCollectionForm = new AxisConstLineCollectionForm( true );
-      axisConstLinesCollectionForm.m_CollectionIn = ConstLines;
-      if( axisConstLinesCollectionForm.ShowDialog() == DialogResult.Cancel )
-        return false;
+      using (AxisConstLineCollectionForm axisConstLinesCollectionForm = new AxisConstLineCollectionForm( true ))
+      {
+        axisConstLinesCollectionForm.m_CollectionIn = ConstLines;
+        if( axisConstLinesCollectionForm.ShowDialog() == DialogResult.Cancel )
+          return false;
 
-      ConstLines = (AxisConstLineCollection)axisConstLinesCollectionForm.m_CollectionOut;
-      return true;
+        ConstLines = (AxisConstLineCollection)axisConstLinesCollectionForm.m_CollectionOut;
+        return true;
+      }
     }
 
 
@@ -906,13 +908,15 @@ namespace Xceed.Chart.Core
     /// </summary>
     public bool ShowAxisLabelsEditor()
     {
-      AxisLabelCollectionForm axisLabelsCollectionForm = new AxisLabelCollectionForm( true );
-      axisLabelsCollectionForm.m_CollectionIn = CustomLabels;
-      if( axisLabelsCollectionForm.ShowDialog() == DialogResult.Cancel )
-        return false;
+      using (AxisLabelCollectionForm axisLabelsCollectionForm = new AxisLabelCollectionForm( true ))
+      {
+        axisLabelsCollectionForm.m_CollectionIn = CustomLabels;
+        if( axisLabelsCollectionForm.ShowDialog() == DialogResult.Cancel )
+          return false;
 
-      CustomLabels = (AxisLabelCollection)axisLabelsCollectionForm.m_CollectionOut;
-      return true;
+        CustomLabels = (AxisLabelCollection)axisLabelsCollectionForm.m_CollectionOut;
+        return true;
+      }
     }
 
 
@@ -922,13 +926,15 @@ namespace Xceed.Chart.Core
     /// </summary>
     public bool ShowAxisStripesEditor()
     {
-      AxisStripeCollectionForm axisStripesCollectionForm = new AxisStripeCollectionForm( true );
-      axisStripesCollectionForm.m_CollectionIn = Stripes;
-      if( axisStripesCollectionForm.ShowDialog() == DialogResult.Cancel )
-        return false;
+      using (AxisStripeCollectionForm axisStripesCollectionForm = new AxisStripeCollectionForm( true ))
+      {
+        axisStripesCollectionForm.m_CollectionIn = Stripes;
+        if( axisStripesCollectionForm.ShowDialog() == DialogResult.Cancel )
+          return false;
 
-      Stripes = (AxisStripeCollection)axisStripesCollectionForm.m_CollectionOut;
-      return true;
+        Stripes = (AxisStripeCollection)axisStripesCollectionForm.m_CollectionOut;
+        return true;
+      }
     }
 
 

@@ -74,11 +74,13 @@ namespace Xceed.Chart.Core
 	{
 		public override Object EditValue( System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, Object inObj )
 		{
-			AxisStripeCollectionForm form = new AxisStripeCollectionForm( true );
-			form.m_CollectionIn = (AxisStripeCollection)inObj;
-			if( form.ShowDialog() == DialogResult.Cancel )
-				return inObj;
-			return form.m_CollectionOut;
+			using (AxisStripeCollectionForm form = new AxisStripeCollectionForm( true ))
+			{
+				form.m_CollectionIn = (AxisStripeCollection)inObj;
+				if( form.ShowDialog() == DialogResult.Cancel )
+					return inObj;
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle( System.ComponentModel.ITypeDescriptorContext context )

@@ -145,16 +145,18 @@ namespace Xceed.Chart.Core
 	{
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object inObj)
 		{
-			ChartWallCollectionForm		form= new ChartWallCollectionForm(true);
+			using (ChartWallCollectionForm		form= new ChartWallCollectionForm(true))
+			{
 
-			form.m_CollectionIn= (ChartWallCollection)inObj;
+				form.m_CollectionIn= (ChartWallCollection)inObj;
 
-			// Cancel hands back the original collection; otherwise the form's output collection
-			// replaces it.
-			if(form.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
-				return inObj;
+				// Cancel hands back the original collection; otherwise the form's output collection
+				// replaces it.
+				if(form.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
+					return inObj;
 
-			return form.m_CollectionOut;
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)

@@ -814,13 +814,15 @@ namespace Xceed.Chart.Core
 
     private bool ShowExcelWizard( System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter )
     {
-      ExcelDataWizard excelWizard = new ExcelDataWizard( m_Site, oleDbDataAdapter );
-      // Only DialogResult.No counts as failure; any other result returns true, so the caller
-      // refreshes the lists.
-      if( excelWizard.ShowDialog() == DialogResult.No )
-        return false;
+      using (ExcelDataWizard excelWizard = new ExcelDataWizard( m_Site, oleDbDataAdapter ))
+      {
+        // Only DialogResult.No counts as failure; any other result returns true, so the caller
+        // refreshes the lists.
+        if( excelWizard.ShowDialog() == DialogResult.No )
+          return false;
 
-      return true;
+        return true;
+      }
     }
 
     private void UpdateButtons()

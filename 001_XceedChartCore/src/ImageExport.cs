@@ -215,8 +215,10 @@ namespace Xceed.Chart.Core
 
 		public void ShowDialog()
 		{
-			ImageExportDialog dialog = new ImageExportDialog( this, m_BaseControl );
-			dialog.ShowDialog();
+			using (ImageExportDialog dialog = new ImageExportDialog( this, m_BaseControl ))
+			{
+				dialog.ShowDialog();
+			}
 		}
 
 		/// <summary>

@@ -15,9 +15,11 @@ namespace Xceed.Chart.Core
 		{
 			// The cast throws if the edited value is not an ImageExport.
 			ImageExport imageExport = (ImageExport)inObj;
-			ImageExportDialog imageExportDialog = new ImageExportDialog( imageExport, imageExport.m_BaseControl );
-			imageExportDialog.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			imageExportDialog.ShowDialog();
+			using (ImageExportDialog imageExportDialog = new ImageExportDialog( imageExport, imageExport.m_BaseControl ))
+			{
+				imageExportDialog.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+				imageExportDialog.ShowDialog();
+			}
 			return inObj;
 		}
 

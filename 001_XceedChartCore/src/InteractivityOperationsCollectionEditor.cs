@@ -10,15 +10,17 @@ namespace Xceed.Chart.Core
   {
     public override object EditValue( System.ComponentModel.ITypeDescriptorContext context, System.IServiceProvider provider, object inObj )
     {
-      InteractivityOperationsCollectionForm form = new Xceed.Chart.Core.InteractivityOperationsCollectionForm(true);
-      form.m_CollectionIn = (Xceed.Chart.Core.InteractivityOperationsCollection)inObj;
+      using (InteractivityOperationsCollectionForm form = new Xceed.Chart.Core.InteractivityOperationsCollectionForm(true))
+      {
+        form.m_CollectionIn = (Xceed.Chart.Core.InteractivityOperationsCollection)inObj;
 
-      DialogResult result = form.ShowDialog();
+        DialogResult result = form.ShowDialog();
 
-      if( result == DialogResult.Cancel )
-        return inObj;
+        if( result == DialogResult.Cancel )
+          return inObj;
 
-      return form.m_CollectionOut;
+        return form.m_CollectionOut;
+      }
     }
 
     public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle( System.ComponentModel.ITypeDescriptorContext context )
@@ -102,8 +104,7 @@ namespace Xceed.Chart.Core
 
     protected override object OnAddButtonClicked()
     {
-      AddInteractivityOperationForm form = new AddInteractivityOperationForm();
-            
+      using (AddInteractivityOperationForm form = new AddInteractivityOperationForm())
       if( form.ShowDialog() != DialogResult.Cancel )
       {        
         // The index of the selected operation is determined in the Dialog form...

@@ -733,16 +733,18 @@ namespace Xceed.Chart.Core
 	{
 		public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, Object inObj)
 		{
-			LegendCollectionForm form = new LegendCollectionForm(true);
-
-			form.m_CollectionIn = (LegendCollection) inObj;
-
-			if( form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+			using (LegendCollectionForm form = new LegendCollectionForm(true))
 			{
-				return inObj;
-			}
 
-			return form.m_CollectionOut;
+				form.m_CollectionIn = (LegendCollection) inObj;
+
+				if( form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+				{
+					return inObj;
+				}
+
+				return form.m_CollectionOut;
+			}
 		}
 
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)

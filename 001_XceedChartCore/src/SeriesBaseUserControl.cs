@@ -100,25 +100,27 @@ namespace Xceed.Chart.Core
           // data below.
           this.UpdateDataSeriesFromGrid( this.m_Series );
 
-          DataSeriesCollectionForm collEditForm = new DataSeriesCollectionForm( true );
-
-          DataSeriesCollection collection = this.DataGrid.GetDataSeries( m_Series );
-          collEditForm.m_CollectionIn = collection;
-          if( collEditForm.ShowDialog( ) != DialogResult.Cancel )
+          using (DataSeriesCollectionForm collEditForm = new DataSeriesCollectionForm( true ))
           {
-            // All changes from the dialog are dropped when names repeat, so this path never writes
-            // duplicate-named data series into the series.
-            if( ((DataSeriesCollection)collEditForm.m_CollectionOut).HasDublicateSeriesNames( ) )
-            {
-              MessageBox.Show( "The collection of data series contains dublicate names - changes you have made will be discarded" );
-              return;
-            }
-          
-            this.m_Series.SetDataSeries( (DataSeriesCollection)collEditForm.m_CollectionOut );
 
-            // The series' data was replaced, so the data page is rebuilt to show the new columns
-            // and values.
-            this.UpdateDataSeriesGrid( );
+            DataSeriesCollection collection = this.DataGrid.GetDataSeries( m_Series );
+            collEditForm.m_CollectionIn = collection;
+            if( collEditForm.ShowDialog( ) != DialogResult.Cancel )
+            {
+              // All changes from the dialog are dropped when names repeat, so this path never writes
+              // duplicate-named data series into the series.
+              if( ((DataSeriesCollection)collEditForm.m_CollectionOut).HasDublicateSeriesNames( ) )
+              {
+                MessageBox.Show( "The collection of data series contains dublicate names - changes you have made will be discarded" );
+                return;
+              }
+          
+              this.m_Series.SetDataSeries( (DataSeriesCollection)collEditForm.m_CollectionOut );
+
+              // The series' data was replaced, so the data page is rebuilt to show the new columns
+              // and values.
+              this.UpdateDataSeriesGrid( );
+            }
           }
 
         }

@@ -25,11 +25,13 @@ namespace Xceed.Chart
     {
       Xceed.Chart.ChartToolbarControl aToolbar = ((Xceed.Chart.ChartToolbarControl)Control);
 
-      Xceed.Chart.ChartToolbarConfigForm aConfigForm = new Xceed.Chart.ChartToolbarConfigForm();
-      aConfigForm.m_ButtonConfig = aToolbar.ButtonsConfig;
+      using (Xceed.Chart.ChartToolbarConfigForm aConfigForm = new Xceed.Chart.ChartToolbarConfigForm())
+      {
+        aConfigForm.m_ButtonConfig = aToolbar.ButtonsConfig;
 
-      if(aConfigForm.ShowDialog() != DialogResult.Cancel)
-        aToolbar.ButtonsConfig = aConfigForm.m_ButtonConfig;
+        if(aConfigForm.ShowDialog() != DialogResult.Cancel)
+          aToolbar.ButtonsConfig = aConfigForm.m_ButtonConfig;
+      }
     }
 
     public void OnResetDefaultButtons(object sender, System.EventArgs e)

@@ -15,8 +15,10 @@ namespace Xceed.Chart
 
     public void ShowDialog()
     {
-      Xceed.Chart.ChartWizardForm wizard=new ChartWizardForm(m_Control);
-      wizard.ShowDialog();
+      using (Xceed.Chart.ChartWizardForm wizard=new ChartWizardForm(m_Control))
+      {
+        wizard.ShowDialog();
+      }
     }
   }
 }
