@@ -186,7 +186,7 @@ namespace Xceed.Chart.Core
 				double dPos = 0, dNeg = 0, dVal = CommonFunctions.ToDouble( m_Values.GetValueForIndex( index ) );
 				stGroup.GetPosNegSumForCategory( index, ref dPos, ref dNeg );
 				double dTotal = dVal >= 0 ? dPos : dNeg;
-				double dPercent = dVal / dTotal;
+				double dPercent = ( dTotal != 0 ) ? dVal / dTotal : 0;
 
 				stGroup.GetPosNegSumForCategoryUptoIndex( index, m_nLineIndexInGroup, ref dPos, ref dNeg );
 				double dCumulative = dVal >= 0 ? dPos : dNeg;

@@ -315,7 +315,7 @@ namespace Xceed.Chart.Core
 			// 5) replace "<percent>"
 			if( sResult.IndexOf( "<percent>" ) != -1 )
 			{
-				double dPercent = CommonFunctions.ToDouble( m_Values.GetValueForIndex( index ) ) / m_dTotal;
+				double dPercent = ( m_dTotal != 0 ) ? CommonFunctions.ToDouble( m_Values.GetValueForIndex( index ) ) / m_dTotal : 0;
 				this.ReplaceFormatCommandValue( "<percent>" , dPercent , m_PercentValueFormat , ref sResult );
 			}
 
