@@ -220,6 +220,21 @@ namespace Program.Tests
         public void StackedPercentLinesSitAtTheirShareOfTheSum()
         {
             AssertLineMarkers(MultiLineMode.StackedPercent, new double[] { 0.25, 0.5, 0.8 }, new double[] { 1, 1, 1 });
+
+            // Where all values are zero the markers sit at zero, below the others.
+            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
+            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 10, 0, 40);
+            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 30, 0, 10);
+            red.MultiLineMode = MultiLineMode.StackedPercent;
+            blue.Markers.Visible = red.Markers.Visible = true;
+            blue.Markers.FillEffect.SetSolidColor(Color.Blue);
+            red.Markers.FillEffect.SetSolidColor(Color.Red);
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
+            {
+                List<Rectangle> reds = Runs(bitmap, Color.Red);
+                Assert.Equal(3, reds.Count);
+                Assert.True(CenterY(reds[1]) > CenterY(Runs(bitmap, Color.Blue)[0]));
+            }
         }
 
         [Fact]
@@ -241,6 +256,17 @@ namespace Program.Tests
                 Assert.InRange(first[1] - 3 * first[0], -4, 4);
                 Assert.InRange(last[0] - 4 * first[0], -4, 4);
                 Assert.InRange(4 * last[1] - last[0], -4, 4);
+            }
+
+            // In percent, a category whose values are all zero brings both areas down to zero.
+            red.MultiAreaMode = MultiAreaMode.StackedPercent;
+            foreach (AreaSeries area in chartControl.Charts[0].Series)
+                area.Values.Insert(1, 0.0);
+            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
+            {
+                List<Rectangle> blues = Runs(bitmap, Color.Blue);
+                Rectangle middle = new Rectangle((blues[0].Left + blues[blues.Count - 1].Right) / 2, 0, 1, bitmap.Height);
+                Assert.InRange(Count(bitmap, Color.Blue, middle) + Count(bitmap, Color.Red, middle), 0, 2);
             }
         }
 
