@@ -163,6 +163,12 @@ namespace Program.Tests
 
             table.Rows.Add("Feb", 15.0);
             Assert.Equal("5,15 Jan,Feb", Join(bar.Values) + " " + Join(bar.Labels));
+
+            // A cleared source no longer fills the chart, now bound to none.
+            chartControl.DataBindingManager.ClearDataSourcesCollection();
+            chartControl.Charts[0].DataSourceIndex = -1;
+            table.Rows.Add("Mar", 25.0);
+            Assert.Equal("5,15", Join(bar.Values));
         }
 
         [Fact]
@@ -339,6 +345,8 @@ namespace Program.Tests
             Assert.Equal("8,5,3.5,2", Join(filled));
             filled.FillFromEnumerable(new int[] { 7, 9 });
             Assert.Equal("7,9", Join(filled));
+            filled.FillFromEnumerable(new object[] { (byte)7, (sbyte)-9 });
+            Assert.Equal("7,-9", Join(filled));
 
             table.Columns.Add("When", typeof(DateTime));
             Assert.Contains("is not a member", Assert.ThrowsAny<Exception>(delegate { filled.FillFromDataTable(table, "Revenue"); }).Message);
