@@ -121,6 +121,17 @@ namespace Program.Tests
             Dialogs.Drive(chartControl.Wizard.ShowDialog, delegate(Form form) { choosePie(form); Dialogs.Press(form, "OK"); });
             Assert.IsType<PieSeries>(chartControl.Charts[0].Series[0]);
             Assert.Equal(LegendMode.Disabled, chartControl.Legends[0].Mode);
+
+            // After a click on blank space, a type then chosen by the keyboard stays chosen.
+            Dialogs.Drive(chartControl.Wizard.ShowDialog, delegate(Form form)
+            {
+                ListView types = Dialogs.Find<ListView>(form, null);
+                InteractivityTests.Mouse(types, "OnMouseDown", MouseButtons.Left, types.Width - 5, types.Height - 5);
+                types.Items[0].Selected = false;
+                types.Items[1].Selected = true;
+                Dialogs.Press(form, "OK");
+            });
+            Assert.IsType<LineSeries>(chartControl.Charts[0].Series[0]);
         }
 
         [Fact]
