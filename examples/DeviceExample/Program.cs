@@ -1,5 +1,5 @@
 /*
- * Example of the terminal interop (003_zkemkeeper) against the stand-in terminal (stubs/Terminal):
+ * Example of the terminal interop (zkemkeeper) against the stand-in terminal (stubs/Terminal):
  * holds the terminal as IZKEM, connects to the address given on the command line (default
  * 127.0.0.1), registers for real-time events, lets two users punch in, reads the attendance log
  * record by record and disconnects, printing each record and each event it receives.
