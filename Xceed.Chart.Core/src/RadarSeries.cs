@@ -32,7 +32,7 @@ namespace Xceed.Chart.Core
 
 			m_arrHorizontalAxes.Clear();
 			m_arrVerticalAxes.Clear();
-			m_arrVerticalAxes.Add(5);
+			m_arrVerticalAxes.Add((int)StandardAxis.Radar);
 		}
 #region RadarSeries Private Method BeforeRender2D
 		internal override bool BeforeRender2D(SceneGDI scene)
@@ -198,7 +198,7 @@ namespace Xceed.Chart.Core
 #region RadarSeries Public Method IsDisplayedOnAxis
 		public override bool IsDisplayedOnAxis(int axisId)
 		{
-			return (axisId == 5);
+			return (axisId == (int)StandardAxis.Radar);
 		}
 #endregion RadarSeries Public Method IsDisplayedOnAxis
 

@@ -185,14 +185,14 @@ namespace Xceed.Chart.Core
 			if( sFormatString == null )
 				return "";
 
-			string text1 = sFormatString;
-			base.ReplaceFormatCommandSeries( "<open>", this.m_Values, index, ref text1 );
-			base.ReplaceFormatCommandSeries( "<high>", this.m_HighValues, index, ref text1 );
-			base.ReplaceFormatCommandSeries( "<low>", this.m_LowValues, index, ref text1 );
-			base.ReplaceFormatCommandSeries( "<close>", this.m_CloseValues, index, ref text1 );
+			string sFormatCopy = sFormatString;
+			base.ReplaceFormatCommandSeries( "<open>", this.m_Values, index, ref sFormatCopy );
+			base.ReplaceFormatCommandSeries( "<high>", this.m_HighValues, index, ref sFormatCopy );
+			base.ReplaceFormatCommandSeries( "<low>", this.m_LowValues, index, ref sFormatCopy );
+			base.ReplaceFormatCommandSeries( "<close>", this.m_CloseValues, index, ref sFormatCopy );
 
-			text1 = this.ReplaceUpDownLabels( index, text1 );
-			return base.GetFormattedString( index, text1 );
+			sFormatCopy = this.ReplaceUpDownLabels( index, sFormatCopy );
+			return base.GetFormattedString( index, sFormatCopy );
 		}
 		internal override void GetInflateMinMax( Axis axis, InflateInfo info )
 		{

@@ -1140,8 +1140,8 @@ namespace Xceed.Chart
                         // CustomStep puts a major tick every day. Because the origin is the first
                         // X value, the ticks fall on the sample days.
                         TimeSpan span = new TimeSpan(1, 0, 0, 0);
-                        double oADate = DateTime.Now.ToOADate();
-                        double num2 = (DateTime.Now + span).ToOADate();
+                        double dNow = DateTime.Now.ToOADate();
+                        double dOneDayLater = (DateTime.Now + span).ToOADate();
                         chart.Axis(StandardAxis.PrimaryX).ValueFormatting.Format = ValueFormat.DateTime;
                         chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
                         chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = LinePattern.Dash;
@@ -1149,7 +1149,7 @@ namespace Xceed.Chart
                         chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
                         chart.Axis(StandardAxis.PrimaryX).NumericScale.Origin = (double)series.XValues[0];
                         chart.Axis(StandardAxis.PrimaryX).NumericScale.MajorTickMode = MajorTickModeNumeric.CustomStep;
-                        chart.Axis(StandardAxis.PrimaryX).NumericScale.CustomStep = num2 - oADate;
+                        chart.Axis(StandardAxis.PrimaryX).NumericScale.CustomStep = dOneDayLater - dNow;
                         break;
                     }
             }
@@ -1501,7 +1501,7 @@ namespace Xceed.Chart
         {
             Array array = (Array)m_arrSubtypeArrays[(int)chartType];
             m_ChartSubTypeList.Items.Clear();
-            int num = 0;
+            int nSelIndex = 0;
             foreach (WizardTypeInfo info in array)
             {
                 if (info.SupportsRenderDevice(m_nRenderDevice))
@@ -1511,13 +1511,13 @@ namespace Xceed.Chart
                     // survives a rebuild only when it belongs to this type and passes the filter.
                     if (object.ReferenceEquals(info, m_ChartSubTypeList.Tag))
                     {
-                        num = index;
+                        nSelIndex = index;
                     }
                 }
             }
             // Clearing the items leaves SelectedIndex at -1, so this assignment always changes it.
             // That raises SelectedIndexChanged, which rebuilds the chart and notifies the form.
-            m_ChartSubTypeList.SelectedIndex = num;
+            m_ChartSubTypeList.SelectedIndex = nSelIndex;
         }
 
         /// <summary>
@@ -1555,16 +1555,16 @@ namespace Xceed.Chart
         /// </summary>
         private void SelectChartType(WizardChartType type)
         {
-            int num = 0;
+            int nTypeIndex = 0;
             for (int i = 0; i < m_ChartTypeList.Items.Count; i++)
             {
                 if (type == ((WizardChartType)m_ChartTypeList.Items[i].Tag))
                 {
-                    num = i;
+                    nTypeIndex = i;
                     break;
                 }
             }
-            m_ChartTypeList.Items[num].Selected = true;
+            m_ChartTypeList.Items[nTypeIndex].Selected = true;
             // The handler is called directly so the subtype list is refilled after every type-list
             // rebuild, whether or not setting Selected raised the event.
             this.ChartTypeList_SelectedIndexChanged(null, null);
@@ -1626,11 +1626,11 @@ namespace Xceed.Chart
             WizardTypeInfo selectedSubtype = (WizardTypeInfo)m_ChartSubTypeList.SelectedItem;
             // The Tag is the type's position in the full table, so it can index m_arrSubtypeArrays
             // directly and select the switch case below.
-            int num = (int)this.GetSelectedItem().Tag;
+            int nChartType = (int)this.GetSelectedItem().Tag;
             // Subtype numbers come from the full array. For example, "Polar Line With Markers" is
             // always 1 even when "Polar Line" is filtered out and it shows in the first row.
-            int subtypeFromInfo = this.GetSubtypeFromInfo((Array)m_arrSubtypeArrays[num], selectedSubtype);
-            switch (num)
+            int subtypeFromInfo = this.GetSubtypeFromInfo((Array)m_arrSubtypeArrays[nChartType], selectedSubtype);
+            switch (nChartType)
             {
                 case 0:
                     this.CreateBarSeries((BarSubtypes)subtypeFromInfo, chart);

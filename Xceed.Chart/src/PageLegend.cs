@@ -203,9 +203,9 @@ namespace Xceed.Chart
             legendMode = SeriesLegendMode.SeriesLogic;
           }
         }
-        foreach (Xceed.Chart.Core.SeriesBase base2 in chart.Series)
+        foreach (Xceed.Chart.Core.SeriesBase series in chart.Series)
         {
-          base2.Legend.Mode = legendMode;
+          series.Legend.Mode = legendMode;
         }
         if (this.m_bPreview)
         {
