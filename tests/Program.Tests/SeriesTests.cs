@@ -160,19 +160,24 @@ namespace Program.Tests
             }
         }
 
-        // The markers of two lines, blue (10, 20, 40) and red (30, 20, 10) in the mode, sit at the expected
-        // values of the vertical axis.
-        static void AssertLineMarkers(MultiLineMode mode, double[] blueValues, double[] redValues)
+        // Two lines with blue and red markers, the red one in the mode, rendered.
+        static Bitmap RenderMarkedLines(MultiLineMode mode, double[] blueValues, double[] redValues)
         {
             ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
-            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 10, 20, 40);
-            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 30, 20, 10);
+            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, blueValues);
+            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, redValues);
             red.MultiLineMode = mode;
             blue.Markers.Visible = red.Markers.Visible = true;
             blue.Markers.FillEffect.SetSolidColor(Color.Blue);
             red.Markers.FillEffect.SetSolidColor(Color.Red);
+            return ChartControlTests.Render(chartControl);
+        }
 
-            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
+        // The markers of two lines, blue (10, 20, 40) and red (30, 20, 10) in the mode, sit at the expected
+        // values of the vertical axis.
+        static void AssertLineMarkers(MultiLineMode mode, double[] blueValues, double[] redValues)
+        {
+            using (Bitmap bitmap = RenderMarkedLines(mode, new double[] { 10, 20, 40 }, new double[] { 30, 20, 10 }))
             {
                 List<Rectangle> blues = Runs(bitmap, Color.Blue), reds = Runs(bitmap, Color.Red);
                 Assert.Equal(3, reds.Count);
@@ -222,14 +227,7 @@ namespace Program.Tests
             AssertLineMarkers(MultiLineMode.StackedPercent, new double[] { 0.25, 0.5, 0.8 }, new double[] { 1, 1, 1 });
 
             // Where all values are zero the markers sit at zero, below the others.
-            ChartControl chartControl = ChartControlTests.NewControl(new Form(), false);
-            LineSeries blue = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 10, 0, 40);
-            LineSeries red = Add<LineSeries>(chartControl.Charts[0], SeriesType.Line, 30, 0, 10);
-            red.MultiLineMode = MultiLineMode.StackedPercent;
-            blue.Markers.Visible = red.Markers.Visible = true;
-            blue.Markers.FillEffect.SetSolidColor(Color.Blue);
-            red.Markers.FillEffect.SetSolidColor(Color.Red);
-            using (Bitmap bitmap = ChartControlTests.Render(chartControl))
+            using (Bitmap bitmap = RenderMarkedLines(MultiLineMode.StackedPercent, new double[] { 10, 0, 40 }, new double[] { 30, 0, 10 }))
             {
                 List<Rectangle> reds = Runs(bitmap, Color.Red);
                 Assert.Equal(3, reds.Count);
