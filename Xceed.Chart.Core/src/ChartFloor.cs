@@ -104,6 +104,7 @@ namespace Xceed.Chart.Core
 
           v1.x = fPosition;
           v2.x = fPosition;
+          scene.LineArray.AddLine(ref v1, ref v2);
         }
 
         scene.LineArray.RenderBorder();
@@ -238,6 +239,7 @@ namespace Xceed.Chart.Core
 
         v1.z = fPosition;
         v2.z = fPosition;
+        scene.LineArray.AddLine(ref v1, ref v2);
       }
 
       scene.LineArray.RenderBorder();
