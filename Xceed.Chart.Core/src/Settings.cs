@@ -50,6 +50,10 @@ namespace Xceed.Chart.Core
 			m_bEnableAntialiasing = info.GetBoolean ("eaa");
 			m_bCacheSelectionRendering = info.GetBoolean ("csr");
 			m_bRenderLargeBitmapsOnPortions = info.GetBoolean ("lbp");		
+			// States saved before the flag was kept have no "tbg" and stay opaque.
+			foreach (SerializationEntry entry in info)
+				if (entry.Name == "tbg")
+					m_bTransparentBackground = (bool) entry.Value;
 		}
 
 		/// <summary>
@@ -134,6 +138,7 @@ namespace Xceed.Chart.Core
 			info.AddValue ("eaa", m_bEnableAntialiasing);
 			info.AddValue ("csr", m_bCacheSelectionRendering);
 			info.AddValue ("lbp", m_bRenderLargeBitmapsOnPortions);
+			info.AddValue ("tbg", m_bTransparentBackground);
 		}
 
 		/// <summary>

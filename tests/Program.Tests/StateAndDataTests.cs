@@ -73,6 +73,7 @@ namespace Program.Tests
         public void StateInXmlHoldsTheBinaryStateAsHexAndLoadsBack()
         {
             ChartControl chartControl = RichChart();
+            chartControl.Settings.TransparentBackground = true;
             MemoryStream stream = new MemoryStream();
             chartControl.State.SaveToStream(stream);
             string sXml = chartControl.State.SaveStateToXml();
@@ -81,6 +82,7 @@ namespace Program.Tests
             ChartControl loaded = ChartControlTests.NewControl(new Form(), true);
             loaded.State.LoadStateFromXml(sXml);
             AssertRichChart(loaded);
+            Assert.True(loaded.Settings.TransparentBackground);
         }
 
         [Fact]
