@@ -437,15 +437,21 @@ namespace Xceed.Chart
       opt.m_TitleColor = axis.TitleText.FillEffect.Color;
       opt.m_bNumericScale = (axis.ScaleMode != AxisScaleMode.Dimension);
 
-      // Orientation is only checked for being nonzero. A tilt of 45 or 90 both become index 2, and
-      // anything level becomes index 0.
-      if( axis.Text.Orientation != 0.0f )
+      // The inverse of SetPredefinedTextLayout: 90 is vertical, 315 tilted descending, any other
+      // tilt tilted ascending; level labels are staggered on 2 or 3 levels, or horizontal.
+      if( axis.Text.Orientation == 90.0f )
+        opt.m_nLayoutIndex = 1;
+      else if( axis.Text.Orientation == 315.0f )
+        opt.m_nLayoutIndex = 3;
+      else if( axis.Text.Orientation != 0.0f )
         opt.m_nLayoutIndex = 2;
+      else if( axis.StaggerTexts )
+        opt.m_nLayoutIndex = axis.StaggerLevels < 3 ? 4 : 5;
       else
         opt.m_nLayoutIndex = 0;
 
       // This is the inverse of the switch in UpdateAxisFromOptions. Formats outside the five
-      // listed fall back to Number, index 1.
+      // listed get index -1, which leaves the axis format unchanged.
       switch( axis.ValueFormatting.Format )
       {
         case ValueFormat.Number:
@@ -469,7 +475,7 @@ namespace Xceed.Chart
           break;
 
         default:
-          opt.m_nFormattingIndex = 1;
+          opt.m_nFormattingIndex = -1;
           break;
       }
     }

@@ -10,6 +10,7 @@ namespace Program.Tests
     using Xceed.Chart;
     using Xceed.Chart.Core;
     using Xceed.Chart.GraphicsCore;
+    using Xceed.Chart.Utilities;
     using Xunit;
 
     // Drives the modal dialogs as a user would: each step runs on the next window that opens, from the
@@ -96,22 +97,28 @@ namespace Program.Tests
 
     public class EditorTests
     {
+        // Clicks the chart type in the wizard's list.
+        static void ChooseType(Form form, string sType)
+        {
+            ListView types = Dialogs.Find<ListView>(form, null);
+            foreach (ListViewItem item in types.Items)
+            {
+                if (item.Text != sType)
+                    continue;
+                // the page keeps the choice of a click on an item (a click on blank space restores the old one)
+                InteractivityTests.Mouse(types, "OnMouseDown", MouseButtons.Left, item.Bounds.X + 2, item.Bounds.Y + 2);
+                foreach (ListViewItem other in types.Items)
+                    other.Selected = other == item;
+            }
+        }
+
         [Fact]
         public void WizardAppliesTheChosenTypeAndLegendOnOkOnly()
         {
             ChartControl chartControl = ChartControlTests.BarChart(new Form());
             Action<Form> choosePie = delegate(Form form)
             {
-                ListView types = Dialogs.Find<ListView>(form, null);
-                foreach (ListViewItem item in types.Items)
-                {
-                    if (item.Text != "Pie")
-                        continue;
-                    // the page keeps the choice of a click on an item (a click on blank space restores the old one)
-                    InteractivityTests.Mouse(types, "OnMouseDown", MouseButtons.Left, item.Bounds.X + 2, item.Bounds.Y + 2);
-                    foreach (ListViewItem other in types.Items)
-                        other.Selected = other == item;
-                }
+                ChooseType(form, "Pie");
                 Dialogs.Find<CheckBox>(form, delegate(CheckBox c) { return c.Text == "Show Legend"; }).Checked = false;
             };
 
@@ -132,6 +139,15 @@ namespace Program.Tests
                 Dialogs.Press(form, "OK");
             });
             Assert.IsType<LineSeries>(chartControl.Charts[0].Series[0]);
+
+            // The Gantt sample's value axis keeps its date format.
+            Dialogs.Drive(chartControl.Wizard.ShowDialog, delegate(Form form)
+            {
+                ChooseType(form, "Float Bar");
+                Dialogs.Find<ListBox>(form, null).SelectedIndex = 2;   // "Simple Gantt"
+                Dialogs.Press(form, "OK");
+            });
+            Assert.Equal(ValueFormat.DateTime, chartControl.Charts[0].Axis(StandardAxis.PrimaryY).ValueFormatting.Format);
         }
 
         [Fact]
