@@ -21,6 +21,6 @@ namespace Xceed.Chart
 		{
 			m_printDocument = printDocument;
 		}
-		private PrintDocument Document { get{ return m_printDocument; } }
+		public PrintDocument Document { get{ return m_printDocument; } }
 	}
 }

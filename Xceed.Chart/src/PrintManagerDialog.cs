@@ -654,6 +654,9 @@ namespace Xceed.Chart
       this.QualityScaleUpDown.Value = (decimal)m_PrintManager.QualityScale;
       this.Scale2DObjectsUpDown.Value = (decimal)m_PrintManager.Scale2DObjects;
       this.AutomaticQualityScaleCheckBox.Checked = m_PrintManager.AutomaticQualityScale;
+      this.CopiesUpDown.Value = m_PrintManager.Copies;
+      this.PrintGrayScaleCheckBox.Checked = m_PrintManager.PrintGrayScale;
+      this.PrintBackgroundFrameCheckBox.Checked = m_PrintManager.PrintBackgroundFrame;
 
       // Fills InstalledPrinters and returns the default printer's index, or -1 when there is none.
       int DefaultPrinterIndex = m_PrintManager.EnumerateInstalledPrinters( InstalledPrinters );

@@ -102,6 +102,8 @@ namespace Program.Tests
                 ChartControl chartControl = ChartControlTests.BarChart(form);
                 string sPrinter = null, sPaper = null;
                 Bitmap preview = null;
+                chartControl.PrintManager.Copies = 2;
+                chartControl.PrintManager.PrintBackgroundFrame = true;
 
                 Dialogs.Drive(chartControl.PrintManager.ShowDialog, delegate(Form dialog)
                 {
@@ -119,6 +121,12 @@ namespace Program.Tests
                 preview.Dispose();
                 Assert.True(chartControl.PrintManager.Landscape);
                 Assert.Equal("A4", chartControl.PrintManager.PaperSize);
+                Assert.Equal(2, chartControl.PrintManager.Copies);
+                Assert.True(chartControl.PrintManager.PrintBackgroundFrame);
+
+                chartControl.PrintManager.PrintGrayScale = true;
+                Dialogs.Drive(chartControl.PrintManager.ShowDialog, delegate(Form dialog) { Dialogs.Press(dialog, "Close"); });
+                Assert.True(chartControl.PrintManager.PrintGrayScale);
             }
         }
 
@@ -133,7 +141,10 @@ namespace Program.Tests
             {
                 PrintManager printManager = ChartControlTests.BarChart(form).PrintManager;
                 printManager.Landscape = true;
+                PrintDocument prepared = null;
+                printManager.PrepareDocument += delegate(object sender, EventArgs e) { prepared = ((Xceed.Chart.PrintEventArgs)e).Document; };
                 printManager.Print();
+                Assert.True(prepared.DefaultPageSettings.Landscape);
             }
 
             string[] printed = null;
