@@ -801,8 +801,9 @@ namespace Xceed.Chart.Core
 
     private void listBoxDataSources_SelectedIndexChanged( object sender, System.EventArgs e )
     {
-      // Looks up the selected component by its site name in the designer container.
-      this.m_CurrentDataSource = this.m_DesignerHost.Container.Components[ this.listBoxDataSources.SelectedItem.ToString() ];
+      // Looks up the selected component by its site name in the designer container; none while
+      // the list is cleared for a rebuild.
+      this.m_CurrentDataSource = this.listBoxDataSources.SelectedItem == null ? null : this.m_DesignerHost.Container.Components[ this.listBoxDataSources.SelectedItem.ToString() ];
       this.UpdateButtons();
       this.UpdateDataPreview();
     }
